@@ -1,0 +1,13 @@
+using System.Threading.Tasks;
+using Caldavex.Core.Models;
+
+namespace Caldavex.Core.Helpers.Interfaces
+{
+    /// <summary>
+    /// Restores a user's session after token loss.
+    /// </summary>
+    public interface IReloginUserHelper
+    {
+        Task<AuthResultModel> TryReloginUser(CaldavexUser user);
+    }
+}

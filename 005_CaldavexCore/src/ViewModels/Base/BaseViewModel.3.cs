@@ -1,0 +1,155 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using Acr.UserDialogs;
+using Caldavex.Core.LocalStorage;
+using Caldavex.Core.Messages;
+using Caldavex.Core.Providers;
+using Caldavex.Core.Providers.Interfaces;
+using Caldavex.Core.Settings.Interfaces;
+using Caldavex.Core.ViewModels.Interfaces;
+using Microsoft.Extensions.Logging;
+using MvvmCross;
+using MvvmCross.Base;
+using MvvmCross.Commands;
+using MvvmCross.Localization;
+using MvvmCross.Navigation;
+using MvvmCross.ViewModels;
+
+namespace Caldavex.Core.ViewModels.Base
+{
+    /// <summary>
+    /// Base view model taking a parameter with no result. Its default Title is "Title", and it has
+    /// no ViewAppeared analytics.
+    /// </summary>
+    public abstract class BaseViewModel<TParameter> : MvxViewModel<TParameter>, IBaseViewModel<TParameter> where TParameter : class
+    {
+		#region Поля
+		private ILogger _logger;
+		private IMvxLanguageBinder _localizedTextSource;
+		private readonly Lazy<IAppSettings> _appSettingsLazy;
+        private readonly Lazy<ILocalStorage> _localStorageLazy;
+		private readonly Lazy<ILocalizationProvider> _localizationProviderLazy;
+		private readonly Lazy<MessengerHubSubscriber> _messengerHubSubscriberLazy;
+		private readonly Lazy<IMvxNavigationService> _navigationServiceLazy;
+		private readonly Lazy<IUserDialogs> _userDialogsLazy;
+		#endregion
+
+		#region Свойства
+		/// <summary>
+		/// Текст локализации, используемый в ViewModels
+		/// </summary>
+		public virtual IMvxLanguageBinder LocalizedTextSource => _localizedTextSource ?? (_localizedTextSource = new MvxLanguageBinder(null, null));
+
+		/// <summary>
+		/// Подписки на шину
+		/// </summary>
+		protected MessengerHubSubscriber MessengerHubSubscriber => _messengerHubSubscriberLazy.Value;
+
+		/// <summary>
+		/// Сервис навигации
+		/// </summary>
+		protected IMvxNavigationService NavigationService => _navigationServiceLazy.Value;
+
+		/// <summary>
+		/// Окна
+		/// </summary>
+		protected IUserDialogs UserDialogs => _userDialogsLazy.Value;
+
+        /// <summary>
+        /// Локальное хранилище
+        /// </summary>
+        protected ILocalStorage LocalStorage => _localStorageLazy.Value;
+
+		/// <summary>
+		/// Логгер
+		/// </summary>
+		protected ILogger Logger => _logger ?? (_logger = Mvx.IoCProvider.Resolve<ILoggerFactory>().CreateLogger(GetType().Name));
+
+		#endregion
+		/// <summary>
+		/// Настройки приложения
+		/// </summary>
+		public IAppSettings Settings => _appSettingsLazy.Value;
+		/// <summary>
+		/// Локализованные строки
+		/// </summary>
+		/// <param name="localizeKey"></param>
+		/// <returns></returns>
+		public string this[string localizeKey] => _localizationProviderLazy.Value.GetString(localizeKey);
+
+		public override void ViewDisappearing()
+		{
+			base.ViewDisappearing();
+			// Unsubscribes only if the subscriber was ever created.
+			if (_messengerHubSubscriberLazy.IsValueCreated)
+				_messengerHubSubscriberLazy.Value.UnscribeAll();
+        }
+
+        #region Команды
+        /// <summary>
+        /// The Close task is not awaited, so its failures are not observed.
+        /// </summary>
+        public virtual IMvxCommand CancelCommand => new MvxCommand(() => NavigationService.Close(this));
+        #endregion
+
+        /// <summary>
+        /// Название целевого таба / файла 
+        /// / страницы приложения
+        /// (в др слове страницы, где переплетаются ViewModel и View)
+        /// </summary>
+        public virtual string Title => "Title";
+
+		public void ShowLoading()
+		{
+			UserDialogs.ShowLoading();
+		}
+
+		public void HideLoading()
+		{
+			UserDialogs.HideLoading();
+		}
+
+		public virtual void ReportError(Exception ex)
+		{
+			ReportError(ex.Message);
+		}
+
+		protected string SerializeObject(object obj)
+		{
+			// Returns an empty string when no JSON converter is registered.
+			return Mvx.IoCProvider.TryResolve(out IMvxJsonConverter serializer)
+				? serializer.SerializeObject(obj)
+				: string.Empty;
+		}
+
+		protected T DeserializeObject<T>(string json)
+		{
+			// Returns default(T) when no JSON converter is registered.
+			return Mvx.IoCProvider.TryResolve(out IMvxJsonConverter serializer)
+				? serializer.DeserializeObject<T>(json)
+				: default(T);
+		}
+
+		protected void ReportError(string message, string title = null)
+		{
+			// A null title falls back to the localized "Errors.Title".
+			UserDialogs.Alert(message, title ?? this["Errors.Title"]);
+		}
+
+		protected IDisposable Alert(string message, string title = null, string okText = null)
+		{
+			return UserDialogs.Alert(message, title, okText);
+		}
+
+		protected Task AlertAsync(string message, string title = null, string okText = null, CancellationToken? cancelToken = null)
+		{
+			return UserDialogs.AlertAsync(message, title, okText, cancelToken);
+		}
+		protected string FileFromCaldavexStorage(string fileId)
+		{
+			// The storage URL is joined to the id with no separator added.
+			return Settings.Environment.CaldavexEndpoint.FileStorageUrl + fileId;
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using Caldavex.Core.Enums;
+using Caldavex.Core.ViewModels.Base;
+
+namespace Caldavex.Module.AboutApp.ViewModels
+{
+    public class AboutAppPrivacyViewModel : BaseReadFileViewModel
+    {
+        /// <summary>
+        /// Reuses the sign-up privacy title key, so both screens share one translation.
+        /// </summary>
+        public override string Title => this["SignUpPrivacyViewModel.Title"];
+
+        public override FileFormat FileFormat => FileFormat.Html;
+
+        /// <summary>
+        /// The document id comes from the current environment's endpoint settings, shown as HTML.
+        /// </summary>
+        public override string FilePath
+            => FileFromCaldavexStorage(Settings.Environment.CaldavexEndpoint.PrivacyId);
+    }
+}

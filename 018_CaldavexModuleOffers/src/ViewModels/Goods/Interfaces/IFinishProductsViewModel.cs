@@ -1,0 +1,28 @@
+using Caldavex.Core.Exceptions;
+using Caldavex.Core.ViewModels.Interfaces;
+using Caldavex.Module.Offers.ViewModels.Elements;
+using MvvmCross.Commands;
+
+namespace Caldavex.Module.Offers.ViewModels.Goods.Interfaces
+{
+    /// <summary>
+    /// Модель представления завершения активации предложений
+    /// </summary>
+    public interface IFinishProductsViewModel :  IBaseCollectionViewModel<GoodsCellElement>, IRefreshableViewModel, IGoodsBanner, ICancelViewModel
+    {
+        /// <summary>
+        /// Конфигы баннера
+        /// </summary>
+        Core.Models.ImageModel BannerImage { get; set; }
+
+        /// <summary>
+        /// Заголовок баннера
+        /// </summary>
+        string BannerDetail { get; set; }
+
+        /// <summary>
+        /// Команда для вызова выпадающего списка
+        /// </summary>
+        IMvxCommand ShowDropDownMenuCommand { get; }
+    }
+}

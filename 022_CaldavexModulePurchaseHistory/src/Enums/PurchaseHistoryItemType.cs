@@ -1,0 +1,14 @@
+namespace Caldavex.Module.PurchaseHistory.Enums
+{
+    /// <summary>
+    /// Digits marks bonus points entries and Cheque marks receipt lines; the cell element picks out
+    /// earned, spent and discount items by this type.
+    /// </summary>
+    public enum PurchaseHistoryItemType
+    {
+        Digits,
+        Discount,
+        Gift,
+        Cheque
+    }
+}

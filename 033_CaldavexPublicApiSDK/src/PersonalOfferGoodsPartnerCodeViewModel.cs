@@ -1,0 +1,14 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace Caldavex.PublicApi.SDK
+{
+	/// <summary>
+	/// Partner kind of goods code; the code text is in the base value.
+	/// </summary>
+	[JsonExtensionData("x-caldavex-type", "Caldavex.Mobile.Contract.Models.Offer.PersonalOffer.Goods.PersonalOfferGoodsPartnerCodeViewModel, Caldavex.Mobile.Contract")]
+	public class PersonalOfferGoodsPartnerCodeViewModel : PersonalOfferGoodsCodeViewModel
+	{
+		
+	}
+}

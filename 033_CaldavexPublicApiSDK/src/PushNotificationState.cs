@@ -1,0 +1,22 @@
+using Newtonsoft.Json;
+using System.Runtime.Serialization;
+
+namespace Caldavex.PublicApi.SDK
+{
+    /// <summary>
+    /// Состояние push-уведомления
+    /// </summary>
+    public enum PushNotificationState
+    {
+        /// <summary>
+        /// Доставлено
+        /// </summary>
+        [EnumMember(Value = "Delivered")]
+        Delivered,
+        /// <summary>
+        /// Прочитано
+        /// </summary>
+        [EnumMember(Value = "Read")]
+        Read,
+    }
+}

@@ -1,0 +1,25 @@
+namespace Caldavex.PublicApi.SDK
+{
+    using System.Collections.Generic;
+    using Newtonsoft.Json;
+    
+    
+    /// <summary>
+    /// The tag names the server wrapper over a list of MerchantInfoModel.
+    /// </summary>
+    [JsonExtensionData("x-caldavex-type", "Caldavex.Common.Contract.Model.ResultModel`1[[System.Collections.Generic.List`1[[Caldavex.Mobile.Contract.Models.Merchants.MerchantInfoModel, Caldavex.Mobile.Contract")]
+    public class ResultModelOfListOfMerchantInfoModel : ResultModel
+    {
+        
+        /// <summary>
+        /// Null when "data" is absent, which is distinct from an empty list. Guard before
+        /// enumerating.
+        /// </summary>
+        [JsonProperty("data", Required=Required.Default, NullValueHandling=NullValueHandling.Ignore)]
+        public List<MerchantInfoModel> Data
+        {
+            get;
+            set;
+        }
+    }
+}

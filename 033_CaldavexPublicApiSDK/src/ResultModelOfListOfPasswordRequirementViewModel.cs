@@ -1,0 +1,25 @@
+namespace Caldavex.PublicApi.SDK
+{
+    using System.Collections.Generic;
+    using Newtonsoft.Json;
+    
+    
+    /// <summary>
+    /// The tag names the server wrapper over a list of PasswordRequirementViewModel.
+    /// </summary>
+    [JsonExtensionData("x-caldavex-type", "Caldavex.Common.Contract.Model.ResultModel`1[[System.Collections.Generic.List`1[[Caldavex.Common.WebApi.Models.PasswordRequirements.PasswordRequirementViewModel, Caldavex.Common.WebApi")]
+    public class ResultModelOfListOfPasswordRequirementViewModel : ResultModel
+    {
+        
+        /// <summary>
+        /// Null when "data" is absent, which is distinct from an empty list. Guard before
+        /// enumerating.
+        /// </summary>
+        [JsonProperty("data", Required=Required.Default, NullValueHandling=NullValueHandling.Ignore)]
+        public List<PasswordRequirementViewModel> Data
+        {
+            get;
+            set;
+        }
+    }
+}
