@@ -19,5 +19,9 @@ namespace Caldavex.PublicApi.SDK
 
         [EnumMember]
         All,
+        [EnumMember]
+        Offers,
+        [EnumMember]
+        Personal,
     }
 }

@@ -44,5 +44,7 @@ namespace Caldavex.PublicApi.SDK
         /// </summary>
         [EnumMember(Value = "QueuedToIssue")]
         QueuedToIssue,
+        [EnumMember(Value = "Active")]
+        Active,
     }
 }

@@ -590,15 +590,15 @@ namespace Caldavex.PublicApi.SDK
 		/// <summary>
 		/// Выполнить анонимную регистрацию
 		/// </summary>
-		/// <param name="model">Модель анонимной регистрации</param>
+		/// <param name="anonimousRegistrationModel">Модель анонимной регистрации</param>
 		/// <returns>Идентификатор созданной учетной записи и новая авторизационная сессия</returns>
-		Task<ResultModelOfAnonymousRegistrationResult> Registration_RegisterAnonymousAsync(AnonymousRegistrationModel model, System.Threading.CancellationToken cancellationToken = default);
+		Task<ResultModelOfAnonymousRegistrationResult> Registration_RegisterAnonymousAsync(AnonymousRegistrationModel anonimousRegistrationModel, System.Threading.CancellationToken cancellationToken = default);
 		/// <summary>
 		/// Запуск операции регистрации
 		/// </summary>
-		/// <param name="model">Модель регистрации</param>
+		/// <param name="registrationModel">Модель регистрации</param>
 		/// <returns>Результат запуска регистрации</returns>
-		Task<ResultModelOfRegistrationResult> Registration_PostBeginRegistrationAsync(RegistrationModel model, System.Threading.CancellationToken cancellationToken = default);
+		Task<ResultModelOfRegistrationResult> Registration_PostBeginRegistrationAsync(RegistrationModel registrationModel, System.Threading.CancellationToken cancellationToken = default);
 		/// <summary>
 		/// Завершение регистрации
 		/// </summary>

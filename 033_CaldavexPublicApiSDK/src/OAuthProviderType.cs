@@ -48,5 +48,11 @@ namespace Caldavex.PublicApi.SDK
         /// </summary>
         [EnumMember(Value = "Apple")]
         Apple,
+        [EnumMember(Value = "Password")]
+        Password,
+        [EnumMember(Value = "IdentityPassword")]
+        IdentityPassword,
+        Vkontakte = VKontakte,
+        AppleID = Apple,
     }
 }

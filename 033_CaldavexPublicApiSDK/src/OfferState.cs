@@ -18,5 +18,8 @@ namespace Caldavex.PublicApi.SDK
         /// </summary>
         [EnumMember(Value = "CommingSoon")]
         CommingSoon,
+        [EnumMember(Value = "Expired")]
+        Expired,
+        Soon = CommingSoon,
     }
 }

@@ -28,5 +28,9 @@ namespace Caldavex.PublicApi.SDK
         /// </summary>
         [EnumMember(Value = "Unknown")]
         Unknown,
+        [EnumMember(Value = "Mobile")]
+        Mobile,
+        iOS = Ios,
+        ios = Ios,
     }
 }

@@ -18,5 +18,9 @@ namespace Caldavex.PublicApi.SDK
         /// </summary>
         [EnumMember(Value = "Read")]
         Read,
+        [EnumMember(Value = "Received")]
+        Received,
+        [EnumMember(Value = "Opened")]
+        Opened,
     }
 }

@@ -39,5 +39,11 @@ namespace Caldavex.PublicApi.SDK
         /// </summary>
         [EnumMember(Value = "Select")] 
         Select,
+        [EnumMember(Value = "Checkbox")]
+        Checkbox,
+        [EnumMember(Value = "Dictionary")]
+        Dictionary,
+        [EnumMember(Value = "Numeric")]
+        Numeric,
     }
 }

@@ -13,5 +13,7 @@ namespace Caldavex.PublicApi.SDK
         /// </summary>
         [EnumMember(Value = "CardNumber")]
         CardNumber,
+        [EnumMember(Value = "Employee")]
+        Employee,
     }
 }

@@ -18,5 +18,6 @@ namespace Caldavex.PublicApi.SDK
         /// </summary>
         [EnumMember(Value = "CardPasswordRequired")]
         CardPasswordRequired,
+        Ok = Success,
     }
 }

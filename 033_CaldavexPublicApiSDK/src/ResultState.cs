@@ -28,5 +28,7 @@ namespace Caldavex.PublicApi.SDK
         /// </summary>
         [EnumMember(Value = "ValidationError")]
         ValidationError,
+        OK = Success,
+        Ok = Success,
     }
 }

@@ -83,5 +83,19 @@ namespace Caldavex.PublicApi.SDK
         /// </summary>
         [EnumMember(Value = "AcceptSubscriptionsConfirm")]
         AcceptSubscriptionsConfirm,
+        [EnumMember(Value = "ActionConfirmPhone")]
+        ActionConfirmPhone,
+        [EnumMember(Value = "ScenarioOptInInformPush")]
+        ScenarioOptInInformPush,
+        [EnumMember(Value = "ScenarioAcceptSubscription")]
+        ScenarioAcceptSubscription,
+        [EnumMember(Value = "ActionCreatePassword")]
+        ActionCreatePassword,
+        [EnumMember(Value = "CheckQuestionnaire")]
+        CheckQuestionnaire,
+        [EnumMember(Value = "ActionAssignCard")]
+        ActionAssignCard,
+        [EnumMember(Value = "Subscriptions")]
+        Subscriptions,
     }
 }

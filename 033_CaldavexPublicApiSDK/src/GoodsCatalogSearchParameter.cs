@@ -1,0 +1,6 @@
+namespace Caldavex.PublicApi.SDK
+{
+    public enum GoodsCatalogSearchParameter
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System.Runtime.Serialization;
+
+namespace Caldavex.PublicApi.SDK
+{
+    public enum HistoryItemType
+    {
+        [EnumMember(Value = "Accrual")]
+        Accrual,
+    }
+}

@@ -1,0 +1,9 @@
+using Newtonsoft.Json;
+
+namespace Caldavex.PublicApi.SDK
+{
+    [JsonExtensionData("x-caldavex-type", "Caldavex.Mobile.Contract.Models.UserInfo.NewEmailConfirmModel, Caldavex.Mobile.Contract")]
+    public class NewEmailConfirmModel
+    {
+    }
+}
