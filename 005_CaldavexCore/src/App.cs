@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Caldavex.Core.Configs;
+using Caldavex.Core.Contexts;
 using Caldavex.Core.Contexts.Interfaces;
 using Caldavex.Core.Extensions;
 using Caldavex.Core.Helpers;

@@ -62,5 +62,26 @@ namespace Caldavex.Core.Enums
         /// Переключать-картинка, как основной элемент, несколько строк текста
         /// </summary>
         SwitchImageMultileLine = 1 << 9,
+        TwoLines = TwoLine,
+        Editable = Editing,
+        Categories = 1 << 10,
+        Checked = 1 << 11,
+        Detail = 1 << 12,
+        DetailImage = 1 << 13,
+        Elements = 1 << 14,
+        GoTo = 1 << 15,
+        Image = 1 << 16,
+        IsReadyOnlyCheck = 1 << 17,
+        Iteration = 1 << 18,
+        Left = 1 << 19,
+        Profile = 1 << 20,
+        RightArrow = 1 << 21,
+        OnlySubtitle = 1 << 22,
+        Qr = 1 << 23,
+        TitleSubTitleImageA = 1 << 24,
+        TitleSubTitleWithHeader = 1 << 25,
+        TitleSubTitleWithSwitcher = 1 << 26,
+        TitleSubTitleWithSwitcherAndImageOneLine = 1 << 27,
+        TitleSubTitleWithSwitcherAndImageTwoLine = 1 << 28,
     }
 }

@@ -9,5 +9,7 @@ namespace Caldavex.Core.Enums
         /// Обозначает группировку токенов анонимного пользователя в CrossSettings
         /// </summary>
         Anonym = 0,
+        Profile,
+        ProfileInfo,
     }
 }

@@ -24,6 +24,9 @@ namespace Caldavex.Core.Enums
         /// <summary>
 		/// Клиент для СМС-сообщений, установленный по умолчанию.
 		/// </summary>
-		Message
+		Message,
+		DeviceCall = Phone,
+		Native,
+		Site
     }
 }

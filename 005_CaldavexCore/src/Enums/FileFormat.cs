@@ -43,6 +43,12 @@ namespace Caldavex.Core.Enums
         /// <summary>
         /// Смысл - неопрделен. Должен быть задан стандартный тип соответственно полю в котором находиться
         /// </summary>
-        Unknown
+        Unknown,
+        Markdown,
+        NonMobileLargePdf,
+        Document,
+        PlainText,
+        Text,
+        URL
     }
 }

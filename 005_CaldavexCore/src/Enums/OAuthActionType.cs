@@ -14,6 +14,7 @@ namespace Caldavex.Core.Enums
         /// <summary>
         /// Покупка/Продажа привилегий
         /// </summary>
-        Set
+        Set,
+        Lock
     }
 }

@@ -7,6 +7,13 @@ namespace Caldavex.Core.Enums
     {
         BarOnly, 
 		QrOnly, 
-		Both
+		Both,
+		BarCode = BarOnly,
+		Barcode = BarOnly,
+		QrCode = QrOnly,
+		Qrcode = QrOnly,
+		All = Both,
+		Mixed = Both,
+		Select
     }
 }

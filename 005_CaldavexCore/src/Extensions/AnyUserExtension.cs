@@ -37,7 +37,7 @@ namespace Caldavex.Core.Extensions
             return await taskFunc.Invoke(user);
         }
 
-        public static Task<CaldavexUser> WaitAnyUserAsync(CancellationToken cancellationToken) => WaitAnyUserInternal(cancellationToken);
+        public static Task<CaldavexUser> WaitAnyUserAsync(this CancellationToken cancellationToken) => WaitAnyUserInternal(cancellationToken);
 
         // не удаляется если отменили
         /// <summary>

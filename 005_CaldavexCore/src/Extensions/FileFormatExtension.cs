@@ -5,7 +5,7 @@ namespace Caldavex.Core.Extensions
 {
     public static class FileFormatExtension
     {
-        public static FileFormat GetFileFormat(string path)
+        public static FileFormat GetFileFormat(this string path)
         {
             var extension = Path.GetExtension(path);
 

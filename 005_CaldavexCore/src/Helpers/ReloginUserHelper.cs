@@ -38,7 +38,7 @@ namespace Caldavex.Core.Helpers
                 }
                 else
                 {
-                    return new AuthResultModel(currentToken);
+                    return AuthResultModel.FromToken(currentToken);
                 }
             }
             catch (Exception ex)
@@ -61,16 +61,16 @@ namespace Caldavex.Core.Helpers
                         var apiMethodContext = ApiMethodContext.WithoutThrow();
 
                         await authorizationService.Login(userContext.Username, userContext.Password, apiMethodContext);
-                        return new AuthResultModel(OAuthToken.FromClient(client));
+                        return AuthResultModel.FromToken(OAuthToken.FromClient(client));
                     }
                     catch (Exception exAnonymous)
                     {
-                        return new AuthResultModel(exAnonymous.Message, false);
+                        return AuthResultModel.FromError(exAnonymous.Message);
                     }
                 }
                 else
                 {
-                    return new AuthResultModel(ex.Message, false);
+                    return AuthResultModel.FromError(ex.Message);
                 }
             }
         }

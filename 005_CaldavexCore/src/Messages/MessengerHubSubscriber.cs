@@ -11,7 +11,7 @@ namespace Caldavex.Core.Messages
     /// </summary>
     public class MessengerHubSubscriber
     {
-        private readonly Lazy<IMvxMessenger> messengerLazy;
+        private readonly Lazy<IMvxMessenger> messengerLazy = new Lazy<IMvxMessenger>(() => MvvmCross.Mvx.IoCProvider.Resolve<IMvxMessenger>());
         private readonly object messengerLock = new object();
 
         private IDictionary<Guid, Subscriber> subscribers;

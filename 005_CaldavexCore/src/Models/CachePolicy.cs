@@ -6,6 +6,7 @@ namespace Caldavex.Core.Models
     public enum CachePolicy
     {
         RequestFirst = 0,
-        CacheFirst = 1
+        CacheFirst = 1,
+        UseCacheIfExpired = 2
     }
 }

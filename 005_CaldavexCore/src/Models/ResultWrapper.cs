@@ -18,7 +18,7 @@ namespace Caldavex.Core.Models
     public class ResultWrapper
     {
         public ResultWrapper(bool hasResult)
-            : this(hasResult ? ResultState.OK : ResultState.Error)
+            : this(hasResult ? ResultState.Success : ResultState.Error)
         {
         }
 
@@ -36,7 +36,7 @@ namespace Caldavex.Core.Models
             MessageError = errorText;
         }
 
-        public bool HasResult => State == ResultState.OK;
+        public bool HasResult => State == ResultState.Success;
 
         public bool HasErrors => !HasResult;
 
@@ -66,6 +66,16 @@ namespace Caldavex.Core.Models
             // ValidationErrors is copied into a list so that IsErrorOnField and MessageError can
             // enumerate it more than once.
             ValidationErrors = exception.ValidationErrors.ToList();
+        }
+
+        public ResultWrapper(T resultModel)
+            : base(resultModel?.Result?.State ?? ResultState.Error)
+        {
+            ResultModel = resultModel;
+            if (State == ResultState.Error)
+                FatalErrorText = resultModel?.Result?.Message;
+            else if (State != ResultState.Success)
+                BusinessErrorText = resultModel?.Result?.Message;
         }
 
         public bool IsBusinessError => !string.IsNullOrEmpty(BusinessErrorText);

@@ -6,7 +6,6 @@ using Caldavex.Core.Exceptions;
 using Caldavex.Core.LocalStorage;
 using Caldavex.Core.Messages;
 using Caldavex.Core.Models;
-using Caldavex.Core.Mvx;
 using Caldavex.Core.Providers.Interfaces;
 using Caldavex.Core.Services.Interfaces;
 using Caldavex.Core.Services.Models;

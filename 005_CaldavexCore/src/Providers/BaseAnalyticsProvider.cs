@@ -1,5 +1,4 @@
 using Caldavex.Core.Listeners.Interfaces;
-using Caldavex.Core.Mvx;
 using Caldavex.Core.Providers.Interfaces;
 using MvvmCross;
 using System;

@@ -31,7 +31,7 @@ namespace Caldavex.Core.Providers
             // next time.
             if (this._latestData == null || this._latestData.Count == 0)
             {
-                this._latestData = (await this._merchantsService.GetMerchants(ct: ct)).ResultModel.Data;
+                this._latestData = (await this._merchantsService.GetMerchants(context: ct)).ResultModel.Data;
             }
 
             return this._latestData;

@@ -6,12 +6,10 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Caldavex.Core.Models;
-using Caldavex.Core.Models.Exceptions;
 using Caldavex.Core.Providers.Interfaces;
 using Caldavex.Core.Services;
 using Caldavex.Core.Services.Interfaces;
 using Caldavex.Core.Services.Models;
-using Caldavex.PublicApi.SDK.Extensions;
 using Xamarin.Essentials;
 
 namespace Caldavex.Core.Providers

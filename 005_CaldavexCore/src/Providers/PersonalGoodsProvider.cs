@@ -4,7 +4,6 @@ using Caldavex.Core.Providers.Interfaces;
 using Caldavex.Core.Services.Interfaces;
 using Caldavex.Core.Services.Models;
 using Caldavex.PublicApi.SDK;
-using Caldavex.PublicApi.SDK.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Caldavex.Core.Models;
 using Caldavex.Core.Models.PersonalOffersML;
 using Caldavex.Core.Providers.Interfaces;
 using Caldavex.Core.Services.Interfaces;

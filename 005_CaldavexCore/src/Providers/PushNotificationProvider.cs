@@ -6,7 +6,7 @@ using Caldavex.Core.Models;
 using Caldavex.Core.Providers.Interfaces;
 using Caldavex.Core.Services.Interfaces;
 using Caldavex.Core.Settings.Interfaces;
-using Lx;
+using static Caldavex.Core.Lx;
 using Microsoft.Extensions.Logging;
 using Xamarin.Essentials;
 using PlatformType = Caldavex.PublicApi.SDK.PlatformType;
@@ -73,7 +73,7 @@ namespace Caldavex.Core.Providers
 
                 // The pair is remembered only on success, so a failed attempt is retried on the
                 // next call.
-                if (result.State == ResultState.Ok)
+                if (result.State == ResultState.Success)
                 {
                     _pushToken = pushToken;
                     _userAccessToken = _appSettings.Client.AccessToken;

@@ -11,6 +11,7 @@ using Caldavex.Core.Providers.Interfaces;
 using Caldavex.Core.Repository.Interfaces;
 using Caldavex.Core.Services.Extensions;
 using Caldavex.Core.Services.Interfaces;
+using Caldavex.Core.Services.Models;
 using Acr.UserDialogs;
 using MvvmCross.Plugin.Messenger;
 using Newtonsoft.Json;
@@ -35,6 +36,21 @@ namespace Caldavex.Core.Providers
 		private readonly IReloginUserHelper _reloginUserHelper;
 		private readonly IRepository _repository;
 		private readonly ICurrentUserContext _userContext;
+
+		public UserProvider(IAppSettings appSettings, IGatewayAuthorizationService authorizationService, ILocalStorage localStorage,
+			IMvxMessenger messenger, IOAuthTokenHelper oAuthTokenHelper, IReloginUserHelper reloginUserHelper, IRepository repository,
+			ICurrentUserContext userContext)
+		{
+			_appSettings = appSettings;
+			_authorizationService = authorizationService;
+			_lazyUserDialogs = new Lazy<IUserDialogs>(() => MvvmCross.Mvx.IoCProvider.Resolve<IUserDialogs>());
+			_localStorage = localStorage;
+			_messenger = messenger;
+			_oAuthTokenHelper = oAuthTokenHelper;
+			_reloginUserHelper = reloginUserHelper;
+			_repository = repository;
+			_userContext = userContext;
+		}
 
 		/// <summary>
 		/// true - if current user anonym;
@@ -343,7 +359,7 @@ namespace Caldavex.Core.Providers
 				{
 					_messenger.Publish(new AuthorizationMessage(this, user));
 
-					return new AuthResultModel(tokens);
+					return AuthResultModel.FromToken(tokens);
 				}
 				else
 				{

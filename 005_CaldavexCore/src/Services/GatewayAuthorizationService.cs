@@ -6,7 +6,6 @@ using Caldavex.Core.Services.Interfaces;
 using Caldavex.Core.Services.Models;
 using Caldavex.Core.Settings.Interfaces;
 using Caldavex.PublicApi.SDK;
-using Caldavex.PublicApi.SDK.Client;
 
 namespace Caldavex.Core.Services
 {

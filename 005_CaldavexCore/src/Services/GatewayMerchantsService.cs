@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Caldavex.Builders;
 using Caldavex.Core.Models;
 using Caldavex.Core.Services.Decorators;
 using Caldavex.Core.Services.Interfaces;

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Caldavex.Core.Builders;
 using Caldavex.Core.Models;
 using Caldavex.Core.Services.Decorators;
 using Caldavex.Core.Services.Interfaces;

@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Caldavex.Core.Models;
+using Caldavex.PublicApi.SDK;
 
 namespace Caldavex.Core.Helpers.Interfaces
 {

@@ -1,4 +1,3 @@
-using Caldavex.Core.Providers.SupportProvider;
 
 namespace Caldavex.Core.Providers.Interfaces
 {

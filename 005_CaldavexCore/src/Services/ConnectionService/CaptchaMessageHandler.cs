@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Caldavex.Core.Exceptions;
-using Caldavex.Core.Helpers.Localization;
 using Caldavex.Core.Services.Interfaces;
 using Caldavex.Core.Services.Models;
 using Caldavex.Core.Settings;

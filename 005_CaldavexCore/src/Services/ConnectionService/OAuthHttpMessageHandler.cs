@@ -10,7 +10,6 @@ using Caldavex.Core.Models;
 using Caldavex.Core.Providers.Interfaces;
 using Caldavex.Core.Services.Interfaces;
 using Caldavex.Core.Settings;
-using Caldavex.Core.Helpers.Localization;
 using Caldavex.PublicApi.SDK;
 using MvvmCross;
 

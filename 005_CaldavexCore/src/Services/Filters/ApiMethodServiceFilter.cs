@@ -1,6 +1,5 @@
 using Acr.UserDialogs;
 using Caldavex.Core.Exceptions;
-using Caldavex.Core.Localization;
 using Caldavex.Core.Models;
 using Caldavex.Core.Services.Models;
 using MvvmCross;

@@ -41,6 +41,14 @@ namespace Caldavex.Core.Services.Filters
 
         private MvxSubscriptionToken _authSubscriptionToken;
 
+        public AuthServiceFilter(IMvxMessenger messenger, IMvxNavigationService navigationService, IUserDialogs userDialogs)
+        {
+            _messenger = messenger;
+            _navigationService = navigationService;
+            _userDialogs = userDialogs;
+            _userProviderLazy = new Lazy<IUserProvider>(() => MvvmCross.Mvx.IoCProvider.Resolve<IUserProvider>());
+        }
+
         /// <summary>
         /// An anonymous user counts too; only a null IsAnonym means there is no user.
         /// </summary>
@@ -151,7 +159,7 @@ namespace Caldavex.Core.Services.Filters
                 // between the sign-in screen and the main screen.
                 if (_userProviderLazy.Value.IsAnonym == false)
                 {
-                    await _userProviderLazy.Value.Logout(showLogin: false, showMain: false);
+                    await _userProviderLazy.Value.Logout();
 
                     var config = new ConfirmConfig
                     {
@@ -165,7 +173,7 @@ namespace Caldavex.Core.Services.Filters
 
                     if (isOk)
                     {
-                        await _navigationService.Navigate(NavigationScheme.ViewModelBuilder
+                        await _navigationService.Navigate(Navigation.NavigationScheme.ViewModelBuilder
                             .For("SignInViewModel")
                             .BuildAsString());
                     }

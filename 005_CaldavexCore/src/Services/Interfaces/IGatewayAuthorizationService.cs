@@ -4,7 +4,6 @@ using Caldavex.Core.Services.Attributes;
 using Caldavex.Core.Services.Filters;
 using Caldavex.Core.Services.Models;
 using Caldavex.PublicApi.SDK;
-using Caldavex.PublicApi.SDK.Client;
 
 namespace Caldavex.Core.Services.Interfaces
 {

@@ -14,6 +14,7 @@ namespace Caldavex.Core.Settings.Client
         Development,
         Staging,
         Production,
+        Release,
     }
 
     /// <summary>

@@ -1,5 +1,4 @@
 using Caldavex.Core.ViewModels;
-using Caldavex.Core.Views.Pages;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -38,7 +38,23 @@ namespace Caldavex.Core.ViewModels.Attributes
 			/// <summary>
 			/// Виден всегда в разделе настроек
 			/// </summary>
-			Settings
+			Settings,
+
+			OnDebug,
+
+			Always = All,
+
+			Default = All,
+
+			Auto = All,
+
+			WhenStarted = All,
+
+			Authorized = OnlyAuth,
+
+			Unauthorized = OnlyAnonym,
+
+			NoGateway = Settings
 		}
 
 		/// <summary>

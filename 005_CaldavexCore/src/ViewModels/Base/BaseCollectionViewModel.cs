@@ -9,6 +9,7 @@ using Caldavex.Core.Implements;
 using Caldavex.Core.Services.Models;
 using Caldavex.Core.ViewModels.Elements;
 using Caldavex.Core.ViewModels.Interfaces;
+using Microsoft.Extensions.Logging;
 using MvvmCross.Commands;
 
 namespace Caldavex.Core.ViewModels.Base

@@ -113,7 +113,7 @@ namespace Caldavex.Core.ViewModels.Base
 		{
 			return this.SendApiCommand(async (context) =>
 			{
-				var viewResult = await QuestionsProvider.PostAnswers();
+				var viewResult = await QuestionsProvider.PostAnswers(false, false);
 				await NextStepAfterSave(viewResult);
 			});
 		}

@@ -18,7 +18,7 @@ namespace Caldavex.Core.ViewModels.Base
 		/// <summary>
 		/// Загрузчик ресурсов
 		/// </summary>
-		private readonly Lazy<IMvxResourceLoader> lazyResourceLoader;
+		private readonly Lazy<IMvxResourceLoader> lazyResourceLoader = new Lazy<IMvxResourceLoader>(() => Mvx.IoCProvider.Resolve<IMvxResourceLoader>());
 
 		/// <summary>
 		/// Контент файла

@@ -31,12 +31,12 @@ namespace Caldavex.Core.ViewModels.Base
         [CanBeNull] private ILogger _logger;
         [CanBeNull] private IMvxLanguageBinder _localizedTextSource;
 
-        private readonly Lazy<IAppSettings> _appSettingsLazy;
-        private readonly Lazy<ILocalStorage> _localStorageLazy;
-        private readonly Lazy<ILocalizationProvider> _localizationProviderLazy;
-        private readonly Lazy<MessengerHubSubscriber> _messengerHubSubscriberLazy;
-        private readonly Lazy<IMvxNavigationService> _navigationServiceLazy;
-        private readonly Lazy<IUserDialogs> _userDialogsLazy;
+        private readonly Lazy<IAppSettings> _appSettingsLazy = new Lazy<IAppSettings>(() => Mvx.IoCProvider.Resolve<IAppSettings>());
+        private readonly Lazy<ILocalStorage> _localStorageLazy = new Lazy<ILocalStorage>(() => Mvx.IoCProvider.Resolve<ILocalStorage>());
+        private readonly Lazy<ILocalizationProvider> _localizationProviderLazy = new Lazy<ILocalizationProvider>(() => Mvx.IoCProvider.Resolve<ILocalizationProvider>());
+        private readonly Lazy<MessengerHubSubscriber> _messengerHubSubscriberLazy = new Lazy<MessengerHubSubscriber>(() => new MessengerHubSubscriber());
+        private readonly Lazy<IMvxNavigationService> _navigationServiceLazy = new Lazy<IMvxNavigationService>(() => Mvx.IoCProvider.Resolve<IMvxNavigationService>());
+        private readonly Lazy<IUserDialogs> _userDialogsLazy = new Lazy<IUserDialogs>(() => Mvx.IoCProvider.Resolve<IUserDialogs>());
 
         #endregion
 

@@ -111,7 +111,7 @@ namespace Caldavex.Core.ViewModels.Screens.Social
             try
             {
                 ShowProgress?.Execute();
-                var response = await AnyUserExtension.WithAnyUser(caldavexUser => SendRequest(url, caldavexUser.OAuthToken?.ToString()));
+                var response = await AnyUserExtension.WithAnyUser(caldavexUser => SendRequest(url, caldavexUser.OAuthToken?.ToString()), default);
 
                 if (response.IsSuccessStatusCode)
                 {

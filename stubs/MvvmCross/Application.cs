@@ -1,0 +1,195 @@
+// Stand-in for MvvmCross 8.x (not served here): MvxApplication, app start and a minimal platform-free MvxSetup.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
+using MvvmCross.Base;
+using MvvmCross.IoC;
+using MvvmCross.Navigation;
+using MvvmCross.Plugin.Json;
+using MvvmCross.Plugin.Location;
+using MvvmCross.Plugin.Messenger;
+using MvvmCross.Plugin.ResourceLoader;
+using MvvmCross.Presenters;
+using MvvmCross.ViewModels;
+
+namespace MvvmCross.ViewModels
+{
+	public interface IMvxApplication : IMvxViewModelLocatorCollection
+	{
+		void Initialize();
+		Task Startup();
+		void Reset();
+	}
+
+	public abstract class MvxApplication : IMvxApplication
+	{
+		private IMvxViewModelLocator defaultLocator;
+
+		public virtual void Initialize()
+		{
+		}
+
+		public virtual Task Startup()
+		{
+			return Task.CompletedTask;
+		}
+
+		public virtual void Reset()
+		{
+		}
+
+		public IMvxViewModelLocator FindViewModelLocator(MvxViewModelRequest request)
+		{
+			return defaultLocator ?? (defaultLocator = CreateDefaultViewModelLocator());
+		}
+
+		protected virtual IMvxViewModelLocator CreateDefaultViewModelLocator()
+		{
+			return new MvxDefaultViewModelLocator();
+		}
+
+		protected IEnumerable<Type> CreatableTypes(Assembly assembly)
+		{
+			return assembly.CreatableTypes();
+		}
+
+		protected void RegisterAppStart(IMvxAppStart appStart)
+		{
+			Mvx.IoCProvider.RegisterSingleton(appStart);
+		}
+
+		protected void RegisterAppStart<TViewModel>() where TViewModel : IMvxViewModel
+		{
+			Mvx.IoCProvider.ConstructAndRegisterSingleton<IMvxAppStart, MvxAppStart<TViewModel>>();
+		}
+
+		protected void RegisterCustomAppStart<TMvxAppStart>() where TMvxAppStart : class, IMvxAppStart
+		{
+			Mvx.IoCProvider.ConstructAndRegisterSingleton<IMvxAppStart, TMvxAppStart>();
+		}
+	}
+
+	public interface IMvxAppStart
+	{
+		void Start(object hint = null);
+		Task StartAsync(object hint = null);
+		bool IsStarted { get; }
+	}
+
+	public abstract class MvxAppStart : IMvxAppStart
+	{
+		private int started;
+
+		protected MvxAppStart(IMvxApplication application, IMvxNavigationService navigationService)
+		{
+			Application = application;
+			NavigationService = navigationService;
+		}
+
+		protected IMvxApplication Application { get; }
+		protected IMvxNavigationService NavigationService { get; }
+
+		public bool IsStarted => started != 0;
+
+		public void Start(object hint = null)
+		{
+			StartAsync(hint).GetAwaiter().GetResult();
+		}
+
+		// Runs once: a second call does nothing.
+		public virtual async Task StartAsync(object hint = null)
+		{
+			if (Interlocked.CompareExchange(ref started, 1, 0) == 1)
+				return;
+			await Application.Startup();
+			await NavigateToFirstViewModel(hint);
+		}
+
+		protected abstract Task NavigateToFirstViewModel(object hint = null);
+	}
+
+	public class MvxAppStart<TViewModel> : MvxAppStart where TViewModel : IMvxViewModel
+	{
+		public MvxAppStart(IMvxApplication application, IMvxNavigationService navigationService) : base(application, navigationService)
+		{
+		}
+
+		protected override Task NavigateToFirstViewModel(object hint = null)
+		{
+			return NavigationService.Navigate<TViewModel>();
+		}
+	}
+}
+
+namespace MvvmCross.Core
+{
+	// Platform-free setup: the IoC container, the default services and plugins, the application
+	// (Initialize) and the routes. A platform setup overrides the hooks.
+	public abstract class MvxSetup
+	{
+		protected IMvxIoCProvider IocProvider { get; private set; }
+
+		public virtual void InitializePrimary()
+		{
+			IocProvider = MvxIoCProvider.Initialize();
+			IocProvider.RegisterSingleton(IocProvider);
+			IocProvider.RegisterSingleton(CreateLogFactory());
+			InitializeFirstChance(IocProvider);
+		}
+
+		public virtual void InitializeSecondary()
+		{
+			var ioc = IocProvider;
+			ioc.RegisterSingleton<IMvxMainThreadAsyncDispatcher>(MvxInlineMainThreadDispatcher.Instance);
+			ioc.LazyConstructAndRegisterSingleton<IMvxMessenger, MvxMessengerHub>();
+			ioc.RegisterType<IMvxJsonConverter, MvxJsonConverter>();
+			ioc.LazyConstructAndRegisterSingleton<IMvxResourceLoader, MvxResourceLoader>();
+			ioc.LazyConstructAndRegisterSingleton<IMvxLocationWatcher, MvxLocationWatcher>();
+			var app = CreateApp(ioc);
+			ioc.RegisterSingleton(app);
+			ioc.RegisterSingleton<IMvxViewModelLocatorCollection>(app);
+			ioc.LazyConstructAndRegisterSingleton<IMvxViewModelLoader, MvxViewModelLoader>();
+			ioc.LazyConstructAndRegisterSingleton<IMvxNavigationService, MvxNavigationService>();
+			var presenter = CreateViewPresenter();
+			if (presenter != null)
+				ioc.RegisterSingleton(presenter);
+			InitializeApp(app);
+			(ioc.Resolve<IMvxNavigationService>() as MvxNavigationService)?.LoadRoutes(GetViewModelAssemblies());
+			InitializeLastChance(ioc);
+		}
+
+		protected abstract IMvxApplication CreateApp(IMvxIoCProvider iocProvider);
+
+		protected virtual ILoggerFactory CreateLogFactory()
+		{
+			return NullLoggerFactory.Instance;
+		}
+
+		protected virtual IMvxViewPresenter CreateViewPresenter()
+		{
+			return null;
+		}
+
+		protected virtual void InitializeApp(IMvxApplication app)
+		{
+			app.Initialize();
+		}
+
+		public virtual IEnumerable<Assembly> GetViewModelAssemblies()
+		{
+			return new[] { IocProvider.Resolve<IMvxApplication>().GetType().Assembly };
+		}
+
+		protected virtual void InitializeFirstChance(IMvxIoCProvider iocProvider)
+		{
+		}
+
+		protected virtual void InitializeLastChance(IMvxIoCProvider iocProvider)
+		{
+		}
+	}
+}

@@ -1,0 +1,49 @@
+// Stand-in for Xamarin.Essentials.Interfaces (not served here): the interfaces the code injects, implemented on this machine without the Essentials statics (they throw off-device).
+using System;
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Threading.Tasks;
+using Xamarin.Essentials.Interfaces;
+
+namespace Xamarin.Essentials.Interfaces
+{
+	public interface IConnectivity
+	{
+		NetworkAccess NetworkAccess { get; }
+		event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
+	}
+
+	public interface IPermissions
+	{
+		Task<PermissionStatus> CheckStatusAsync<TPermission>() where TPermission : Permissions.BasePermission, new();
+		Task<PermissionStatus> RequestAsync<TPermission>() where TPermission : Permissions.BasePermission, new();
+	}
+}
+
+namespace Xamarin.Essentials.Implementation
+{
+	// Internet while a network interface (the loopback one included: the back end runs on this machine) is up.
+	public class ConnectivityImplementation : IConnectivity
+	{
+		EventHandler<ConnectivityChangedEventArgs> changed;
+
+		public NetworkAccess NetworkAccess => NetworkInterface.GetAllNetworkInterfaces().Any(n => n.OperationalStatus == OperationalStatus.Up || n.NetworkInterfaceType == NetworkInterfaceType.Loopback)
+			? NetworkAccess.Internet : NetworkAccess.None;
+
+		public event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged
+		{
+			add { if (changed == null) NetworkChange.NetworkAvailabilityChanged += OnChanged; changed += value; }
+			remove { changed -= value; if (changed == null) NetworkChange.NetworkAvailabilityChanged -= OnChanged; }
+		}
+
+		void OnChanged(object sender, NetworkAvailabilityEventArgs e)
+			=> changed?.Invoke(this, new ConnectivityChangedEventArgs(NetworkAccess, Enumerable.Empty<ConnectionProfile>()));
+	}
+
+	// No permission prompts here: every permission is granted.
+	public class PermissionsImplementation : IPermissions
+	{
+		public Task<PermissionStatus> CheckStatusAsync<TPermission>() where TPermission : Permissions.BasePermission, new() => Task.FromResult(PermissionStatus.Granted);
+		public Task<PermissionStatus> RequestAsync<TPermission>() where TPermission : Permissions.BasePermission, new() => Task.FromResult(PermissionStatus.Granted);
+	}
+}
