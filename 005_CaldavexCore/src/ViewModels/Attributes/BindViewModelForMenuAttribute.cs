@@ -79,8 +79,19 @@ namespace Caldavex.Core.ViewModels.Attributes
 		/// <param name="titleLocalizationKey">Ключ для перевода</param>
 		/// <param name="navigationUrl">Навигация на url, открывается ModalPage</param>
 		/// <param name="options">Нужно ли показывать пункт меню авторизованным пользователям, анонимам?</param>
-		public BindViewModelForMenuAttribute(string titleLocalizationKey, string navigationUrl, ShowOptions options, string sectionName = null)
+		public BindViewModelForMenuAttribute(string titleKey, Type viewModelType) : this(titleKey, viewModelType, default(ShowOptions))
 		{
+		}
+
+		public BindViewModelForMenuAttribute(string title, Type viewModel, string imageName, ShowOptions showOptions = default)
+			: this(title, viewModel, showOptions)
+		{
+			ImageName = imageName;
+		}
+
+		public BindViewModelForMenuAttribute(string titleLocalizationKey, string navigationUrl, ShowOptions options, string sectionName = null, string orderBy = null)
+		{
+			OrderBy = orderBy;
 			// This form leaves ViewModelType null and IsBadge false; a badge can still be turned
 			// on through the named IsBadge argument.
 			TitleLocalizationKey = titleLocalizationKey;
@@ -106,5 +117,7 @@ namespace Caldavex.Core.ViewModels.Attributes
 		public ShowOptions Options { get; }
 		
 		public string SectionName { get; }
+
+		public string OrderBy { get; }
 	}
 }

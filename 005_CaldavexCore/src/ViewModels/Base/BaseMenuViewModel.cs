@@ -296,7 +296,7 @@ namespace Caldavex.Core.ViewModels.Base
             // used.
             foreach (string title in _orderConfigurator.Configuration.Order)
             {
-                var bindAction = attributesItems.FirstOrDefault(x => x.TitleLocalizationKey == title);
+                var bindAction = attributesItems.FirstOrDefault(x => (x.OrderBy ?? x.TitleLocalizationKey) == title);
 
                 if (bindAction != null)
                     orderedAttributesItems.Add(bindAction);
