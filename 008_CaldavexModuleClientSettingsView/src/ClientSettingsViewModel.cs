@@ -478,11 +478,11 @@ namespace Caldavex.Module.ClientSettings.ViewModels
 			#region ShowOptions
 
 			var profileCardViewModelOld = new ClientSettingsCellElement(
-				GetDisplayDescription(typeof(IShowOptions), nameof(_clientEnvironment.ShowOptions.ProfileCardViewModelOld)))
+				GetDisplayDescription(typeof(IShowOptions), nameof(_clientEnvironment.ShowOptions.ProfileCardOldViewModel)))
 			{
 				Entity = _clientEnvironment,
-				Text = nameof(_clientEnvironment.ShowOptions.ProfileCardViewModelOld),
-				DetailText = _clientEnvironment.ShowOptions.ProfileCardViewModelOld.ToString()
+				Text = nameof(_clientEnvironment.ShowOptions.ProfileCardOldViewModel),
+				DetailText = _clientEnvironment.ShowOptions.ProfileCardOldViewModel.ToString()
 			};
 
 			var profileCardViewModel = new ClientSettingsCellElement(

@@ -1,10 +1,8 @@
 using Caldavex.Core.Attributes;
 using Caldavex.Core.Configs;
 using Caldavex.Core.Modules;
-using Caldavex.Core.Navigators.Attributes;
 using Caldavex.Core.ViewModels.Attributes;
 using Caldavex.Module.Merchants.Configs;
-using Caldavex.Module.Merchants.Controllers;
 using Caldavex.Module.Merchants.ViewModels;
 using MvvmCross;
 using MvvmCross.IoC;

@@ -5,6 +5,10 @@ using Caldavex.Module.MerchantsV2.ViewModels;
 using MvvmCross;
 using MvvmCross.IoC;
 using MvvmCross.Plugin;
+using MvvmCross.Navigation;
+
+[assembly: MvxNavigation(typeof(MerchantsViewModel), @"^viewModel://navigate/" + MerchantsViewModel.OffersOnMapNavigationKey + @"(\?.*)?$")]
+[assembly: MvxNavigation(typeof(MerchantsViewModel), @"^viewModel://navigate/" + MerchantsViewModel.PurchaseHistoryOnMapNavigationKey + @"(\?.*)?$")]
 
 namespace Caldavex.Module.MerchantsV2
 {

@@ -9,6 +9,13 @@ using Caldavex.Module.Offers.ViewModels.Interfaces;
 using MvvmCross;
 using MvvmCross.IoC;
 using MvvmCross.Plugin;
+using Caldavex.Module.Offers.Facades;
+using MvvmCross.Navigation;
+
+[assembly: MvxNavigation(typeof(OffersNavigationFacade), @"^viewModel://navigate/OffersViewModel(\?.*)?$")]
+[assembly: MvxNavigation(typeof(GoodsNavigationFacade), @"^viewModel://navigate/GoodsViewmodel(\?.*)?$")]
+[assembly: MvxNavigation(typeof(OfferDetailsViewModel), @"^viewModel://navigate/OfferDetailsViewModel(\?.*)?$")]
+[assembly: MvxNavigation(typeof(PersonalOfferDetailsViewModel), @"^viewModel://navigate/PersonalOfferDetailsViewModel(\?.*)?$")]
 
 namespace Caldavex.Module.Offers
 {

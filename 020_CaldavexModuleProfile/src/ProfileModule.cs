@@ -9,16 +9,20 @@ using MvvmCross;
 using MvvmCross.IoC;
 using MvvmCross.Plugin;
 using Caldavex.Module.Profile.Configs;
+using MvvmCross.Navigation;
+
+[assembly: MvxNavigation(typeof(ProfileBlockCardViewModel), @"^viewModel://navigate/ProfileBlockCardViewModel(\?.*)?$")]
+[assembly: MvxNavigation(typeof(ProfileReplaceCardViewModel), @"^viewModel://navigate/ProfileReplaceCardViewModel(\?.*)?$")]
 
 namespace Caldavex.Module.Profile
 {
     // Each attribute adds a menu entry for its view model; the title argument is the Title
-    // property name, not display text.
-    [BindViewModelForMenu(title: nameof(ProfileViewModel.Title), viewModel: typeof(ProfileViewModel), imageName: "ic_menu_profile")]
+    // text key ("<ViewModel>.Title"), not display text.
+    [BindViewModelForMenu(title: nameof(ProfileViewModel) + "." + nameof(ProfileViewModel.Title), viewModel: typeof(ProfileViewModel), imageName: "ic_menu_profile")]
 #pragma warning disable
-    [BindViewModelForMenu(title: nameof(ProfileCardOldViewModel.Title), viewModel: typeof(ProfileCardOldViewModel),
+    [BindViewModelForMenu(title: nameof(ProfileCardOldViewModel) + "." + nameof(ProfileCardOldViewModel.Title), viewModel: typeof(ProfileCardOldViewModel),
         imageName: "ic_menu_card", showOptions: BindViewModelForMenuAttribute.ShowOptions.NoGateway)]
-    [BindViewModelForMenu(title: nameof(ProfileCardViewModel.Title), viewModel: typeof(ProfileCardViewModel),
+    [BindViewModelForMenu(title: nameof(ProfileCardViewModel) + "." + nameof(ProfileCardViewModel.Title), viewModel: typeof(ProfileCardViewModel),
         imageName: "ic_menu_card", showOptions: BindViewModelForMenuAttribute.ShowOptions.NoGateway)]
 #pragma warning restore
     [Preserve(AllMembers = true)]
@@ -44,6 +48,10 @@ namespace Caldavex.Module.Profile
             Mvx.IoCProvider.RegisterType<IProfileSetNewCardViewModel, ProfileSetNewCardViewModel>();
             Mvx.IoCProvider.RegisterType<IProfileReplaceCardViewModel, ProfileReplaceCardViewModel>();
             Mvx.IoCProvider.RegisterType<IProfileCardOldViewModel, ProfileCardOldViewModel>();
+            Mvx.IoCProvider.RegisterType<IProfileCardViewModelOld, ProfileCardViewModelOld>();
+            Mvx.IoCProvider.RegisterType<IProfileCardsViewModel, ProfileCardsViewModel>();
+            Mvx.IoCProvider.RegisterType<IProfileAttachCardViewModel, ProfileAttachCardViewModel>();
+            Mvx.IoCProvider.RegisterType<IProfileBlockCardViewModel, ProfileBlockCardViewModel>();
             Mvx.IoCProvider.RegisterType<IProfileCardViewModel, ProfileCardViewModel>();
             Mvx.IoCProvider.RegisterType<IProfileCardDetailsViewModel, ProfileCardDetailsViewModel>();
             Mvx.IoCProvider.RegisterType<IProfileReferralProgramViewModel, ProfileReferralProgramViewModel>();

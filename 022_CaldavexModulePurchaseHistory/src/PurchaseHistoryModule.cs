@@ -8,6 +8,9 @@ using MvvmCross.IoC;
 using MvvmCross.Plugin;
 using Caldavex.Core.Attributes;
 using Caldavex.Core.ViewModels.Attributes;
+using MvvmCross.Navigation;
+
+[assembly: MvxNavigation(typeof(PurchaseHistoryViewModel), @"^viewModel://navigate/" + PurchaseHistoryViewModel.NavigationKey + @"(\?.*)?$")]
 
 namespace Caldavex.Module.PurchaseHistory
 {

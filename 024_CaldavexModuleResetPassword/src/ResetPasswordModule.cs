@@ -4,6 +4,9 @@ using Caldavex.Module.ResetPassword.Configs;
 using Caldavex.Module.ResetPassword.ViewModels;
 using Caldavex.Module.ResetPassword.ViewModels.Interfaces;
 using Caldavex.Module.ResetPassword.ViewModels.Validators;
+using MvvmCross.Navigation;
+
+[assembly: MvxNavigation(typeof(RPSearchPhoneAccountViewModel), @"^viewModel://navigate/ResetPasswordForPhoneViewModel(\?.*)?$")]
 
 namespace Caldavex.Module.ResetPassword
 {

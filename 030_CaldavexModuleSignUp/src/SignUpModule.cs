@@ -8,6 +8,11 @@ using Caldavex.Module.SignUp.ViewModels.Interfaces;
 using MvvmCross;
 using MvvmCross.IoC;
 using MvvmCross.Plugin;
+using Caldavex.Module.SignUp.Facades;
+using MvvmCross.Navigation;
+
+[assembly: MvxNavigation(typeof(SignUpNavigationFacade), @"^viewModel://navigate/SignUpViewModel(\?.*)?$")]
+[assembly: MvxNavigation(typeof(SignUpTypeCardViewModel), @"^viewModel://navigate/SignUpTypeCardViewModel(\?.*)?$")]
 
 namespace Caldavex.Module.SignUp
 {
@@ -33,6 +38,7 @@ namespace Caldavex.Module.SignUp
             Mvx.IoCProvider.RegisterType<ISignUpConfirmCodeViewModel, SignUpConfirmCodeViewModel>();
             Mvx.IoCProvider.RegisterType<ISignUpPrivacyViewModel, SignUpPrivacyViewModel>();
             Mvx.IoCProvider.RegisterType<ISignUpTypeCardViewModel, SignUpTypeCardViewModel>();
+            Mvx.IoCProvider.RegisterType<ISignUpAttachCardViewModel, SignUpAssignCardViewModel>();
             // The provider is a lazy singleton, so every step shares one registration flow and its
             // token state.
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<ISignUpProvider, SignUpProvider>();

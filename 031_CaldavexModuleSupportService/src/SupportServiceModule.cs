@@ -7,7 +7,11 @@ using Caldavex.Module.SupportService.ViewModels;
 using Caldavex.Module.SupportService.ViewModels.Interfaces;
 using MvvmCross;
 using MvvmCross.IoC;
+using MvvmCross.Navigation;
 using MvvmCross.Plugin;
+
+[assembly: MvxNavigation(typeof(IntroSupportServiceViewModel), @"^viewModel://navigate/" + IntroSupportServiceViewModel.NavigationKey + @"(\?.*)?$")]
+[assembly: MvxNavigation(typeof(IntroSupportServiceViewModel), @"^viewModel://navigate/" + IntroSupportServiceViewModel.CardNavigationKey + @"(\?.*)?$")]
 
 namespace Caldavex.Module.SupportService
 {

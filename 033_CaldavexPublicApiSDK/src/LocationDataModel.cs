@@ -14,6 +14,12 @@ namespace Caldavex.PublicApi.SDK
         [JsonProperty("city", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
         public CityDataModel City { get; set; }
 
+        [JsonProperty("street", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
+        public string Street { get; set; }
+
+        [JsonProperty("house", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
+        public string House { get; set; }
+
         [JsonProperty("latitude", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
         public double? Latitude { get; set; }
 

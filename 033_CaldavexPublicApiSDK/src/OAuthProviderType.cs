@@ -52,6 +52,8 @@ namespace Caldavex.PublicApi.SDK
         Password,
         [EnumMember(Value = "IdentityPassword")]
         IdentityPassword,
+        [EnumMember(Value = "HasOnlyReadAccess")]
+        HasOnlyReadAccess,
         Vkontakte = VKontakte,
         AppleID = Apple,
     }

@@ -15,5 +15,7 @@ namespace Caldavex.PublicApi.SDK
         CardNumber,
         [EnumMember(Value = "Employee")]
         Employee,
+        [EnumMember(Value = "Caldavex")]
+        Caldavex,
     }
 }

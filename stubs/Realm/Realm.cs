@@ -75,6 +75,8 @@ namespace Realms
 
 		public void Add<T>(T obj, bool update = false) where T : RealmObject
 		{
+			// An object this Realm already manages is left as it is (no write transaction needed), as Realm does.
+			if (obj?.Realm == this) return;
 			InWrite();
 			Manage(obj, update, new HashSet<RealmObject>());
 		}

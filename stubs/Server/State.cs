@@ -9,7 +9,7 @@ namespace StubServer
 {
 	public sealed class State
 	{
-		public int TokenLifetimeSeconds = 3600, CodeLength = 4, MaxCards = 3, MaxVirtualCards = 1, QrLifetimeSeconds = 60;
+		public int TokenLifetimeSeconds = 3600, CodeLength = 4, TwoFactorCodeLength = 6, MaxCards = 3, MaxVirtualCards = 1, QrLifetimeSeconds = 60;
 		public string VirtualCardPrefix = "7770";
 		public List<CurrencyInfoModel> Currencies = new();
 		public List<BrandModel> Brands = new();
@@ -74,7 +74,7 @@ namespace StubServer
 			if (string.IsNullOrEmpty(secondFactor))
 			{
 				var token = Guid.NewGuid().ToString("N");
-				twoFactor[token] = (user, SendCode(user.Phone));
+				twoFactor[token] = (user, SendCode(user.Phone, length: TwoFactorCodeLength));
 				headers["X-Caldavex-2FA"] = token;
 				throw new ApiError(400, new { error = "TwoFactorAuthenticationRequired", error_description = "Enter the code sent to your phone" });
 			}
@@ -90,7 +90,7 @@ namespace StubServer
 		{
 			if (token == null || !twoFactor.TryGetValue(token, out var pending))
 				throw ApiError.Fail("The sign-in attempt has expired, sign in again");
-			twoFactor[token] = (pending.User, SendCode(pending.User.Phone));
+			twoFactor[token] = (pending.User, SendCode(pending.User.Phone, length: TwoFactorCodeLength));
 		}
 
 		public AuthResultModel Issue(User user)
@@ -119,9 +119,10 @@ namespace StubServer
 				refresh.Remove(key);
 		}
 
-		public string SendCode(string to, bool email = false)
+		public string SendCode(string to, bool email = false, int length = 0)
 		{
-			var code = Random.Shared.Next((int)Math.Pow(10, CodeLength)).ToString("D" + CodeLength);
+			length = length > 0 ? length : CodeLength;
+			var code = Random.Shared.Next((int)Math.Pow(10, length)).ToString("D" + length);
 			Sent[to ?? ""] = code;
 			if (email)
 				Console.WriteLine($"E-mail to {to}: code {code}");

@@ -175,7 +175,7 @@ namespace Caldavex.Core.Helpers
         /// Removes the last closing tag and the opening tag that pairs with it, leaving the content
         /// and text after it; input with no closing tag is only trimmed.
         /// </summary>
-        public static string DeletedLastHtmlTag(string html, string tagStart = "<p>", string tagEnd = "</p>")
+        public static string DeletedLastHtmlTag(this string html, string tagStart = "<p>", string tagEnd = "</p>")
         {
             if (string.IsNullOrEmpty(html))
             {

@@ -35,5 +35,7 @@ namespace Caldavex.Core.Models
         public override string ToString() => Source;
 
         public static implicit operator ImageModel(string source) => new ImageModel(source);
+
+        public static implicit operator ImageModel(Guid? fileId) => fileId.HasValue ? new ImageModel(fileId) : null;
     }
 }

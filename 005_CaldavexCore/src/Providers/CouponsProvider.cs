@@ -31,6 +31,13 @@ namespace Caldavex.Core.Providers
             return coupons?.ResultModel.Data;
         }
 
+        public async Task<ResultModelOfPagedViewModelOfCouponViewModel> GetCoupons(ApiMethodContext context = null)
+        {
+            var coupons = await CouponsService.GetUserCoupons(context: context);
+
+            return coupons?.ResultModel;
+        }
+
         public async Task<ResultModelOfCouponViewModel> GetCouponDetails(int id)
         {
             // Called without a context, so the service defaults apply and the call cannot be

@@ -36,6 +36,7 @@ namespace Caldavex.Core.Providers
 		private readonly IReloginUserHelper _reloginUserHelper;
 		private readonly IRepository _repository;
 		private readonly ICurrentUserContext _userContext;
+		private (string Username, string Password) _twoFactorLogin;
 
 		public UserProvider(IAppSettings appSettings, IGatewayAuthorizationService authorizationService, ILocalStorage localStorage,
 			IMvxMessenger messenger, IOAuthTokenHelper oAuthTokenHelper, IReloginUserHelper reloginUserHelper, IRepository repository,
@@ -65,7 +66,12 @@ namespace Caldavex.Core.Providers
 				Task.FromResult(oauthToken));
 		}
 
-		public async Task<AuthResultModel> Login(string username, string password)
+		public Task<AuthResultModel> Login(string username, string password) => Login(username, password, null);
+
+		public Task<AuthResultModel> LoginTwoFactor(string twoFactorToken, string confirmCode) =>
+			Login(_twoFactorLogin.Username, _twoFactorLogin.Password, twoFactorToken + ":" + confirmCode);
+
+		private async Task<AuthResultModel> Login(string username, string password, string twoFactorAuthentication)
 		{
 			return await LoginProcessing(async () =>
 			{
@@ -73,7 +79,7 @@ namespace Caldavex.Core.Providers
 				try
 				{
 					var apiMethodContext = ApiMethodContext.Default;
-					await _authorizationService.Login(username, password, apiMethodContext);
+					await _authorizationService.Login(username, password, apiMethodContext, twoFactorAuthentication);
 					// The token is read back from the client, which Login is expected to have
 					// filled; it is not returned by the call itself.
 					oAuthToken = OAuthToken.FromClient(_appSettings.Client);
@@ -84,6 +90,8 @@ namespace Caldavex.Core.Providers
 				}
 				catch (Authentification2FAException)
 				{
+					// Kept for LoginTwoFactor, which repeats this login with the code.
+					_twoFactorLogin = (username, password);
 					throw;
 				}
 				catch (Exception)

@@ -16,13 +16,13 @@ namespace Caldavex.Core.Services
 		{
 		}
 
-		public Task Login(string username, string password, ApiMethodContext context)
+		public Task Login(string username, string password, ApiMethodContext context, string twoFactorAuthentication = null)
 		{
 			return SendApiMethod(async () =>
 			{
 				// The client call returns no result model, so a base success model is built once
 				// it completes without throwing.
-				await AppSettings.Client.Authorization(username, password);
+				await AppSettings.Client.Authorization(username, password, null, twoFactorAuthentication);
 				return new ResultModel().BaseSuccessModel();
 			}, context, nameof(Login));
 		}

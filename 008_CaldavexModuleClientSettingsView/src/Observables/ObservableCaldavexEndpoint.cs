@@ -10,6 +10,7 @@ namespace Caldavex.Module.ClientSettings.ViewModels.Observables
     public class ObservableCaldavexEndpoint : MvxNotifyPropertyChanged, ICaldavexEndpoint
     {
         private string _appUrl;
+        private string _authorizationUrl;
         private string _fileStorageUrl;
         private string _clientId;
         private string _publicKey;
@@ -20,6 +21,12 @@ namespace Caldavex.Module.ClientSettings.ViewModels.Observables
         {
             get => _appUrl;
             set => SetProperty(ref _appUrl, value);
+        }
+
+        public string AuthorizationUrl
+        {
+            get => _authorizationUrl;
+            set => SetProperty(ref _authorizationUrl, value);
         }
 
         public string FileStorageUrl

@@ -30,6 +30,7 @@ namespace Caldavex.Module.ClientSettings.ViewModels.Observables
         private bool _indicateBrokenIcons;
         private bool _anonymVirtualCard;
         private int _resendCodeConfirmTime;
+        private bool _prereviewScreensEnable;
 
         /// <summary>
         /// The nested settings are created once and never replaced; FromOriginal casts them back to
@@ -62,6 +63,7 @@ namespace Caldavex.Module.ClientSettings.ViewModels.Observables
         public bool IndicateBrokenIcons { get => _indicateBrokenIcons; set => SetProperty(ref _indicateBrokenIcons, value); }
         public bool AnonymVirtualCard { get => _anonymVirtualCard; set => SetProperty(ref _anonymVirtualCard, value); }
         public int ResendCodeConfirmTime { get => _resendCodeConfirmTime; set => SetProperty(ref _resendCodeConfirmTime, value); }
+        public bool PrereviewScreensEnable { get => _prereviewScreensEnable; set => SetProperty(ref _prereviewScreensEnable, value); }
 
         /// <summary>
         /// Push registration depends only on the app URL and the enable flag, so only these two are
@@ -152,12 +154,14 @@ namespace Caldavex.Module.ClientSettings.ViewModels.Observables
                     ?.ToDictionary(x => x.Key, y => y.Value),
                 AnonymVirtualCard = clientEnvironment.AnonymVirtualCard,
                 ResendCodeConfirmTime = clientEnvironment.ResendCodeConfirmTime,
+                PrereviewScreensEnable = clientEnvironment.PrereviewScreensEnable,
                 DeviceId = clientEnvironment.DeviceId
             };
 
             // Each cast depends on the concrete types created in the property initializers above.
             var endpoint = (ObservableCaldavexEndpoint)result.CaldavexEndpoint;
             endpoint.AppUrl = clientEnvironment.CaldavexEndpoint.AppUrl;
+            endpoint.AuthorizationUrl = clientEnvironment.CaldavexEndpoint.AuthorizationUrl;
             endpoint.ClientId = clientEnvironment.CaldavexEndpoint.ClientId;
             endpoint.PublicKey = clientEnvironment.CaldavexEndpoint.PublicKey;
             endpoint.FileStorageUrl = clientEnvironment.CaldavexEndpoint.FileStorageUrl;
@@ -165,7 +169,7 @@ namespace Caldavex.Module.ClientSettings.ViewModels.Observables
             endpoint.PrivacyId = clientEnvironment.CaldavexEndpoint.PrivacyId;
 
             var showOptions = (ObservableShowOptions)result.ShowOptions;
-            showOptions.ProfileCardViewModelOld = clientEnvironment.ShowOptions.ProfileCardViewModelOld;
+            showOptions.ProfileCardOldViewModel = clientEnvironment.ShowOptions.ProfileCardOldViewModel;
             showOptions.ProfileCardViewModel = clientEnvironment.ShowOptions.ProfileCardViewModel;
             showOptions.PersonalOffersViewModel = clientEnvironment.ShowOptions.PersonalOffersViewModel;
             showOptions.PersonalGoodsViewModel = clientEnvironment.ShowOptions.PersonalGoodsViewModel;

@@ -20,7 +20,7 @@ namespace Caldavex.Module.ClientSettings.ViewModels.Observables
         private BindViewModelForMenuAttribute.ShowOptions _personalGoodsViewModel;
         private BindViewModelForMenuAttribute.ShowOptions _favoriteGoodsViewModel;
 
-        public BindViewModelForMenuAttribute.ShowOptions ProfileCardViewModelOld
+        public BindViewModelForMenuAttribute.ShowOptions ProfileCardOldViewModel
         {
             get => _profileCardViewModelOld;
             set => SetProperty(ref _profileCardViewModelOld, value);

@@ -8,6 +8,7 @@ namespace Caldavex.Module.Merchants.Context
         All,
         City,
         Brand,
-        None
+        None,
+        Fetch
     }
 }

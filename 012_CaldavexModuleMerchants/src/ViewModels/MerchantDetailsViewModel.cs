@@ -1,5 +1,4 @@
 using Caldavex.Core.Extensions;
-using Caldavex.Core.ViewModels.Commands;
 using Caldavex.Module.Merchants.Navigation;
 using Caldavex.Module.Merchants.ViewModels.Elements;
 using Caldavex.Module.Merchants.ViewModels.Interfaces;

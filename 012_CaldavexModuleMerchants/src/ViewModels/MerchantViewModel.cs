@@ -16,7 +16,7 @@ using Caldavex.Module.Merchants.Configs;
 using Caldavex.Module.Merchants.Extensions;
 using Caldavex.Module.Merchants.Navigation;
 using Caldavex.Module.Merchants.ViewModels.Elements;
-using Caldavex.Module.Offers.Abstractions;
+using Caldavex.Core.Navigation.NavParams;
 using Caldavex.PublicApi.SDK;
 using MvvmCross;
 using MvvmCross.Commands;
@@ -203,6 +203,20 @@ namespace Caldavex.Module.Merchants.ViewModels
         public virtual bool IsPhoneSupported => HasContacts && _appsInteractionProvider.IsApplicationCallSupported(ExternalApplicationsEnum.Phone);
 
         #region Ctor/Dtor
+
+        public MerchantViewModel(MerchantInfoModel entity, BrandModel brand)
+        {
+            Entity = entity;
+            _brand = brand;
+            BrandTitle = brand?.Name;
+            BrandDescription = brand?.Description;
+            BrandImageModel = brand?.Images?.GetImageByDescription("300x150");
+            BrandMarker = brand?.Images?.GetImageByDescription("marker")?.FileId;
+            _appsInteractionProvider = Mvx.IoCProvider.Resolve<IAppsInteractionProvider>();
+            _offersProviderLazy = new Lazy<IOffersProvider>(() => Mvx.IoCProvider.Resolve<IOffersProvider>());
+            MerchantsConfigurator = Mvx.IoCProvider.GetSingleton<MerchantsConfigurator>();
+            UpdateSchedule();
+        }
 
         /// <summary>
         /// async void: exceptions from the refresh are not observable by the caller.

@@ -10,6 +10,7 @@ using Caldavex.Core.Implements;
 using Caldavex.Core.Models;
 using Caldavex.Core.Navigation;
 using Caldavex.Core.Navigation.NavParams;
+using NavigationScheme = Caldavex.Core.Navigation.NavigationScheme;
 using Caldavex.Core.Providers.Interfaces;
 using Caldavex.Core.ViewModels.Base;
 using Caldavex.Module.MerchantsV2.Configs;

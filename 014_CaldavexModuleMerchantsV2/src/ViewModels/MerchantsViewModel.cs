@@ -4,7 +4,6 @@ using Caldavex.Core.Implements;
 using Caldavex.Core.Navigation.NavParams;
 using Caldavex.Core.Providers.Interfaces;
 using Caldavex.Core.Services.Models;
-using Caldavex.Core.Utils.Metrics;
 using Caldavex.Core.ViewModels.Base;
 using Caldavex.Module.MerchantsV2.Configs;
 using Caldavex.Module.MerchantsV2.Models;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Caldavex.Module.Offers.Abstractions;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 

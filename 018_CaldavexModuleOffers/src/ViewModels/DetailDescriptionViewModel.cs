@@ -2,7 +2,7 @@ using Caldavex.Core.Attributes;
 using Caldavex.Core.Extensions;
 using Caldavex.Core.Helpers;
 using Caldavex.Core.ViewModels.Base;
-using Caldavex.Module.Offers.Abstractions;
+using Caldavex.Core.Navigation.NavParams;
 using MvvmCross.ViewModels;
 
 namespace Caldavex.Module.Offers.ViewModels

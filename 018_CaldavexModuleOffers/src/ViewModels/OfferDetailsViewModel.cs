@@ -5,15 +5,14 @@ using Caldavex.Core.Implements;
 using Caldavex.Core.Models;
 using Caldavex.Core.Navigation;
 using Caldavex.Core.Navigation.NavParams;
+using NavigationScheme = Caldavex.Core.Navigation.NavigationScheme;
 using Caldavex.Core.Platform.Map;
 using Caldavex.Core.Providers.Interfaces;
 using Caldavex.Core.Services.Models;
-using Caldavex.Core.Support.Logging.Interface;
 using Caldavex.Core.ViewModels.Base;
 using Caldavex.Module.Merchants.Models;
 using Caldavex.Module.Merchants.ViewModels;
 using Caldavex.Module.Merchants.ViewModels.Elements;
-using Caldavex.Module.Offers.Abstractions;
 using Caldavex.Module.Offers.Configs;
 using Caldavex.Module.Offers.ViewModels.Context;
 using Caldavex.Module.Offers.ViewModels.Elements;
@@ -21,6 +20,7 @@ using Caldavex.Module.Offers.ViewModels.Interfaces;
 using Caldavex.PublicApi.SDK;
 using MvvmCross;
 using MvvmCross.Commands;
+using MvvmCross.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,7 +31,7 @@ using System.Threading.Tasks;
 namespace Caldavex.Module.Offers.ViewModels
 {
     [Preserve(AllMembers = true)]
-    public class OfferDetailsViewModel : BaseCollectionViewModel<OfferDetailsCellElement>, IOfferDetailsViewModel
+    public class OfferDetailsViewModel : BaseCollectionViewModel<OfferDetailsCellElement>, IOfferDetailsViewModel, IMvxViewModel<OfferDetailsNavParams>
     {
         public const string NavigationKey = nameof(OfferDetailsViewModel);
         /// <summary>
@@ -191,13 +191,11 @@ namespace Caldavex.Module.Offers.ViewModels
             }
         }
 
-        public OfferDetailsViewModel(IOffersProvider offersProvider, IMerchantsProvider merchantsProvider)
+        public OfferDetailsViewModel(IOffersProvider offersProvider, IMerchantsProvider merchantsProvider, IBrandsProvider brandsProvider)
         {
             OffersProvider = offersProvider;
             MerchantsProvider = merchantsProvider;
-            // BrandsProvider is resolved from the container rather than injected, so it must be
-            // registered by the time this constructor runs.
-            BrandsProvider = Mvx.IoCProvider.Resolve<IBrandsProvider>();
+            BrandsProvider = brandsProvider;
         }
         
         protected override async Task<IList<OfferDetailsCellElement>> LoadOnDemandItems(CancellationToken ct = default)
@@ -295,7 +293,7 @@ namespace Caldavex.Module.Offers.ViewModels
                     // The choice is made by module type name. When the V2 merchants module is
                     // loaded, only the offer is passed and the V2 screen does its own loading.
                     // Otherwise the preloaded annotations are handed over.
-                    if (currentModules.Contains("MerchantsModuleV2"))
+                    if (currentModules.Contains("MerchantsV2Module"))
                     {
                         path = new NavigationScheme.ViewModelBuilder("OffersOnMapViewModelV2").BuildAsString();
                         // Navigation happens only if a route for the path resolves. If none does,

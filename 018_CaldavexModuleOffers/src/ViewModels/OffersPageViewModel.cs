@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Caldavex.Core.Navigation.NavigationScheme;
 using Caldavex.Core.ViewModels.Base;
-using Caldavex.Core.ViewModels.Main;
 using Caldavex.Module.Offers.Navigation;
 using Caldavex.Module.Offers.ViewModels.Interfaces;
 using MvvmCross;

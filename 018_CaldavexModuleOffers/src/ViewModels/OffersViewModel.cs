@@ -19,7 +19,6 @@ using Caldavex.Core.ViewModels.Base;
 using Caldavex.Core.ViewModels.Interfaces;
 using Caldavex.Module.Merchants.ViewModels;
 using Caldavex.Module.Merchants.ViewModels.Elements;
-using Caldavex.Module.Offers.Abstractions;
 using Caldavex.Module.Offers.Configs;
 using Caldavex.Module.Offers.Navigation;
 using Caldavex.Module.Offers.ViewModels.Elements;
@@ -54,6 +53,8 @@ namespace Caldavex.Module.Offers.ViewModels
 
         protected Lazy<ICurrentUserContext> _userContext;
         private Lazy<IGatewayCardsService> _gatewayCardsService;
+        protected Lazy<ICurrentUserContext> UserContext => _userContext ??= new Lazy<ICurrentUserContext>(() => Mvx.IoCProvider.Resolve<ICurrentUserContext>());
+        private Lazy<IGatewayCardsService> GatewayCardsService => _gatewayCardsService ??= new Lazy<IGatewayCardsService>(() => Mvx.IoCProvider.Resolve<IGatewayCardsService>());
 
         private bool _hasMerchants;
         private bool _isOffers;
@@ -536,7 +537,7 @@ namespace Caldavex.Module.Offers.ViewModels
 
                 // When the newer merchants module is registered its own map screen is opened
                 // without parameters; otherwise the annotations are built here.
-                if (lxModuleManager.GetModuleTypes().Select(x => x.Name).Contains("MerchantsModuleV2"))
+                if (lxModuleManager.GetModuleTypes().Select(x => x.Name).Contains("MerchantsV2Module"))
                 {
                     path = new ViewModelBuilder("OffersOnMapViewModelV2").BuildAsString();
                     if (await NavigationService.CanNavigate(path))

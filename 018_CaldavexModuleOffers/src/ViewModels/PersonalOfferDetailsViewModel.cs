@@ -16,7 +16,6 @@ using Caldavex.Module.Offers.Navigation;
 using Caldavex.PublicApi.SDK;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using Caldavex.Module.Offers.Abstractions;
 
 namespace Caldavex.Module.Offers.ViewModels
 {

@@ -103,7 +103,7 @@ namespace Caldavex.Module.Profile.ViewModels
 
         return await CardsService.AttachCard(InputData.Value, Password, context);
 
-      }, embedHandlingErrors: true);
+      });
 
       // A null or failed result has already been surfaced by the embedded handling; stop before
       // opening the confirm screen.

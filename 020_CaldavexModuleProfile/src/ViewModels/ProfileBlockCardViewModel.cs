@@ -53,10 +53,9 @@ namespace Caldavex.Module.Profile.ViewModels
     }
 
     /// <summary>
-    /// The cast gives a null number when CardInfo is not a CardCompactInfoModel, so the pretty
-    /// string is built from null.
+    /// A null CardInfo gives a null number, so the pretty string is built from null.
     /// </summary>
-    public string CardNumber => CardInputData.ToPrettyString(((CardCompactInfoModel)CardInfo)?.Number);
+    public string CardNumber => CardInputData.ToPrettyString(CardInfo?.Number);
 
     public string Password
     {
@@ -93,7 +92,7 @@ namespace Caldavex.Module.Profile.ViewModels
     {
       CardInfo = parameter.CardInfo;
       // Block is read with .Value, so a card with no Block value throws here.
-      IsBlocked = ((CardCompactInfoModel)CardInfo).Block.Value;
+      IsBlocked = CardInfo.Block.Value;
     }
 
     /// <summary>
@@ -128,7 +127,7 @@ namespace Caldavex.Module.Profile.ViewModels
       //валидация
       this.ValidateDataAndThrow<NotEmptyTextValidator>(Password);
       //отправка команды
-      await cardsService.ChangeBlockState(((CardCompactInfoModel)CardInfo).Id.Value, Password, context);
+      await cardsService.ChangeBlockState(CardInfo.Id.Value, Password, context);
       //обновить данные польз-ля
       await userProvider.UpdateCardsInfo();
       // Flips the local flag after the server call and refresh succeed, so a failure earlier
@@ -136,6 +135,6 @@ namespace Caldavex.Module.Profile.ViewModels
       CardInfo.Block = !CardInfo.Block;
       //закрытие формы
       await NavigationService.Close(this);
-    }, embedHandlingErrors: true);
+    });
   }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Caldavex.Core.Extensions;
 using Caldavex.Core.Implements;
-using Caldavex.Core.Logger.ViewModel;
 using Caldavex.Core.Models;
 using Caldavex.Core.ViewModels.Interfaces;
 using Caldavex.Core.ViewModels.Validators;

@@ -110,7 +110,7 @@ namespace Caldavex.Module.Profile.ViewModels
         /// groups of 3.
         /// </summary>
         public virtual string Number => CardInfo.Number?.InsertEverySpace(CardInfo.Number.Length % 4 == 0 ? 4 : 3) ?? String.Empty;
-        public string BonusesReceivedString => CardInfo?.Accumulated?.Amount.SeparateThrousandsWithSpaceAndDecimal() ?? string.Empty;
+        public string BonusesReceivedString => CardInfo?.Accumulated?.Amount?.SeparateThrousandsWithSpaceAndDecimal() ?? string.Empty;
         public string BonusesAvailableString => GetBonusesAvailableString();
         public string UserBonusesBalanceString => GetUserBonusesBalanceString(BalanceInfo);
         public string ActiveBonuses => GetActiveBonuses(BalanceInfo);
@@ -400,7 +400,7 @@ namespace Caldavex.Module.Profile.ViewModels
                 await RaisePropertyChanged(() => Number);
                 await RaisePropertyChanged(() => BarCode);
                 await RaisePropertyChanged(() => IsVirtualCardEmissionAllowed);
-            }, useSplash:true);
+            }, showLoading: true);
 
         protected virtual CardInputData GetInputData()
         {

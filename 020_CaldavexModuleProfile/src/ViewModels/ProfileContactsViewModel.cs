@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Caldavex.Core;
-using Caldavex.Core.Constants;
 using Caldavex.Core.Enums;
 using Caldavex.Core.Extensions;
 using Caldavex.Core.Helpers.Interfaces;
@@ -21,13 +20,13 @@ using Caldavex.Core.Services.Models;
 using Caldavex.Core.ViewModels.Elements;
 using Caldavex.Core.ViewModels.Interfaces;
 using Caldavex.Core.ViewModels.Screens.Social;
-using Caldavex.Core.ViewModels.System.BaseViewModels;
 using Caldavex.Module.Profile.ViewModels.Elements;
 using Caldavex.Module.Profile.ViewModels.Interfaces;
 using Caldavex.PublicApi.SDK;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
+using Microsoft.Extensions.Logging;
 
 namespace Caldavex.Module.Profile.ViewModels
 {
@@ -412,7 +411,7 @@ namespace Caldavex.Module.Profile.ViewModels
                     await userProvider.Logout();
                     await NavigationService.ChangePresentation(new ToMainPresentationHint());
                 }
-            }, null, hasLoadingState: true, 3);
+            }, null, showLoading: true, 3);
         }
 
         protected virtual async Task SetSocial(OAuthToken oauthToken)

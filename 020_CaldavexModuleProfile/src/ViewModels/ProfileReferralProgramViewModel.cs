@@ -81,7 +81,7 @@ namespace Caldavex.Module.Profile.ViewModels
 
         /// <inheritdoc />
         public IMvxCommand SendEmailCommand => new MvxCommand(()
-                                                => _appsInteractionProvider.OpenSendApplication(ExternalApplicationsEnum.Email, mail: Mail));
+                                                => _appsInteractionProvider.OpenSendApplication(ExternalApplicationsEnum.Email, Mail));
 
         #endregion Геттеры и сеттеры
 

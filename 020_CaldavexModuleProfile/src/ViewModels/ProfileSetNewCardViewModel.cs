@@ -1,4 +1,3 @@
-using Caldavex.Core.Constants;
 using Caldavex.Core.Contexts.Interfaces;
 using Caldavex.Core.Enums;
 using Caldavex.Core.Extensions;

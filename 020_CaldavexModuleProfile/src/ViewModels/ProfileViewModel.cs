@@ -132,7 +132,7 @@ namespace Caldavex.Module.Profile.ViewModels
                 Items.Add(ReferralProgramElement);
 
             // Выход из ЛП доступен только на платформе Mobile
-            if (Settings.Environment.Platform == PlatformType.Mobile)
+            if (Settings.Environment.Platform == PlatformType.Android)
                 Items.Add(ExitLoyaltyProgramElement);
 
             // Logout is added unconditionally and stays last whatever optional items precede it.

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Caldavex.Core.Extensions;
-using Caldavex.Core.Localization;
 using Caldavex.Core.Modules;
 using Caldavex.Core.Navigation;
 using Caldavex.Core.Navigation.NavigationScheme;

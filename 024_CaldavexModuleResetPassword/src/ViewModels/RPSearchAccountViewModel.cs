@@ -92,7 +92,7 @@ namespace Caldavex.Module.ResetPassword.ViewModels
                 // there rather than sending the request.
                 return await PasswordService.ResetStart(resetPasswordStartModel, context);
 
-            }, hasStateProcessing: true);
+            }, showLoading: true);
 
             // Stops here when the start request failed, was cancelled or returned errors, so code
             // entry opens only after a reset was started.
@@ -120,7 +120,7 @@ namespace Caldavex.Module.ResetPassword.ViewModels
                     NavigationService.ChangePresentation(new FinishTaskPresentationHint());
                 }
 
-            }, hasStateProcessing: false, countRetries : 3);
+            }, showLoading: false, retryCount: 3);
            
         }
 

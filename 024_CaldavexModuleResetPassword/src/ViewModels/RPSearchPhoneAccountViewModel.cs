@@ -207,7 +207,7 @@ namespace Caldavex.Module.ResetPassword.ViewModels
                 await NavigationService.Navigate<RPCodeConfirmAndSetNewPasswordViewModel, ConfirmCodeNavParams>(parameter);
 
                 return;
-            }, showBusyIndicator: false);
+            }, showLoading: false);
         }
 
         protected virtual void DoChangePhoneCommand()

@@ -1,11 +1,9 @@
 using Acr.UserDialogs;
 using Caldavex.Core;
 using Caldavex.Core.Extensions;
-using Caldavex.Core.Messenger.Interfaces;
 using Caldavex.Core.Repository.Interfaces;
 using Caldavex.Core.Services.Interfaces;
 using Caldavex.Module.ShoppingList.Helpers.Interfaces;
-using Caldavex.Module.ShoppingList.Messages;
 using Caldavex.Module.ShoppingList.Models;
 using Caldavex.Module.ShoppingList.Models.WeightTypes;
 using Caldavex.Module.ShoppingList.Services.Interfaces;

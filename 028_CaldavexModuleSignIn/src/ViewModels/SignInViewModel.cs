@@ -22,9 +22,11 @@ using Caldavex.Module.SignUp.Providers.Interfaces;
 using Caldavex.PublicApi.SDK;
 using MvvmCross;
 using MvvmCross.Commands;
-using MvvmCross.Logging;
+using Microsoft.Extensions.Logging;
 using MvvmCross.Navigation;
 using Xamarin.Essentials;
+using Xamarin.Essentials.Interfaces;
+using NavigationScheme = Caldavex.Core.Navigation.NavigationScheme;
 
 namespace Caldavex.Module.SignIn.ViewModels
 {
@@ -42,6 +44,8 @@ namespace Caldavex.Module.SignIn.ViewModels
         private bool _hasInputDatas;
 
         protected INotificationsProvider NotificationsProvider = Mvx.IoCProvider.Resolve<INotificationsProvider>();
+
+        private static IConnectivity Connectivity => Mvx.IoCProvider.Resolve<IConnectivity>();
 
         /// <summary>
         ///     Инициализация экрана
@@ -235,7 +239,7 @@ namespace Caldavex.Module.SignIn.ViewModels
                 return;
 
             // The typed phone value is handed over so the reset screen can start prefilled.
-            await NavigationService.Navigate(path, new BundleNavParams<string>(InputData.Value));
+            await NavigationService.Navigate(path, new PhoneNavParams(InputData, InputDatas));
         }
 
         protected virtual void DoChangePhoneCommand()
@@ -367,7 +371,7 @@ namespace Caldavex.Module.SignIn.ViewModels
             {
                 // Failures are logged at trace level only; the base setup from the constructor
                 // stays in use.
-                Logger?.Log(MvxLogLevel.Trace, () => ex.InnerException?.Message ?? ex.Message, ex);
+                Logger?.LogTrace(ex, ex.InnerException?.Message ?? ex.Message);
             }
         }
 
@@ -424,7 +428,7 @@ namespace Caldavex.Module.SignIn.ViewModels
                 return;
             }
 
-            await NavigationService.Navigate<BundleNavParams>(path, new BundleNavParams(parameters));
+            await NavigationService.Navigate<PhoneNavParams>(path, new PhoneNavParams(InputData, InputDatas, parameters));
         }
 
         protected virtual async Task ShowSocialViewModel(OAuthProviderType provType)

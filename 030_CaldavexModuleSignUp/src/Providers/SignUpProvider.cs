@@ -51,7 +51,7 @@ namespace Caldavex.Module.SignUp.Providers
         private readonly Lazy<IUserDialogs> _lazyUserDialogs = new Lazy<IUserDialogs>(() => Mvx.IoCProvider.Resolve<IUserDialogs>());
         private readonly Lazy<IConnectionService> _lazyConnectionService = new Lazy<IConnectionService>(() => Mvx.IoCProvider.Resolve<IConnectionService>());
         private readonly Lazy<IUserProvider> _lazyIUserProvider = new Lazy<IUserProvider>(() => Mvx.IoCProvider.Resolve<IUserProvider>());
-        private readonly ILocalStorage _localStorage;
+        private readonly ILocalStorage _localStorage = Mvx.IoCProvider.Resolve<ILocalStorage>();
         private bool _isAnonymousRegistration;
         private bool _registrationIsFinished;
         private ActionState? _subscriptionsState;
@@ -286,7 +286,7 @@ namespace Caldavex.Module.SignUp.Providers
                 {
                     if (UserProvider.IsAnonym == false)
                     {
-                        _ = Task.Run(async () => await UserProvider.Logout(anonym: true));
+                        _ = Task.Run(async () => await UserProvider.Logout());
                     }
                 }
                 return;

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Essential.Interfaces;
 using Caldavex.Core.Attributes;
 using Caldavex.Core.Contexts;
 using Caldavex.Core.Contexts.Interfaces;

@@ -8,7 +8,7 @@ using Caldavex.Core.LocalStorage;
 using Caldavex.Core.Models;
 using Caldavex.Core.Navigation.Hints;
 using Caldavex.Core.Navigation.NavParams;
-using Caldavex.Core.Messenger.Messages;
+using Caldavex.Core.Messages;
 using Caldavex.Core.Providers.Interfaces;
 using Caldavex.Core.Services.Interfaces;
 using Caldavex.Core.Settings;
@@ -58,7 +58,7 @@ namespace Caldavex.Module.SignUp.ViewModels
                  // happens with the registration still open.
                  await this._signUpProvider.CancelRegistration(false);
                  // Mobile finishes the whole task, other platforms just return to the back stack.
-                 if (AppSettings.Current.Environment.Platform == PlatformType.Mobile)
+                 if (AppSettings.Current.Environment.Platform == PlatformType.Android)
                      await NavigationService.ChangePresentation(new FinishTaskPresentationHint());
                  else await NavigationService.ChangePresentation(new ToBackStackPresentationHint());
              }
@@ -98,7 +98,7 @@ namespace Caldavex.Module.SignUp.ViewModels
 
                 // Runs only after the token update, so the next step sees the new token.
                 await _signUpProvider.TryShowNextRegistrationAction();
-            }, includeSubsequentInvocations: true);
+            });
         }
     }
 }

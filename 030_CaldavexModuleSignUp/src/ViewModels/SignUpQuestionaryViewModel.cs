@@ -4,8 +4,7 @@ using System.Threading.Tasks;
 using Caldavex.Core;
 using Caldavex.Core.Enums;
 using Caldavex.Core.Extensions;
-using Caldavex.Core.Messenger;
-using Caldavex.Core.Messenger.Messages;
+using Caldavex.Core.Messages;
 using Caldavex.Core.Navigation.Hints;
 using Caldavex.Core.Navigation.NavParams;
 using Caldavex.Core.Providers.Interfaces;
@@ -45,7 +44,7 @@ namespace Caldavex.Module.SignUp.ViewModels
             if (await UserDialogs.ConfirmAsync(confirmConfig))
             {
                 await SignUpProvider.CancelRegistration(false);
-                if (AppSettings.Current.Environment.Platform == PlatformType.Mobile)
+                if (AppSettings.Current.Environment.Platform == PlatformType.Android)
                     await NavigationService.ChangePresentation(new FinishTaskPresentationHint());
                 else await NavigationService.ChangePresentation(new ToBackStackPresentationHint());
             }
@@ -83,7 +82,7 @@ namespace Caldavex.Module.SignUp.ViewModels
                     await this.SendApiCommand(async context =>
                     {
                         return await SignUpProvider.CardsService.EmitVirtualCard(context);
-                    }, includeSubsequentInvocations: true);
+                    });
                 }
             }
 

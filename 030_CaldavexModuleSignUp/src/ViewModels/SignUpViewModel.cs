@@ -268,7 +268,7 @@ namespace Caldavex.Module.SignUp.ViewModels
                     return;
                 }
 
-                var codeApiResult = await SendApiCommand(
+                var codeApiResult = await this.SendApiCommand(
                     async context =>
                     {
                         // Validation runs inside the API command, so its exception is reported
@@ -288,7 +288,7 @@ namespace Caldavex.Module.SignUp.ViewModels
                 // The loader is hidden before the confirm-code screen opens so it does not cover
                 // that screen.
                 HideLoading();
-                await SendApiCommand(
+                await this.SendApiCommand(
                     async context =>
                     {
                         // Null tells the confirm step that the subscription choice was never
@@ -332,7 +332,7 @@ namespace Caldavex.Module.SignUp.ViewModels
             // An empty referral field skips the whole referral step and returns true.
             if (!string.IsNullOrEmpty(ReferrerInputText?.Value))
             {
-                ResultWrapper<ResultModelOfReferrerInfoViewModel> referrerResult = await SendApiCommand(
+                ResultWrapper<ResultModelOfReferrerInfoViewModel> referrerResult = await this.SendApiCommand(
                     async context => await UserInformService.GetReferrer(context), null, null, false, 0, false);
 
                 // If the server already holds a referrer link, the typed code must match it
@@ -348,7 +348,7 @@ namespace Caldavex.Module.SignUp.ViewModels
                 }
                 else
                 {
-                    var result = await SendApiCommand(
+                    var result = await this.SendApiCommand(
                     async context =>
                     {
                         // Validation repeats here because this path sends the referral code before

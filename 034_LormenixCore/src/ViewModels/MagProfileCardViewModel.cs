@@ -3,7 +3,6 @@ using Caldavex.Core.Helpers.Interfaces;
 using Caldavex.Core.Implements;
 using Caldavex.Core.Models;
 using Caldavex.Core.Providers.Interfaces;
-using Caldavex.Core.Resources;
 using Caldavex.Core.Services.Interfaces;
 using Caldavex.Core.Settings.Interfaces;
 using Caldavex.Core.ViewModels.Elements;

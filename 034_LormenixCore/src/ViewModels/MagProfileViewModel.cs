@@ -1,4 +1,3 @@
-using Caldavex.Core.Core.Builders;
 using Caldavex.Core.Enums;
 using Caldavex.Core.Models;
 using Caldavex.Core.Providers.Interfaces;

@@ -2,8 +2,6 @@ using Caldavex.Core.ViewModels.Base;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.Commands;
 using Caldavex.Core.Services.Interfaces;
-using Caldavex.Core.Resources.Strings;
-using Caldavex.Core.ViewModels.Messages;
 using Caldavex.Core.ViewModels.Elements;
 using Caldavex.Core.Settings;
 using Caldavex.Core.Enums;

@@ -26,6 +26,11 @@ namespace Caldavex.Core.Providers.Interfaces
             ApiMethodContext context);
 
         /// <summary>
+        /// All the user's coupons, unfiltered.
+        /// </summary>
+        Task<ResultModelOfPagedViewModelOfCouponViewModel> GetCoupons(ApiMethodContext context = default);
+
+        /// <summary>
         /// Loads a single coupon by its id.
         /// </summary>
         Task<ResultModelOfCouponViewModel> GetCouponDetails(int id);

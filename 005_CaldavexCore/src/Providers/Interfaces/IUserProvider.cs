@@ -20,6 +20,10 @@ namespace Caldavex.Core.Providers.Interfaces
         Task EnsureInitialized();
         Task Initialize();
         Task<AuthResultModel> Login(string username, string password);
+        /// <summary>
+        /// Repeats the login that was answered with a two-factor token, adding the code sent to the user.
+        /// </summary>
+        Task<AuthResultModel> LoginTwoFactor(string twoFactorToken, string confirmCode);
         Task<AuthResultModel> Login(OAuthToken oauthToken);
         Task<AuthResultModel> TryReloginCurrentUser();
         /// <summary>

@@ -29,6 +29,13 @@ namespace Caldavex.Core.Services.ConnectionService
         private ITokenProvider _tokenProvider;
         private ITokenProvider TokenProvider => _tokenProvider ??= AppSettings.Current.Client;
 
+        public OAuthHttpMessageHandler(HttpMessageHandler httpMessageHandler)
+        {
+            _httpMessageInvoker = new HttpMessageInvoker(httpMessageHandler);
+            _semaphoreSlim = new SemaphoreSlim(1);
+            _userProviderLazy = new Lazy<IUserProvider>(() => Mvx.IoCProvider.Resolve<IUserProvider>());
+        }
+
         protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
             request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", TokenProvider.AccessToken);

@@ -17,7 +17,7 @@ namespace Caldavex.Core.Services.Interfaces
         /// be requested.
         /// </summary>
         [Service(CheckAuth = false, MaxRetryCount = 0, IncludeFilters = new []{typeof(TwoFactorAuthenticationServiceFilter)})]
-        Task Login(string username, string password, ApiMethodContext context = null);
+        Task Login(string username, string password, ApiMethodContext context = null, string twoFactorAuthentication = null);
 
         /// <summary>
         /// Refresh excludes AuthServiceFilter so refreshing a token cannot trigger itself.

@@ -98,6 +98,8 @@ namespace Caldavex.Core.Settings.Client
 		/// <summary>Настройки отображения</summary>
 		public IShowOptions ShowOptions { get; internal set; }
 
+		public IAgreementSettings AgreementSettings { get; internal set; } = new LxAgreementSettings();
+
 		/// <summary>
 		/// Иные настройки.
 		/// Не используются самим клиентом.

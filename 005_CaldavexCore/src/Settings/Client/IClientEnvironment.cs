@@ -77,6 +77,8 @@ namespace Caldavex.Core.Settings.Client
         [Display("Настройки отображения модулей")]
         IShowOptions ShowOptions { get; }
 
+        IAgreementSettings AgreementSettings { get; }
+
         /// <summary>
         /// Used as the wait before a confirmation code may be resent; the unit is not fixed here.
         /// </summary>

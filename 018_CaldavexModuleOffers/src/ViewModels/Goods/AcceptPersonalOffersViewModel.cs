@@ -8,11 +8,9 @@ using Caldavex.Core.Navigation.NavParams;
 using Caldavex.Core.Providers.Interfaces;
 using Caldavex.Core.Services;
 using Caldavex.Core.Services.Models;
-using Caldavex.Core.Validation;
 using Caldavex.Core.ViewModels.Base;
 using Caldavex.Module.Offers.ViewModels.Goods.Interfaces;
 using Caldavex.Module.Offers.ViewModels.Goods.Models;
-using Caldavex.Module.Offers.ViewModels.Goods.Messages;
 using Caldavex.PublicApi.SDK;
 using MvvmCross.Commands;
 

@@ -3,7 +3,6 @@ using Caldavex.Core.Enums;
 using Caldavex.Core.Extensions;
 using Caldavex.Core.Helpers.Interfaces;
 using Caldavex.Core.Implements;
-using Caldavex.Core.Resources;
 using Caldavex.Core.Services.Interfaces;
 using Caldavex.Core.Services.Models;
 using Caldavex.Core.ViewModels.Base;

@@ -8,7 +8,6 @@ using Caldavex.Core.Enums;
 using Caldavex.Core.Extensions;
 using Caldavex.Core.Implements;
 using Caldavex.Core.Models;
-using Caldavex.Core.Models.Translations;
 using Caldavex.Core.Providers.Interfaces;
 using Caldavex.Core.Services.Interfaces;
 using Caldavex.Core.Services.Models;

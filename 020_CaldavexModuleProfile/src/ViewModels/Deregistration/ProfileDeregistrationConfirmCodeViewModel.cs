@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Caldavex.Core.Implements;
-using Caldavex.Core.Localize;
+using Caldavex.Core;
 using Caldavex.Core.Models;
 using Caldavex.Core.Navigation.Hints;
 using Caldavex.Core.Navigation.NavParams;
@@ -13,8 +13,7 @@ using Caldavex.Core.ViewModels.Interfaces;
 using Caldavex.Core.ViewModels.Validators;
 using Caldavex.Module.Profile.Navigation;
 using Caldavex.Module.Profile.ViewModels.Interfaces;
-using Caldavex.PublicApi.SDK.Constants;
-using Caldavex.Core.Settings.Extensions;
+using Caldavex.Core.Extensions;
 using MvvmCross;
 using MvvmCross.Commands;
 

@@ -6,7 +6,7 @@ using System.Windows.Input;
 using Caldavex.Core.Extensions;
 using Caldavex.Core.Helpers.Interfaces;
 using Caldavex.Core.Implements;
-using Caldavex.Core.Localize;
+using Caldavex.Core;
 using Caldavex.Core.Models;
 using Caldavex.Core.Navigation.NavigationScheme;
 using Caldavex.Core.Services.Interfaces;

@@ -1,4 +1,4 @@
-using Caldavex.Core.Localize;
+using Caldavex.Core;
 using Caldavex.Core.Models;
 using Caldavex.Core.Settings.Interfaces;
 using MvvmCross;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Caldavex.Core.Localize;
+using Caldavex.Core;
 using Caldavex.Core.Extensions;
 using Caldavex.PublicApi.SDK;
 using MvvmCross.ViewModels;

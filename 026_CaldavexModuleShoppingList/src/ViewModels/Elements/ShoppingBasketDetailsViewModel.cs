@@ -1,7 +1,5 @@
 using Acr.UserDialogs;
 using Caldavex.Core;
-using Caldavex.Core.Constants;
-using Caldavex.Core.ConverterValues;
 using Caldavex.Core.Extensions;
 using Caldavex.Core.Implements;
 using Caldavex.Core.Services.ConnectionService;
@@ -15,9 +13,7 @@ using Caldavex.Module.ShoppingList.Navigation;
 using Caldavex.Module.ShoppingList.Selectors;
 using Caldavex.Module.ShoppingList.Selectors.Interfaces;
 using Caldavex.Module.ShoppingList.Services.Interfaces;
-using Caldavex.Module.ShoppingList.Services.ShoppingBasketService;
 using Caldavex.Module.ShoppingList.ViewModels.Interfaces;
-using Caldavex.Module.ShoppingList.ViewModels.Widget;
 using MvvmCross;
 using MvvmCross.Commands;
 using System;

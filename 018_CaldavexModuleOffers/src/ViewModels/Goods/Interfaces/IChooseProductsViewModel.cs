@@ -2,13 +2,14 @@ using Caldavex.Core.Exceptions;
 using Caldavex.Core.ViewModels.Interfaces;
 using Caldavex.Module.Offers.ViewModels.Elements;
 using Caldavex.PublicApi.SDK;
+using MvvmCross.ViewModels;
 
 namespace Caldavex.Module.Offers.ViewModels.Goods.Interfaces
 {
     /// <summary>
     /// Модель представления активированного персонального предложения
     /// </summary>
-    public interface IChooseProductsViewModel : IBaseCollectionViewModel<GoodsCellElement>, IRefreshableViewModel, IGoodsBanner, IGoodsNextCommand
+    public interface IChooseProductsViewModel : IBaseCollectionViewModel<GoodsCellElement>, IRefreshableViewModel, IGoodsBanner, IGoodsNextCommand, IMvxViewModel<PersonalOfferModel>
     {
         /// <summary>
         /// Модель данных

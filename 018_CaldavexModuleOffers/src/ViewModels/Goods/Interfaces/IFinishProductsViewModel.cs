@@ -1,14 +1,16 @@
 using Caldavex.Core.Exceptions;
 using Caldavex.Core.ViewModels.Interfaces;
 using Caldavex.Module.Offers.ViewModels.Elements;
+using Caldavex.PublicApi.SDK;
 using MvvmCross.Commands;
+using MvvmCross.ViewModels;
 
 namespace Caldavex.Module.Offers.ViewModels.Goods.Interfaces
 {
     /// <summary>
     /// Модель представления завершения активации предложений
     /// </summary>
-    public interface IFinishProductsViewModel :  IBaseCollectionViewModel<GoodsCellElement>, IRefreshableViewModel, IGoodsBanner, ICancelViewModel
+    public interface IFinishProductsViewModel :  IBaseCollectionViewModel<GoodsCellElement>, IRefreshableViewModel, IGoodsBanner, ICancelViewModel, IMvxViewModel<PersonalOfferModel>
     {
         /// <summary>
         /// Конфигы баннера

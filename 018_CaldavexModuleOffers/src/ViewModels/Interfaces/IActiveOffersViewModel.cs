@@ -1,0 +1,6 @@
+namespace Caldavex.Module.Offers.ViewModels.Interfaces
+{
+    public interface IActiveOffersViewModel : IOffersViewModel
+    {
+    }
+}

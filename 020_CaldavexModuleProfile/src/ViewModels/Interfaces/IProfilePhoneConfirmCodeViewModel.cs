@@ -1,0 +1,8 @@
+using Caldavex.Core.ViewModels.Interfaces;
+
+namespace Caldavex.Module.Profile.ViewModels.Interfaces
+{
+	public interface IProfilePhoneConfirmCodeViewModel : IBaseConfirmCodeViewModel
+	{
+	}
+}
