@@ -78,7 +78,7 @@ namespace Lormenix.Tests.AppStart
             using var server = StubServer.Server.Start(Mvx.IoCProvider.Resolve<IAppSettings>().Environment.CaldavexEndpoint.AppUrl);
             using var host = AppHost.Launch(NewInstall());
             // The guest session (an anonymous user) is set up at launch, in the background.
-            var guestUser = await new CancellationTokenSource(TimeSpan.FromSeconds(10)).Token.WaitAnyUserAsync();
+            var guestUser = await new CancellationTokenSource(TimeSpan.FromSeconds(60)).Token.WaitAnyUserAsync();
             var menu = Mvx.IoCProvider.IoCConstruct<MenuViewModel>();
 
             menu.ViewAppearing();

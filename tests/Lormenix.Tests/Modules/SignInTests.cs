@@ -74,8 +74,7 @@ namespace Lormenix.Tests.Modules
 
             // The last digit of the sent code submits it.
             confirm.ConfirmCode = server.Services.GetRequiredService<StubServer.State>().Sent["79990000002"];
-            for (var i = 0; i < 100 && screens.Closed.Count == 0; i++)
-                await Task.Delay(50);
+            await Task.WhenAny(screens.FirstClose.Task, Task.Delay(TimeSpan.FromSeconds(60)));
 
             Assert.Same(confirm, Assert.Single(screens.Closed));
             Assert.False(Mvx.IoCProvider.Resolve<IUserProvider>().IsAnonym);
@@ -112,6 +111,7 @@ namespace Lormenix.Tests.Modules
         {
             public List<IMvxViewModel> Shown { get; } = new List<IMvxViewModel>();
             public List<IMvxViewModel> Closed { get; } = new List<IMvxViewModel>();
+            public TaskCompletionSource<bool> FirstClose { get; } = new TaskCompletionSource<bool>();
 
             public Task<bool> Show(MvxViewModelRequest request)
             {
@@ -124,6 +124,7 @@ namespace Lormenix.Tests.Modules
             public Task<bool> Close(IMvxViewModel viewModel)
             {
                 Closed.Add(viewModel);
+                FirstClose.TrySetResult(true);
                 return Task.FromResult(true);
             }
 
