@@ -414,6 +414,7 @@ namespace Caldavex.Core
             Mvx.IoCProvider.RegisterType<IOAuthTokenHelper, OAuthTokenHelper>();
             Mvx.IoCProvider.RegisterType<IReloginUserHelper, ReloginUserHelper>();
             Mvx.IoCProvider.RegisterType<IMvxJsonConverter, MvxJsonConverter>();
+            Mvx.IoCProvider.RegisterType<IPhoneSettingsHelper, PhoneSettingsHelper>();
         }
 
         protected void RegistrationProviders()

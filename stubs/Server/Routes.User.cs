@@ -407,8 +407,8 @@ namespace StubServer
 			{
 				if (onlyRequired && q.Value<bool?>("isRequired") != true)
 					q.Remove();
-				else if (u.Answers.TryGetValue(q.Value<int>("id"), out var answer))
-					q["answer"] = JObject.FromObject(answer, JsonSerializer.Create(Json));
+				else
+					q["answer"] = JObject.FromObject(u.Answers.GetValueOrDefault(q.Value<int>("id")) ?? new QuestionAnswerModel { QuestionId = q.Value<int>("id") }, JsonSerializer.Create(Json));
 			}
 			foreach (var group in items.Where(i => i["questions"] is JArray { Count: 0 }).ToList())
 				group.Remove();
@@ -428,7 +428,7 @@ namespace StubServer
 					error = "Unknown question";
 				else if (q.Value<bool?>("isReadOnly") == true)
 					error = "This answer cannot be changed";
-				else if (string.IsNullOrWhiteSpace(answer.Value) && !(answer.FixedAnswerIds?.Count > 0))
+				else if (NoAnswer(q, answer))
 					error = q.Value<bool?>("isRequired") == true ? "An answer is required" : null;
 				else
 					error = AnswerError(q, answer);
@@ -441,7 +441,7 @@ namespace StubServer
 			if (errors.Count > 0)
 				return new QuestionsErrorsModel { Errors = errors };
 			foreach (var (id, answer) in accepted)
-				if (string.IsNullOrWhiteSpace(answer.Value) && !(answer.FixedAnswerIds?.Count > 0))
+				if (NoAnswer(questions[id], answer))
 					u.Answers.Remove(id);
 				else
 					u.Answers[id] = answer;
@@ -451,6 +451,9 @@ namespace StubServer
 			u.BirthDay = DateTimeOffset.TryParse(Named("BirthDate"), CultureInfo.InvariantCulture, DateTimeStyles.None, out var birthDay) ? birthDay : null;
 			return new QuestionsErrorsModel { Errors = errors };
 		}
+
+		// A question with fixed answers is answered by their ids alone (the app sends "0" as the value of an unanswered one).
+		static bool NoAnswer(JObject q, QuestionAnswerModel a) => !(a.FixedAnswerIds?.Count > 0) && (string.IsNullOrWhiteSpace(a.Value) || q["fixedAnswers"] != null);
 
 		static string AnswerError(JObject q, QuestionAnswerModel a)
 		{

@@ -72,6 +72,14 @@ namespace Caldavex.Module.SignUp.ViewModels
         protected         ISignUpProvider         SignUpProvider          { get; }
         protected         IBarCodeScannerHelper   CodeScanner             => _lazyCodeScanner.Value;
 
+        public SignUpAssignCardViewModel(ISignUpProvider signUpProvider, SignUpConfigurator configurator)
+        {
+            SignUpProvider      = signUpProvider;
+            CardsService        = signUpProvider.CardsService;
+            Configuration       = configurator.Configuration?.SignUpAssignCardViewModel;
+            _lazyCodeScanner    = new Lazy<IBarCodeScannerHelper>(() => Mvx.IoCProvider.Resolve<IBarCodeScannerHelper>());
+        }
+
         protected virtual async Task DoSubmitCommand()
         {
             await this.SendApiCommand(async (context) =>

@@ -5,6 +5,7 @@ using System.Net.Http;
 using System.Reflection;
 using System.Threading.Tasks;
 using Caldavex.Core;
+using Caldavex.Core.Enums;
 using Caldavex.Core.Extensions;
 using Caldavex.Core.Helpers.Interfaces;
 using Caldavex.Core.Modules;
@@ -83,6 +84,7 @@ namespace Lormenix.Tests.AppStart
             ioc.RegisterSingleton<IAnalyticsProvider>(_analytics);
             ioc.RegisterSingleton<ICaptchaService>(new NoCaptcha());
             ioc.RegisterSingleton<IBrightnessService>(new Brightness());
+            ioc.RegisterSingleton<IAppsInteractionProvider>(new NoOtherApps());
         }
 
         protected override IMvxApplication CreateApp(IMvxIoCProvider iocProvider) => App = new CoreApp();
@@ -117,6 +119,22 @@ namespace Lormenix.Tests.AppStart
         private class NoCaptcha : ICaptchaService
         {
             public Task<string> RequestRecaptcha(string siteKey) => Task.FromResult<string>(null);
+        }
+
+        // No dialer or mail app here: nothing can be called or sent through one.
+        private class NoOtherApps : IAppsInteractionProvider
+        {
+            public bool IsApplicationCallSupported(ExternalApplicationsEnum application) => false;
+
+            public bool IsApplicationSendSupported(ExternalApplicationsEnum application) => false;
+
+            public void OpenSendApplication(ExternalApplicationsEnum application, string applicationNumber = null, string theme = null, string message = null)
+            {
+            }
+
+            public void OpenCallApplication(ExternalApplicationsEnum application, string applicationNumber)
+            {
+            }
         }
 
         private class Brightness : IBrightnessService

@@ -6,9 +6,9 @@ namespace Caldavex.Core.Navigation.Results
         public enum ResultState
         {
             Success,
-            Completed,
-            Confirmed,
-            ConfirmedCode,
+            Completed = Success,
+            Confirmed = Success,
+            ConfirmedCode = Success,
             Cancel,
             WrongContact
         }
