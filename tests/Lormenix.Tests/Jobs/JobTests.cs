@@ -10,9 +10,11 @@ using Acr.UserDialogs;
 using Caldavex.Core;
 using Caldavex.Core.Extensions;
 using Caldavex.Core.Models;
+using Caldavex.Core.Navigation.Hints;
 using Caldavex.Core.Providers.Interfaces;
 using Caldavex.Core.Services.Interfaces;
 using Caldavex.Core.Settings.Interfaces;
+using Caldavex.Module.Notifications.ViewModels;
 using Caldavex.Module.PurchaseHistory.ViewModels;
 using Caldavex.Module.ResetPassword.ViewModels;
 using Caldavex.Module.SignIn.ViewModels;
@@ -70,11 +72,7 @@ namespace Lormenix.Tests.Jobs
         public async Task SignIn_AWrongPasswordShowsTheServersMessage_TheRightOneLoadsTheUserAndBalances()
         {
             using var job = await Job.Start();
-            await job.Go("SignInViewModel");
-            var signIn = await job.Shown<SignInViewModel>();
-            // The screen loads the phone formats in the background after Initialize; the field then takes the first one.
-            var formats = typeof(SignInViewModel).GetProperty("InputDatas", BindingFlags.NonPublic | BindingFlags.Instance);
-            await Until(signIn, () => signIn.InputData == (formats.GetValue(signIn) as IList<PhoneInputData>)?.FirstOrDefault());
+            var signIn = await SignInScreen(job);
             (signIn.InputData.Value, signIn.Password) = ("9990000001", "Passw0rd0");
             await Run(signIn.SubmitCommand);
 
@@ -88,6 +86,29 @@ namespace Lormenix.Tests.Jobs
             Assert.Equal(("Anna", false), (user.FirstName, Mvx.IoCProvider.Resolve<IUserProvider>().IsAnonym));
             Assert.Equal((1250.0, 1250.0), (user.BalanceShortInfo.Balance.Amount, Assert.Single(user.DetailedBalance.Items).Amount));
             await job.Closed(signIn);
+        }
+
+        [Fact]
+        public async Task SignIn_TwoFactor_AWrongCodeShowsTheServersMessage_TheSentCodeSignsInAndCloses()
+        {
+            using var job = await Job.Start();
+            var signIn = await SignInScreen(job);
+            (signIn.InputData.Value, signIn.Password) = ("9990000002", "Passw0rd2");
+            await Run(signIn.SubmitCommand);
+            var confirm = await job.Shown<SignInConfirmCodeViewModel>();
+            var dialogs = UserDialogs.Shown.Count;
+            confirm.ConfirmCode = "000";
+            await Run(confirm.SubmitCommand);
+
+            Assert.Contains(UserDialogs.Shown.Skip(dialogs), d => d.Kind == "Alert" && d.Message == "Incorrect confirmation code");
+            Assert.Equal(new IMvxViewModel[] { signIn, confirm }, job.Screens);
+
+            confirm.ConfirmCode = job.Server.Sent["79990000002"]; // the last digit submits it
+            await job.Closed(confirm);
+
+            Assert.Same(signIn, Assert.Single(job.Screens));
+            Assert.False(Mvx.IoCProvider.Resolve<IUserProvider>().IsAnonym);
+            Assert.Equal("Boris", Mvx.IoCProvider.Resolve<ICurrentUserContext>().CurrentUser.FirstName);
         }
 
         [Fact]
@@ -148,6 +169,36 @@ namespace Lormenix.Tests.Jobs
             Assert.Equal(new[] { (true, "Where is my card?") }, again.Items.Select(m => (m.IsUserMessage, m.Message)));
         }
 
+        [Fact]
+        public async Task Notification_OpenedByItsPushRouteIsMarkedRead_DeleteRemovesItAndCloses()
+        {
+            using var job = await Job.Start();
+            Assert.True((await Mvx.IoCProvider.Resolve<IUserProvider>().Login("79990000001", "Passw0rd1")).IsSuccess);
+            var notifications = Mvx.IoCProvider.Resolve<INotificationsProvider>();
+            var all = () => notifications.GetActualData(new PageRequest { Count = 10 });
+            var unread = (await all()).First(n => n.IsReaded != true);
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate(new PushNotificationHint(unread.Id.Value).GetNavigationScheme());
+            var details = await job.Shown<NotificationDetailsViewModel>();
+
+            Assert.Equal((unread.Title, true), (details.Title, details.Notification.IsReaded == true));
+            Assert.True((await all()).Single(n => n.Id == unread.Id).IsReaded);
+
+            await Run(details.DeleteCommand);
+
+            Assert.DoesNotContain(await all(), n => n.Id == unread.Id);
+            Assert.Empty(job.Screens);
+        }
+
+        // The sign-in screen once the phone formats it loads in the background after Initialize are in: the field then takes the first one.
+        private static async Task<SignInViewModel> SignInScreen(Job job)
+        {
+            await job.Go("SignInViewModel");
+            var signIn = await job.Shown<SignInViewModel>();
+            var formats = typeof(SignInViewModel).GetProperty("InputDatas", BindingFlags.NonPublic | BindingFlags.Instance);
+            await Until(signIn, () => signIn.InputData == (formats.GetValue(signIn) as IList<PhoneInputData>)?.FirstOrDefault());
+            return signIn;
+        }
+
         private static Task Run(IMvxCommand command) => ((IMvxAsyncCommand)command).ExecuteAsync().WaitAsync(Patience);
 
         // The app's presenter, telling when the screens change.
@@ -206,6 +257,8 @@ namespace Lormenix.Tests.Jobs
             private Top _top;
 
             public StubServer.State Server => _server.Services.GetRequiredService<StubServer.State>();
+
+            public ShownScreens Screens => _host.Screens;
 
             public static async Task<Job> Start()
             {
