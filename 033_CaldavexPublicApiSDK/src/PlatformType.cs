@@ -28,8 +28,6 @@ namespace Caldavex.PublicApi.SDK
         /// </summary>
         [EnumMember(Value = "Unknown")]
         Unknown,
-        [EnumMember(Value = "Mobile")]
-        Mobile,
         iOS = Ios,
         ios = Ios,
     }

@@ -21,8 +21,6 @@ namespace MvvmCross.ViewModels
 	public interface IMvxApplication : IMvxViewModelLocatorCollection
 	{
 		void Initialize();
-		Task Startup();
-		void Reset();
 	}
 
 	public abstract class MvxApplication : IMvxApplication
@@ -30,15 +28,6 @@ namespace MvvmCross.ViewModels
 		private IMvxViewModelLocator defaultLocator;
 
 		public virtual void Initialize()
-		{
-		}
-
-		public virtual Task Startup()
-		{
-			return Task.CompletedTask;
-		}
-
-		public virtual void Reset()
 		{
 		}
 
@@ -61,23 +50,11 @@ namespace MvvmCross.ViewModels
 		{
 			Mvx.IoCProvider.RegisterSingleton(appStart);
 		}
-
-		protected void RegisterAppStart<TViewModel>() where TViewModel : IMvxViewModel
-		{
-			Mvx.IoCProvider.ConstructAndRegisterSingleton<IMvxAppStart, MvxAppStart<TViewModel>>();
-		}
-
-		protected void RegisterCustomAppStart<TMvxAppStart>() where TMvxAppStart : class, IMvxAppStart
-		{
-			Mvx.IoCProvider.ConstructAndRegisterSingleton<IMvxAppStart, TMvxAppStart>();
-		}
 	}
 
 	public interface IMvxAppStart
 	{
-		void Start(object hint = null);
 		Task StartAsync(object hint = null);
-		bool IsStarted { get; }
 	}
 
 	public abstract class MvxAppStart : IMvxAppStart
@@ -86,42 +63,15 @@ namespace MvvmCross.ViewModels
 
 		protected MvxAppStart(IMvxApplication application, IMvxNavigationService navigationService)
 		{
-			Application = application;
-			NavigationService = navigationService;
-		}
-
-		protected IMvxApplication Application { get; }
-		protected IMvxNavigationService NavigationService { get; }
-
-		public bool IsStarted => started != 0;
-
-		public void Start(object hint = null)
-		{
-			StartAsync(hint).GetAwaiter().GetResult();
 		}
 
 		// Runs once: a second call does nothing.
-		public virtual async Task StartAsync(object hint = null)
+		public virtual Task StartAsync(object hint = null)
 		{
-			if (Interlocked.CompareExchange(ref started, 1, 0) == 1)
-				return;
-			await Application.Startup();
-			await NavigateToFirstViewModel(hint);
+			return Interlocked.CompareExchange(ref started, 1, 0) == 1 ? Task.CompletedTask : NavigateToFirstViewModel(hint);
 		}
 
 		protected abstract Task NavigateToFirstViewModel(object hint = null);
-	}
-
-	public class MvxAppStart<TViewModel> : MvxAppStart where TViewModel : IMvxViewModel
-	{
-		public MvxAppStart(IMvxApplication application, IMvxNavigationService navigationService) : base(application, navigationService)
-		{
-		}
-
-		protected override Task NavigateToFirstViewModel(object hint = null)
-		{
-			return NavigationService.Navigate<TViewModel>();
-		}
 	}
 }
 
@@ -137,7 +87,7 @@ namespace MvvmCross.Core
 		{
 			IocProvider = MvxIoCProvider.Initialize();
 			IocProvider.RegisterSingleton(IocProvider);
-			IocProvider.RegisterSingleton(CreateLogFactory());
+			IocProvider.RegisterSingleton<ILoggerFactory>(NullLoggerFactory.Instance);
 			InitializeFirstChance(IocProvider);
 		}
 
@@ -159,15 +109,9 @@ namespace MvvmCross.Core
 				ioc.RegisterSingleton(presenter);
 			InitializeApp(app);
 			(ioc.Resolve<IMvxNavigationService>() as MvxNavigationService)?.LoadRoutes(GetViewModelAssemblies());
-			InitializeLastChance(ioc);
 		}
 
 		protected abstract IMvxApplication CreateApp(IMvxIoCProvider iocProvider);
-
-		protected virtual ILoggerFactory CreateLogFactory()
-		{
-			return NullLoggerFactory.Instance;
-		}
 
 		protected virtual IMvxViewPresenter CreateViewPresenter()
 		{
@@ -185,10 +129,6 @@ namespace MvvmCross.Core
 		}
 
 		protected virtual void InitializeFirstChance(IMvxIoCProvider iocProvider)
-		{
-		}
-
-		protected virtual void InitializeLastChance(IMvxIoCProvider iocProvider)
 		{
 		}
 	}

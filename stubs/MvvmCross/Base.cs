@@ -4,14 +4,10 @@ using System.Threading.Tasks;
 
 namespace MvvmCross.Base
 {
-	public interface IMvxTextSerializer
+	public interface IMvxJsonConverter
 	{
 		T DeserializeObject<T>(string inputText);
 		string SerializeObject(object toSerialise);
-	}
-
-	public interface IMvxJsonConverter : IMvxTextSerializer
-	{
 	}
 
 	public interface IMvxResourceLoader

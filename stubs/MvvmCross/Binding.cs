@@ -8,25 +8,11 @@ namespace MvvmCross.Converters
 	public interface IMvxValueConverter
 	{
 		object Convert(object value, Type targetType, object parameter, CultureInfo culture);
-		object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture);
-	}
-
-	public static class MvxBindingConstant
-	{
-		public static readonly object UnsetValue = new object();
 	}
 
 	public abstract class MvxValueConverter : IMvxValueConverter
 	{
-		public virtual object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-		{
-			return MvxBindingConstant.UnsetValue;
-		}
-
-		public virtual object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-		{
-			return MvxBindingConstant.UnsetValue;
-		}
+		public abstract object Convert(object value, Type targetType, object parameter, CultureInfo culture);
 	}
 
 	public abstract class MvxValueConverter<TFrom, TTo> : IMvxValueConverter
@@ -36,32 +22,7 @@ namespace MvvmCross.Converters
 			return Convert((TFrom)value, targetType, parameter, culture);
 		}
 
-		protected virtual TTo Convert(TFrom value, Type targetType, object parameter, CultureInfo culture)
-		{
-			throw new NotImplementedException();
-		}
-
-		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-		{
-			return ConvertBack((TTo)value, targetType, parameter, culture);
-		}
-
-		protected virtual TFrom ConvertBack(TTo value, Type targetType, object parameter, CultureInfo culture)
-		{
-			throw new NotImplementedException();
-		}
-	}
-}
-
-namespace MvvmCross.Binding
-{
-	public enum MvxBindingMode
-	{
-		Default,
-		TwoWay,
-		OneWay,
-		OneTime,
-		OneWayToSource
+		protected abstract TTo Convert(TFrom value, Type targetType, object parameter, CultureInfo culture);
 	}
 }
 

@@ -23,15 +23,11 @@ namespace MvvmCross.Commands
 	public interface IMvxAsyncCommand : IMvxCommand
 	{
 		Task ExecuteAsync(object parameter = null);
-		void Cancel();
-		bool IsRunning { get; }
 	}
 
 	public interface IMvxAsyncCommand<in TParameter> : IMvxCommand<TParameter>
 	{
 		Task ExecuteAsync(TParameter parameter);
-		void Cancel();
-		bool IsRunning { get; }
 	}
 
 	public abstract class MvxCommandBase
@@ -107,7 +103,6 @@ namespace MvvmCross.Commands
 	{
 		private readonly bool allowConcurrentExecutions;
 		private int running;
-		private CancellationTokenSource cancellation = new CancellationTokenSource();
 
 		protected MvxAsyncCommandBase(bool allowConcurrentExecutions)
 		{
@@ -116,11 +111,9 @@ namespace MvvmCross.Commands
 
 		public bool IsRunning => running > 0;
 
-		protected CancellationToken CancelToken => cancellation.Token;
-
+		// No cancellation token reaches the work here, so there is nothing to stop.
 		public void Cancel()
 		{
-			cancellation.Cancel();
 		}
 
 		public bool CanExecute(object parameter) => (allowConcurrentExecutions || !IsRunning) && CanExecuteImpl(parameter);
@@ -138,8 +131,7 @@ namespace MvvmCross.Commands
 		{
 			if (!CanExecute(parameter))
 				return;
-			if (Interlocked.Increment(ref running) == 1)
-				cancellation = new CancellationTokenSource();
+			Interlocked.Increment(ref running);
 			RaiseCanExecuteChanged();
 			try
 			{

@@ -30,8 +30,6 @@ namespace MvvmCross.IoC
 {
 	public interface IMvxIoCProvider
 	{
-		bool CanResolve<T>() where T : class;
-		bool CanResolve(Type type);
 		T Resolve<T>() where T : class;
 		object Resolve(Type type);
 		bool TryResolve<T>(out T resolved) where T : class;
@@ -59,9 +57,7 @@ namespace MvvmCross.IoC
 			return Instance ?? (Instance = new MvxIoCProvider());
 		}
 
-		public bool CanResolve<T>() where T : class => CanResolve(typeof(T));
-
-		public bool CanResolve(Type type)
+		private bool CanResolve(Type type)
 		{
 			lock (resolvers)
 				return resolvers.ContainsKey(type);

@@ -5,8 +5,6 @@ namespace MvvmCross.Localization
 	{
 		string GetText(string namespaceKey, string typeKey, string name);
 		string GetText(string namespaceKey, string typeKey, string name, params object[] formatArgs);
-		bool TryGetText(out string textValue, string namespaceKey, string typeKey, string name);
-		bool TryGetText(out string textValue, string namespaceKey, string typeKey, string name, params object[] formatArgs);
 	}
 
 	public interface IMvxLanguageBinder

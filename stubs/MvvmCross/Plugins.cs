@@ -65,22 +65,8 @@ namespace MvvmCross.Plugin.Location
 		public MvxLocationTrackingMode TrackingMode { get; set; }
 	}
 
-	public enum MvxLocationErrorCode
-	{
-		ServiceUnavailable,
-		PermissionDenied,
-		Network,
-		Timeout
-	}
-
 	public class MvxLocationError
 	{
-		public MvxLocationError(MvxLocationErrorCode code)
-		{
-			Code = code;
-		}
-
-		public MvxLocationErrorCode Code { get; }
 	}
 
 	public interface IMvxLocationWatcher
@@ -92,39 +78,21 @@ namespace MvvmCross.Plugin.Location
 		MvxGeoLocation LastSeenLocation { get; }
 	}
 
-	// No location source here: a fix or an error comes only from a subclass calling SendLocation/SendError.
+	// No location source here: once started, the watcher has no fix and reports none.
 	public class MvxLocationWatcher : IMvxLocationWatcher
 	{
-		private Action<MvxGeoLocation> success;
-		private Action<MvxLocationError> error;
-
 		public bool Started { get; private set; }
-		public MvxGeoLocation CurrentLocation { get; protected set; }
-		public MvxGeoLocation LastSeenLocation { get; protected set; }
+		public MvxGeoLocation CurrentLocation => null;
+		public MvxGeoLocation LastSeenLocation => null;
 
-		public virtual void Start(MvxLocationOptions options, Action<MvxGeoLocation> success, Action<MvxLocationError> error)
+		public void Start(MvxLocationOptions options, Action<MvxGeoLocation> success, Action<MvxLocationError> error)
 		{
-			this.success = success;
-			this.error = error;
 			Started = true;
 		}
 
-		public virtual void Stop()
+		public void Stop()
 		{
-			success = null;
-			error = null;
 			Started = false;
-		}
-
-		protected void SendLocation(MvxGeoLocation location)
-		{
-			CurrentLocation = LastSeenLocation = location;
-			success?.Invoke(location);
-		}
-
-		protected void SendError(MvxLocationError locationError)
-		{
-			error?.Invoke(locationError);
 		}
 	}
 }

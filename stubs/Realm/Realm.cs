@@ -15,9 +15,8 @@ namespace Realms
 	public sealed class PreserveAttribute : Attribute
 	{
 		public bool AllMembers;
-		public bool Conditional;
 		public PreserveAttribute() { }
-		public PreserveAttribute(bool allMembers, bool conditional = false) { AllMembers = allMembers; Conditional = conditional; }
+		public PreserveAttribute(bool allMembers, bool conditional = false) { AllMembers = allMembers; }
 	}
 
 	public class RealmObject

@@ -9,11 +9,11 @@ namespace Plugin.Settings.Abstractions
 {
 	public interface ISettings
 	{
-		string GetValueOrDefault(string key, string defaultValue, string fileName = null);
-		bool GetValueOrDefault(string key, bool defaultValue, string fileName = null);
-		bool AddOrUpdateValue(string key, string value, string fileName = null);
-		bool AddOrUpdateValue(string key, bool value, string fileName = null);
-		void Remove(string key, string fileName = null);
+		string GetValueOrDefault(string key, string defaultValue);
+		bool GetValueOrDefault(string key, bool defaultValue);
+		bool AddOrUpdateValue(string key, string value);
+		bool AddOrUpdateValue(string key, bool value);
+		void Remove(string key);
 	}
 }
 
@@ -48,18 +48,18 @@ namespace Plugin.Settings
 			}
 		}
 
-		public string GetValueOrDefault(string key, string defaultValue, string fileName = null)
+		public string GetValueOrDefault(string key, string defaultValue)
 		{
 			lock (gate) return Load().TryGetValue(key, out var value) ? value : defaultValue;
 		}
 
-		public bool GetValueOrDefault(string key, bool defaultValue, string fileName = null)
-			=> bool.TryParse(GetValueOrDefault(key, null, fileName), out var value) ? value : defaultValue;
+		public bool GetValueOrDefault(string key, bool defaultValue)
+			=> bool.TryParse(GetValueOrDefault(key, null), out var value) ? value : defaultValue;
 
-		public bool AddOrUpdateValue(string key, string value, string fileName = null) => Change(values => values[key] = value);
+		public bool AddOrUpdateValue(string key, string value) => Change(values => values[key] = value);
 
-		public bool AddOrUpdateValue(string key, bool value, string fileName = null) => AddOrUpdateValue(key, value.ToString(), fileName);
+		public bool AddOrUpdateValue(string key, bool value) => AddOrUpdateValue(key, value.ToString());
 
-		public void Remove(string key, string fileName = null) => Change(values => values.Remove(key));
+		public void Remove(string key) => Change(values => values.Remove(key));
 	}
 }

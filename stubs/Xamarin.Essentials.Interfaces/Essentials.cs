@@ -22,12 +22,13 @@ namespace Xamarin.Essentials.Interfaces
 
 namespace Xamarin.Essentials.Implementation
 {
-	// Internet while a network interface (the loopback one included: the back end runs on this machine) is up.
+	// Internet while a network interface is up; the loopback one (the back end runs on this machine) counts unless it is down, as Linux reports its state unknown.
 	public class ConnectivityImplementation : IConnectivity
 	{
 		EventHandler<ConnectivityChangedEventArgs> changed;
 
-		public NetworkAccess NetworkAccess => NetworkInterface.GetAllNetworkInterfaces().Any(n => n.OperationalStatus == OperationalStatus.Up || n.NetworkInterfaceType == NetworkInterfaceType.Loopback)
+		public NetworkAccess NetworkAccess => NetworkInterface.GetAllNetworkInterfaces().Any(n => n.OperationalStatus == OperationalStatus.Up
+			|| n.NetworkInterfaceType == NetworkInterfaceType.Loopback && n.OperationalStatus != OperationalStatus.Down)
 			? NetworkAccess.Internet : NetworkAccess.None;
 
 		public event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged

@@ -8,10 +8,6 @@ namespace Caldavex.Core.Models
     // The current member with profile, cards, balances and linked social logins. IsAnonym is null while no user is known, true for an anonymous user and false for a registered one.
     public class CaldavexUser : SocialUser
     {
-        public CaldavexUser()
-        {
-        }
-
         public static CaldavexUser Empty => new CaldavexUser();
 
         public bool? IsAnonym { get; set; }

@@ -3,14 +3,12 @@ using Caldavex.Core.Extensions;
 
 namespace Caldavex.Core.Models
 {
-    // A card number being typed: valid when it has exactly NumberOfDigits digits.
+    // A card number being typed: valid when it has exactly DefaultNumberOfDigits digits.
     public class CardInputData : SimpleInputData
     {
         public const int DefaultNumberOfDigits = 16;
 
-        public int NumberOfDigits { get; set; } = DefaultNumberOfDigits;
-
-        public override bool IsValidInputData => Value != null && Regex.IsMatch(Value, $"^\\d{{{NumberOfDigits}}}$");
+        public override bool IsValidInputData => Value != null && Regex.IsMatch(Value, $"^\\d{{{DefaultNumberOfDigits}}}$");
 
         public static CardInputData StandartType => new CardInputData { Mask = "#### #### #### ####" };
 

@@ -14,8 +14,6 @@ namespace Caldavex.Core.Models
 
         public string Locale { get; set; }
 
-        public int? Length { get; set; }
-
         public string Text => $"{BeginPrefix}{this}";
 
         public override bool IsValidInputData =>
@@ -27,8 +25,7 @@ namespace Caldavex.Core.Models
             Prefix = "7",
             Regexp = @"^7\d{10}$",
             Mask = "(###) ###-##-##",
-            Locale = "ru",
-            Length = 10
+            Locale = "ru"
         };
 
         public static PhoneInputData FromPhoneSettingsViewModel(PhoneSettingsViewModel settings) => new PhoneInputData
@@ -36,8 +33,7 @@ namespace Caldavex.Core.Models
             Prefix = settings.Prefix,
             Regexp = settings.Regexp,
             Mask = settings.Mask,
-            Locale = settings.Locale,
-            Length = settings.Length
+            Locale = settings.Locale
         };
 
         public static PhoneInputData FromPhoneSettingsViewModel(PhoneInputData settings) => new PhoneInputData
@@ -45,8 +41,7 @@ namespace Caldavex.Core.Models
             Prefix = settings.Prefix,
             Regexp = settings.Regexp,
             Mask = settings.Mask,
-            Locale = settings.Locale,
-            Length = settings.Length
+            Locale = settings.Locale
         };
 
         public override string ToString() => $"{Prefix}{Value}";

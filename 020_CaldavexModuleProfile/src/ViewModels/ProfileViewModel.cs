@@ -131,7 +131,7 @@ namespace Caldavex.Module.Profile.ViewModels
             if (Mvx.IoCProvider.Resolve<Configs.ProfileConfigurator>().Configuration.ReferralSystem.Enabled)
                 Items.Add(ReferralProgramElement);
 
-            // Выход из ЛП доступен только на платформе Mobile
+            // Выход из ЛП доступен только на платформе Android
             if (Settings.Environment.Platform == PlatformType.Android)
                 Items.Add(ExitLoyaltyProgramElement);
 

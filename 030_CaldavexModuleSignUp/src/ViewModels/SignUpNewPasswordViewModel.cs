@@ -57,7 +57,7 @@ namespace Caldavex.Module.SignUp.ViewModels
                  // Registration is cancelled before navigating, so leaving the screen never
                  // happens with the registration still open.
                  await this._signUpProvider.CancelRegistration(false);
-                 // Mobile finishes the whole task, other platforms just return to the back stack.
+                 // Android finishes the whole task, other platforms just return to the back stack.
                  if (AppSettings.Current.Environment.Platform == PlatformType.Android)
                      await NavigationService.ChangePresentation(new FinishTaskPresentationHint());
                  else await NavigationService.ChangePresentation(new ToBackStackPresentationHint());

@@ -47,6 +47,9 @@ namespace Lormenix.Tests.AppStart
         public ILxModuleManager Modules { get; } = new LxModuleManager(new LxLoaderModuleRegistry());
         public ShownScreens Screens { get; } = new ShownScreens();
 
+        // An app data folder of its own, as on a phone where the app was just installed.
+        public static string NewInstall() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lormenix-" + Guid.NewGuid())).FullName;
+
         public static AppHost Launch(string folder)
         {
             var host = new AppHost(folder);

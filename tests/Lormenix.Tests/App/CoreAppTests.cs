@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -35,8 +34,6 @@ namespace Lormenix.Tests.AppStart
     [Collection(CoreMvx.Name)]
     public class CoreAppTests
     {
-        private static string NewInstall() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lormenix-" + Guid.NewGuid())).FullName;
-
         private static async Task<IMvxViewModel> Start(string folder)
         {
             using var host = AppHost.Launch(folder);
@@ -47,7 +44,7 @@ namespace Lormenix.Tests.AppStart
         [Fact]
         public async Task FirstLaunch_ShowsTheIntroPages_ThenAGuestStartsOnOffers()
         {
-            var folder = NewInstall();
+            var folder = AppHost.NewInstall();
 
             var first = await Start(folder);
             var intro = Mvx.IoCProvider.Resolve<IIntroHelper>().IntroViews;
@@ -61,7 +58,7 @@ namespace Lormenix.Tests.AppStart
         [Fact]
         public void EachConfiguratorOfTheLoadedModules_ReadsTheSettingsTheAppShips()
         {
-            using var host = AppHost.Launch(NewInstall());
+            using var host = AppHost.Launch(AppHost.NewInstall());
             var configurators = host.App.GetViewModelAssemblies().SelectMany(x => x.GetTypes())
                 .Where(x => x.BaseType is { IsGenericType: true } b && b.GetGenericTypeDefinition() == typeof(BaseModuleConfigurator<>)).ToList();
 
@@ -74,9 +71,9 @@ namespace Lormenix.Tests.AppStart
         public async Task Menu_ListsTheLoadedModulesInSideMenuOrder_ForAGuestAndAfterSignIn()
         {
             // The back end's stand-in listens where the app's settings point (config.yaml: 127.0.0.1).
-            AppHost.Launch(NewInstall()).Dispose();
+            AppHost.Launch(AppHost.NewInstall()).Dispose();
             using var server = StubServer.Server.Start(Mvx.IoCProvider.Resolve<IAppSettings>().Environment.CaldavexEndpoint.AppUrl);
-            using var host = AppHost.Launch(NewInstall());
+            using var host = AppHost.Launch(AppHost.NewInstall());
             // The guest session (an anonymous user) is set up at launch, in the background.
             var guestUser = await new CancellationTokenSource(TimeSpan.FromSeconds(60)).Token.WaitAnyUserAsync();
             var menu = Mvx.IoCProvider.IoCConstruct<MenuViewModel>();
@@ -94,7 +91,7 @@ namespace Lormenix.Tests.AppStart
         [Fact]
         public void EveryRouteTheCodeNavigatesBy_LeadsToItsScreen()
         {
-            using var host = AppHost.Launch(NewInstall());
+            using var host = AppHost.Launch(AppHost.NewInstall());
             var routes = ((MvxNavigationService)Mvx.IoCProvider.Resolve<IMvxNavigationService>()).Routes;
             var expected = new (string Key, Type Target)[]
             {
@@ -127,7 +124,7 @@ namespace Lormenix.Tests.AppStart
         [Fact]
         public async Task SignIn_EmptyPasswordOrMalformedPhone_ShowsTheValidatorText()
         {
-            using var host = AppHost.Launch(NewInstall());
+            using var host = AppHost.Launch(AppHost.NewInstall());
             var signIn = Mvx.IoCProvider.IoCConstruct<SignInViewModel>();
 
             UserDialogs.Shown.Clear();

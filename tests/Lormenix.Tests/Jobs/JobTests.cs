@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -262,16 +261,14 @@ namespace Lormenix.Tests.Jobs
 
             public static async Task<Job> Start()
             {
-                AppHost.Launch(NewInstall()).Dispose();
+                AppHost.Launch(AppHost.NewInstall()).Dispose();
                 var job = new Job { _server = StubServer.Server.Start(Mvx.IoCProvider.Resolve<IAppSettings>().Environment.CaldavexEndpoint.AppUrl) };
-                job._host = AppHost.Launch(NewInstall());
+                job._host = AppHost.Launch(AppHost.NewInstall());
                 UserDialogs.Shown.Clear();
                 Mvx.IoCProvider.RegisterSingleton<IMvxViewPresenter>(job._top = new Top(job._host.Screens));
                 await new CancellationTokenSource(Patience).Token.WaitAnyUserAsync();
                 return job;
             }
-
-            private static string NewInstall() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lormenix-" + Guid.NewGuid())).FullName;
 
             public Task<bool> Go(string key) => Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate("viewModel://navigate/" + key);
 
