@@ -94,7 +94,7 @@ namespace MvvmCross.Core
 		public virtual void InitializeSecondary()
 		{
 			var ioc = IocProvider;
-			ioc.RegisterSingleton<IMvxMainThreadAsyncDispatcher>(MvxInlineMainThreadDispatcher.Instance);
+			ioc.RegisterSingleton(CreateMainThreadDispatcher());
 			ioc.LazyConstructAndRegisterSingleton<IMvxMessenger, MvxMessengerHub>();
 			ioc.RegisterType<IMvxJsonConverter, MvxJsonConverter>();
 			ioc.LazyConstructAndRegisterSingleton<IMvxResourceLoader, MvxResourceLoader>();
@@ -104,11 +104,31 @@ namespace MvvmCross.Core
 			ioc.RegisterSingleton<IMvxViewModelLocatorCollection>(app);
 			ioc.LazyConstructAndRegisterSingleton<IMvxViewModelLoader, MvxViewModelLoader>();
 			ioc.LazyConstructAndRegisterSingleton<IMvxNavigationService, MvxNavigationService>();
+			InitializeViewsContainer(ioc);
+			InitializeBindingBuilder(ioc);
 			var presenter = CreateViewPresenter();
 			if (presenter != null)
 				ioc.RegisterSingleton(presenter);
 			InitializeApp(app);
 			(ioc.Resolve<IMvxNavigationService>() as MvxNavigationService)?.LoadRoutes(GetViewModelAssemblies());
+			InitializeLastChance(ioc);
+		}
+
+		protected virtual IMvxMainThreadAsyncDispatcher CreateMainThreadDispatcher()
+		{
+			return MvxInlineMainThreadDispatcher.Instance;
+		}
+
+		protected virtual void InitializeViewsContainer(IMvxIoCProvider iocProvider)
+		{
+		}
+
+		protected virtual void InitializeBindingBuilder(IMvxIoCProvider iocProvider)
+		{
+		}
+
+		protected virtual void InitializeLastChance(IMvxIoCProvider iocProvider)
+		{
 		}
 
 		protected abstract IMvxApplication CreateApp(IMvxIoCProvider iocProvider);
@@ -130,6 +150,31 @@ namespace MvvmCross.Core
 
 		protected virtual void InitializeFirstChance(IMvxIoCProvider iocProvider)
 		{
+		}
+	}
+
+	// The one setup of the app: initialized once, on first need.
+	public class MvxSetupSingleton
+	{
+		private readonly object initializing = new object();
+		private bool initialized;
+
+		protected MvxSetupSingleton()
+		{
+		}
+
+		protected MvxSetup Setup { get; set; }
+
+		public virtual void EnsureInitialized()
+		{
+			lock (initializing)
+			{
+				if (initialized)
+					return;
+				initialized = true;
+				Setup.InitializePrimary();
+				Setup.InitializeSecondary();
+			}
 		}
 	}
 }

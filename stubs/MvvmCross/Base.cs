@@ -4,10 +4,8 @@ using System.Threading.Tasks;
 
 namespace MvvmCross.Base
 {
-	public interface IMvxJsonConverter
+	public interface IMvxJsonConverter : IMvxTextSerializer
 	{
-		T DeserializeObject<T>(string inputText);
-		string SerializeObject(object toSerialise);
 	}
 
 	public interface IMvxResourceLoader

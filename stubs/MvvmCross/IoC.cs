@@ -43,6 +43,7 @@ namespace MvvmCross.IoC
 		T IoCConstruct<T>() where T : class;
 		object IoCConstruct(Type type);
 		void CallbackWhenRegistered<T>(Action action);
+		void CallbackWhenRegistered<T>(Action<T> action) where T : class;
 	}
 
 	public class MvxIoCProvider : IMvxIoCProvider
@@ -145,6 +146,8 @@ namespace MvvmCross.IoC
 			}
 			action();
 		}
+
+		public void CallbackWhenRegistered<T>(Action<T> action) where T : class => CallbackWhenRegistered<T>(() => action(Resolve<T>()));
 
 		private void Register(Type type, Resolver resolver)
 		{

@@ -284,11 +284,3 @@ namespace MvvmCross.Presenters.Attributes
 		public Type ViewModelType { get; set; }
 	}
 }
-
-namespace MvvmCross.Views
-{
-	public interface IMvxViewFinder
-	{
-		Type GetViewType(Type viewModelType);
-	}
-}

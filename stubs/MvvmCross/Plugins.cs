@@ -29,6 +29,11 @@ namespace MvvmCross.Plugin.Json
 			return JsonConvert.DeserializeObject<T>(inputText, Settings);
 		}
 
+		public object DeserializeObject(Type type, string inputText)
+		{
+			return JsonConvert.DeserializeObject(inputText, type, Settings);
+		}
+
 		public string SerializeObject(object toSerialise)
 		{
 			return JsonConvert.SerializeObject(toSerialise, Formatting.None, Settings);
