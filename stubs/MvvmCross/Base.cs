@@ -72,6 +72,12 @@ namespace MvvmCross.Exceptions
 		}
 	}
 
+	public static class MvxExceptionExtensions
+	{
+		// The exception with its inner exceptions and stack.
+		public static string ToLongString(this Exception exception) => exception?.ToString() ?? string.Empty;
+	}
+
 	public class MvxIoCResolveException : MvxException
 	{
 		public MvxIoCResolveException(string message) : base(message)

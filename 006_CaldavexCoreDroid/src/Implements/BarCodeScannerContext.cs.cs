@@ -122,7 +122,7 @@ namespace Caldavex.Core.Droid.Implements
             return result;
         }
 
-        public override async Task<Result> ScanNative(MobileBarcodeScanner scanner)
+        public override async Task<ZXing.Result> ScanNative(MobileBarcodeScanner scanner)
         {
             // Custom options replace the defaults entirely, including the formats and the
             // resolution selector.

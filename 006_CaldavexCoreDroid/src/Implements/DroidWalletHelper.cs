@@ -36,5 +36,13 @@ namespace Caldavex.Core.Droid.Implements
             // The URI is not validated here.
             androidCurrentTopActivity.Activity?.StartActivityForResult(intentUri, GOOGLE_WALLET_REQUEST_CODE);
         }
+
+        /// <summary>
+        /// Apple Wallet cards can't be added on Android.
+        /// </summary>
+        protected override Task IntegrateAppleWalletCardIntoPlatform(byte[] content)
+        {
+            throw new System.NotSupportedException(Localize.GetText("Errors.Wallet.NotSupported"));
+        }
     }
 }

@@ -7,7 +7,6 @@ using Caldavex.Core.Contexts;
 using Caldavex.Core.Helpers.Interfaces;
 using MvvmCross;
 using MvvmCross.Platforms.Android;
-using static Android.Icu.Text.Transliterator;
 
 namespace Caldavex.Core.Droid.Implements
 {

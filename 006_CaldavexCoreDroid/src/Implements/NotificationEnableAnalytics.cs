@@ -3,7 +3,7 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using AndroidX.Core.App;
-using Lx;
+using static Caldavex.Core.Lx;
 using Mvx = MvvmCross.Mvx;
 
 namespace Caldavex.Core.Droid.Implements

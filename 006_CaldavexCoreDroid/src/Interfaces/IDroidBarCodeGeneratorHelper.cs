@@ -9,7 +9,7 @@ namespace Caldavex.Core.Droid.Interfaces
     /// Android side of the barcode helper. It renders content in a ZXing format to a Bitmap, and a
     /// default size leaves the dimensions to the implementation.
     /// </summary>
-    public interface IDroidBarCodeGeneratorHelper: Helpers.Interfaces.IBarCodeGeneratorHelper
+    public interface IDroidBarCodeGeneratorHelper: Caldavex.Core.Helpers.Interfaces.IBarCodeGeneratorHelper
     {
         Bitmap GenerateBitmap(
             string content,

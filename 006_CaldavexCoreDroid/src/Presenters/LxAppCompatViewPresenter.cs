@@ -8,7 +8,6 @@ using Caldavex.Core.ViewModels.Interfaces;
 using Caldavex.Core.Presenters.Interfaces;
 using Caldavex.Core.Droid.ViewModels;
 using Caldavex.Core.Droid.Extensions;
-using Caldavex.Core.Droid.Utils;
 using Caldavex.Core.Droid.Interfaces;
 using Microsoft.Extensions.Logging;
 using MvvmCross;

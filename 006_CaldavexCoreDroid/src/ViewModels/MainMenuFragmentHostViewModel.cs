@@ -3,7 +3,6 @@ using Caldavex.Core.Droid.Extensions;
 using System;
 using MvvmCross.Localization;
 using MvvmCross.ViewModels;
-using Caldavex.Core.ViewModels.Commands;
 
 namespace Caldavex.Core.Droid.ViewModels
 {

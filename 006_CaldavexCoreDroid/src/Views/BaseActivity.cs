@@ -7,7 +7,6 @@ using AndroidX.Core.View;
 using Caldavex.Core.ViewModels.Interfaces;
 using MvvmCross.ViewModels;
 using MvvmCross.Platforms.Android.Views;
-using Android.OS.Storage;
 using AndroidX.AppCompat.App;
 using Android.Content.PM;
 using Caldavex.Core.Droid.Implements;

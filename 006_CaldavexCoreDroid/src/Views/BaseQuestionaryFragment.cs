@@ -18,8 +18,6 @@ using Google.Android.Material.BottomSheet;
 using MvvmCross;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android;
-using Caldavex.Core.Droid.Decorators;
-using Caldavex.Core.Droid.Dialogs;
 using Caldavex.Core.Droid.Extensions;
 using Caldavex.Core.Droid.Implements;
 using Caldavex.Core.Droid.Interfaces;

@@ -13,7 +13,6 @@ using Caldavex.Core.ViewModels.Interfaces;
 using AndroidX.AppCompat.App;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using ActionBar = Android.App.ActionBar;
 using AlertDialog = Android.App.AlertDialog;
 using System.Collections.Generic;
 

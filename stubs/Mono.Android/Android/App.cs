@@ -480,32 +480,6 @@ namespace Android.App
 		}
 	}
 
-	// Android's own (pre-AndroidX) dialog fragment: shows the dialog it creates.
-	public class DialogFragment : Java.Lang.Object
-	{
-		private Dialog dialog;
-
-		public Activity Activity { get; private set; }
-
-		public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
-
-		public virtual void OnDismiss(IDialogInterface dialog)
-		{
-		}
-
-		public void Show(FragmentManager manager, string tag) => Show(ActivityThread.Top, tag);
-
-		internal void Show(Activity activity, string tag)
-		{
-			Activity = activity;
-			dialog = OnCreateDialog(null);
-			dialog.DismissEvent += (sender, e) => OnDismiss(dialog);
-			dialog.Show();
-		}
-
-		public void Dismiss() => dialog?.Dismiss();
-	}
-
 	public enum NotificationImportance
 	{
 		None = 0,

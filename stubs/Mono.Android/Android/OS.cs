@@ -63,7 +63,7 @@ namespace Android.OS
 		public static class VERSION
 		{
 			public static string Release => "10";
-			public static int Sdk => (int)SdkInt;
+			public static string Sdk => ((int)SdkInt).ToString();
 			public static BuildVersionCodes SdkInt => BuildVersionCodes.Q;
 		}
 	}

@@ -15,7 +15,6 @@ using Caldavex.Core.Models;
 using Caldavex.Core.ViewModels.Elements;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding;
-using MvvmCross.Platforms.Android.Binding.Attributes;
 using MvvmCross.WeakSubscription;
 using Object = Java.Lang.Object;
 

@@ -4,7 +4,6 @@ using Android.Content.Res;
 using Android.Graphics;
 using Android.Util;
 using AndroidX.CardView.Widget;
-using Caldavex.Core.Droid.CoreViews;
 using MvvmCross;
 using MvvmCross.Platforms.Android;
 using MvvmCross.Platforms.Android.Binding.Target;

@@ -6,7 +6,6 @@ using Android.Util;
 using MvvmCross.Binding.Extensions;
 using MvvmCross.Commands;
 using MvvmCross.DroidX.RecyclerView;
-using MvvmCross.ExtensionMethods;
 using View = Android.Views.View;
 
 namespace Caldavex.Core.Droid.Custom.Views.RecyclerViews

@@ -13,7 +13,6 @@ using Caldavex.Core.Droid.Helpers;
 using Caldavex.Core.ViewModels.Elements;
 using MvvmCross.Binding.Extensions;
 using MvvmCross.DroidX.RecyclerView;
-using MvvmCross.ExtensionMethods;
 using SRecyclerView = AndroidX.RecyclerView.Widget.RecyclerView;
 
 namespace Caldavex.Core.Droid.Custom.Views.RecyclerViews
