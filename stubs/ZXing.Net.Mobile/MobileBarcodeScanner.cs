@@ -1,10 +1,28 @@
-// Stand-in for ZXing.Net.Mobile (not served here): a camera stand-in whose Scan returns the result the host or a test set in NextResult.
+// Stand-in for ZXing.Net.Mobile (not served here): a camera stand-in whose Scan returns the result the host or a test set in NextResult, and the Android barcode writer that renders into a bitmap.
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
+using Android.App;
+using Android.Graphics;
+using Android.Views;
+using ZXing.Common;
+using ZXing.Rendering;
 
 namespace ZXing.Mobile
 {
-	public class MobileBarcodeScanningOptions { }
+	public delegate CameraResolution CameraResolutionSelectorDelegate(List<CameraResolution> availableResolutions);
+
+	public class CameraResolution
+	{
+		public int Width { get; set; }
+		public int Height { get; set; }
+	}
+
+	public class MobileBarcodeScanningOptions
+	{
+		public List<BarcodeFormat> PossibleFormats { get; set; }
+		public CameraResolutionSelectorDelegate CameraResolutionSelector { get; set; }
+	}
 
 	public class MobileBarcodeScanner
 	{
@@ -12,7 +30,11 @@ namespace ZXing.Mobile
 		public static Result NextResult { get; set; }
 
 		public bool UseCustomOverlay { get; set; }
+		public View CustomOverlay { get; set; }
 		public bool IsTorchOn { get; private set; }
+
+		// No camera to set up here.
+		public static void Initialize(Application app) { }
 
 		public Task<Result> Scan(MobileBarcodeScanningOptions options = null)
 		{
@@ -25,5 +47,25 @@ namespace ZXing.Mobile
 		public void ToggleTorch() => IsTorchOn = !IsTorchOn;
 
 		public void AutoFocus() { }
+	}
+
+	public class BarcodeWriter : BarcodeWriter<Bitmap>
+	{
+		public BarcodeWriter() => Renderer = new BitmapRenderer();
+	}
+
+	// Set modules black, the rest white, one pixel each.
+	class BitmapRenderer : IBarcodeRenderer<Bitmap>
+	{
+		public Bitmap Render(BitMatrix matrix, BarcodeFormat format, string content) => Render(matrix, format, content, null);
+
+		public Bitmap Render(BitMatrix matrix, BarcodeFormat format, string content, EncodingOptions options)
+		{
+			var bitmap = Bitmap.CreateBitmap(matrix.Width, matrix.Height, Bitmap.Config.Argb8888);
+			for (var y = 0; y < matrix.Height; y++)
+				for (var x = 0; x < matrix.Width; x++)
+					bitmap.SetPixel(x, y, matrix[x, y] ? Color.Black : Color.White);
+			return bitmap;
+		}
 	}
 }
