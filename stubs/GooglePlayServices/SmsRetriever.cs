@@ -1,6 +1,4 @@
 // Stand-in for Google Play services' SMS retriever (not served here): a started retriever takes the next SMS the phone's host delivers and broadcasts it to the app's receivers.
-using System.Collections.Generic;
-using System.Reflection;
 using Android.Content;
 using Android.Gms.Common.Apis;
 using Android.OS;
@@ -42,8 +40,7 @@ namespace Android.Gms.Auth.Api.Phone
 				return false;
 			var extras = new Bundle();
 			extras.PutString(ExtraSmsMessage, message);
-			// The Bundle stand-in has no PutParcelable yet: the status goes into its values directly.
-			((Dictionary<string, object>)typeof(Bundle).GetField("values", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(extras))[ExtraStatus] = new Statuses(CommonStatusCodes.Success);
+			extras.PutParcelable(ExtraStatus, new Statuses(CommonStatusCodes.Success));
 			context.SendBroadcast(new Intent(SmsRetrievedAction).PutExtras(extras));
 			return true;
 		}

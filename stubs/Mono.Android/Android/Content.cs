@@ -216,6 +216,12 @@ namespace Android.Content
 			return this;
 		}
 
+		public Intent PutExtra(string name, Android.OS.IParcelable value)
+		{
+			(Extras = Extras ?? new Bundle()).PutParcelable(name, value);
+			return this;
+		}
+
 		public Intent PutExtras(Bundle extras)
 		{
 			(Extras = Extras ?? new Bundle()).PutAll(extras);

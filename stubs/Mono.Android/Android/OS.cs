@@ -33,6 +33,7 @@ namespace Android.OS
 		public void PutString(string key, string value) => values[key] = value;
 		public void PutInt(string key, int value) => values[key] = value;
 		public void PutBoolean(string key, bool value) => values[key] = value;
+		public void PutParcelable(string key, IParcelable value) => values[key] = value;
 		public void PutAll(Bundle other)
 		{
 			foreach (var pair in other.values)

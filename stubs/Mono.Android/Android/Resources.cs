@@ -153,7 +153,7 @@ namespace Android.Content.Res
 
 	public class Resources : Java.Lang.Object
 	{
-		internal static readonly Resources System = new Resources();
+		public static Resources System { get; } = new Resources();
 
 		public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
 		public Configuration Configuration { get; } = new Configuration();
