@@ -68,7 +68,7 @@ namespace Android.OS
 		}
 	}
 
-	public interface IParcelable : Android.Runtime.IJavaObject
+	public partial interface IParcelable : Android.Runtime.IJavaObject
 	{
 	}
 

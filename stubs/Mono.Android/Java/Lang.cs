@@ -20,13 +20,6 @@ namespace Java.Lang
 		{
 		}
 
-		public Object(IntPtr handle, JniHandleOwnership transfer)
-		{
-			Handle = handle;
-		}
-
-		public IntPtr Handle { get; private set; }
-
 		public bool IsDisposed { get; private set; }
 
 		public void Dispose()
@@ -218,69 +211,8 @@ namespace Java.IO
 
 namespace Java.Util
 {
-	// Java's calendar over a DateTime; months count from 0.
-	public class Calendar : Java.Lang.Object
-	{
-		public const int Year = 1;
-		public const int Month = 2;
-		public const int DayOfMonth = 5;
-		public const int HourOfDay = 11;
-		public const int Minute = 12;
-		public const int Second = 13;
-
-		public static Calendar Instance => new Calendar { Time = DateTime.Now };
-
-		public DateTime Time { get; set; }
-
-		public long TimeInMillis
-		{
-			get => new DateTimeOffset(Time).ToUnixTimeMilliseconds();
-			set => Time = DateTimeOffset.FromUnixTimeMilliseconds(value).LocalDateTime;
-		}
-
-		public int Get(int field)
-		{
-			switch (field)
-			{
-				case Year: return Time.Year;
-				case Month: return Time.Month - 1;
-				case DayOfMonth: return Time.Day;
-				case HourOfDay: return Time.Hour;
-				case Minute: return Time.Minute;
-				case Second: return Time.Second;
-				default: throw new ArgumentOutOfRangeException(nameof(field));
-			}
-		}
-
-		public void Set(int year, int month, int day)
-		{
-			Time = new DateTime(year, month + 1, day, Time.Hour, Time.Minute, Time.Second);
-		}
-
-		public void Set(int year, int month, int day, int hourOfDay, int minute)
-		{
-			Time = new DateTime(year, month + 1, day, hourOfDay, minute, 0);
-		}
-	}
-
 	public class Date : Java.Lang.Object
 	{
-	}
-
-	public class Locale : Java.Lang.Object
-	{
-		public Locale(string language)
-		{
-			Language = language;
-		}
-
-		public static Locale Default => new Locale(System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName);
-		public string Language { get; }
-	}
-
-	public class TimeZone : Java.Lang.Object
-	{
-		public static TimeZone Default => new TimeZone();
 	}
 }
 
