@@ -325,6 +325,7 @@ namespace Android.App
 		// What the phone shows of the dialog besides its views: its message and buttons, if it has any.
 		internal virtual string Message => null;
 		internal virtual IReadOnlyList<(string Text, Action Press)> Buttons => new (string, Action)[0];
+		internal virtual bool Enter(string text) => false;
 	}
 
 	// An alert's content as its builder set it: title, message, buttons and a list of items.
