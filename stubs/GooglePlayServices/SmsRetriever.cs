@@ -15,6 +15,12 @@ namespace Android.Gms.Common.Apis
 		internal Statuses(int statusCode) => StatusCode = statusCode;
 
 		public int StatusCode { get; }
+
+		public int DescribeContents() => 0;
+
+		public void WriteToParcel(Parcel dest, ParcelableWriteFlags flags)
+		{
+		}
 	}
 }
 

@@ -69,10 +69,6 @@ namespace Android.OS
 		}
 	}
 
-	public partial interface IParcelable : Android.Runtime.IJavaObject
-	{
-	}
-
 	// The UI thread's message queue. The thread that prepares the main looper is the UI thread; work posted from any
 	// thread runs there when the host pumps it.
 	public sealed class Looper : Java.Lang.Object

@@ -21,7 +21,7 @@ namespace Android.OS
 	{
 	}
 
-	public partial interface IParcelable
+	public interface IParcelable : IJavaObject
 	{
 		int DescribeContents();
 		void WriteToParcel(Parcel dest, [GeneratedEnum] ParcelableWriteFlags flags);
