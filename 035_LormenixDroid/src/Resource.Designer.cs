@@ -150,6 +150,9 @@ namespace Lormenix.Droid {
 		
 		public class Layout {
 			
+			// aapt resource value: 0x7F0C0147
+			public const int localization_view = 2131493191;
+			
 			public const int abc_action_bar_title_item = 2131492924;
 			
 			public const int abc_action_bar_up_container = 2131492925;

@@ -456,7 +456,9 @@ namespace AndroidX.Fragment.App
 
 		public Fragment FindFragmentById(int id) => added.LastOrDefault(f => f.ContainerId == id);
 
-		public Fragment FindFragmentByTag(string tag) => added.LastOrDefault(f => f.Tag == tag);
+		// An added fragment first, else one kept on the back stack.
+		public Fragment FindFragmentByTag(string tag) =>
+			added.LastOrDefault(f => f.Tag == tag) ?? backStack.SelectMany(t => t.Ops).SelectMany(o => o.Removed.Append(o.Fragment)).LastOrDefault(f => f.InBackStack && f.Tag == tag);
 
 		public bool ExecutePendingTransactions()
 		{

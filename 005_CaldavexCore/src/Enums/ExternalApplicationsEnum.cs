@@ -25,8 +25,8 @@ namespace Caldavex.Core.Enums
 		/// Клиент для СМС-сообщений, установленный по умолчанию.
 		/// </summary>
 		Message,
-		DeviceCall = Phone,
 		Native,
-		Site
+		Site,
+		DeviceCall = Phone
     }
 }

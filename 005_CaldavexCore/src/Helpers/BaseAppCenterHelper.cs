@@ -31,6 +31,14 @@ namespace Caldavex.Core.Helpers
             }
         }
 
+        /// <summary>
+        /// A HockeyApp app id (32 hex digits) as the AppCenter app secret it became (the same id as a GUID).
+        /// </summary>
+        protected static string KeyHockeyAppToAppCenter(string hockeyAppKey)
+        {
+            return Guid.TryParse(hockeyAppKey, out var key) ? key.ToString() : hockeyAppKey;
+        }
+
         protected abstract bool GetCanTrack();
 
         protected abstract void PlatformTrackEvent(string eventName);

@@ -28,6 +28,13 @@ namespace Caldavex.Core.Models
 
         public string Placeholder { get; set; }
 
+        public bool CacheEnable { get; set; } = true;
+
+        public bool LoaderEnable { get; set; } = true;
+
+        // Width and height to load the image at; null loads it as it is.
+        public ImageSize Size { get; set; }
+
         public bool IsRemoteSource => Uri.TryCreate(Source, UriKind.Absolute, out var uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
 
         public bool IsEmpty => string.IsNullOrEmpty(Source);
@@ -37,5 +44,12 @@ namespace Caldavex.Core.Models
         public static implicit operator ImageModel(string source) => new ImageModel(source);
 
         public static implicit operator ImageModel(Guid? fileId) => fileId.HasValue ? new ImageModel(fileId) : null;
+    }
+
+    public class ImageSize
+    {
+        public int Width { get; set; }
+
+        public int Height { get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace Caldavex.Core.Droid.Extensions
         /// Accepts either a sequence of groups, each an IEnumerable&lt;CellElement&gt;, or a flat
         /// sequence of CellElement. Null or empty input yields an empty list.
         /// </summary>
-        public static IList<CellElement> ConvertDictionaryToItemsSource(IEnumerable value)
+        public static IList<CellElement> ConvertDictionaryToItemsSource(this IEnumerable value)
         {
             if (value == null || value.Count() == 0)
             {

@@ -8,7 +8,7 @@ namespace Caldavex.Core.Droid.Extensions
         /// <summary>
         /// Density-independent pixels to the screen's pixels.
         /// </summary>
-        public static float DpToPx(this Context context, float dp)
+        public static float DpToPx(Context context, float dp)
         {
             return TypedValue.ApplyDimension(ComplexUnitType.Dip, dp, context.Resources.DisplayMetrics);
         }

@@ -12,7 +12,7 @@ namespace Caldavex.Core.Droid.Extensions
         /// in every loaded assembly when none is registered. Returns null instead of an empty
         /// sequence.
         /// </summary>
-        public static System.Collections.Generic.IEnumerable<Type> FindIndividualViewTypes(Type type)
+        public static System.Collections.Generic.IEnumerable<Type> FindIndividualViewTypes(this Type type)
         {
             bool resolved = Mvx.IoCProvider.TryResolve(out IViewSettings viewSettings);
             System.Collections.Generic.IList<System.Reflection.Assembly> assemblies =
@@ -34,7 +34,7 @@ namespace Caldavex.Core.Droid.Extensions
         /// <summary>
         /// Same search over the view-model assemblies; null as well when no class matches.
         /// </summary>
-        public static System.Collections.Generic.IEnumerable<Type> FindIndividualViewModelTypes(Type type)
+        public static System.Collections.Generic.IEnumerable<Type> FindIndividualViewModelTypes(this Type type)
         {
             bool resolved = Mvx.IoCProvider.TryResolve(out IViewSettings viewSettings);
             System.Collections.Generic.IList<System.Reflection.Assembly> assemblies =

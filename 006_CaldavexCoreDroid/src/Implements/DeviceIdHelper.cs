@@ -57,7 +57,7 @@ namespace Caldavex.Core.Droid.Implements
                 ISharedPreferencesEditor editor = sharedPreferences.Edit();
                 editor.PutString(prefUniqueId, deviceId.ToString());
                 editor.Commit();
-                Log.Info("DEVICE_ID_FOR_USER_CALDAVEX", deviceId.Value.ToString());
+                global::Android.Util.Log.Info("DEVICE_ID_FOR_USER_CALDAVEX", deviceId.Value.ToString());
                 return deviceId.Value;
             }
         }

@@ -187,13 +187,13 @@ namespace Caldavex.Core.Droid.Views
                 {
                     switch (advertMessageElement.QuestionType)
                     {
-                        case QuestionModelType.HTML:
-                        case QuestionModelType.Text:
-                        case QuestionModelType.TextArea:
+                        case QuestionModelType.Double:
+                        case QuestionModelType.String:
+                        case QuestionModelType.Int:
                         {
                             return Resource.Layout.question_string_item_template;
                         }
-                        case QuestionModelType.Bool:
+                        case QuestionModelType.Boolean:
                         {
                             return Resource.Layout.question_bool_item_template;
                         }
@@ -314,13 +314,13 @@ namespace Caldavex.Core.Droid.Views
                     _value.Text = element.Value;
                     switch (element.QuestionType)
                     {
-                        case QuestionModelType.Text:
+                        case QuestionModelType.String:
                             _value.InputType = InputTypes.ClassText;
                             break;
-                        case QuestionModelType.TextArea:
+                        case QuestionModelType.Int:
                             _value.InputType = InputTypes.ClassNumber;
                             break;
-                        case QuestionModelType.HTML:
+                        case QuestionModelType.Double:
                             _value.InputType = InputTypes.ClassNumber | InputTypes.NumberFlagDecimal;
                             break;
                     }

@@ -210,6 +210,12 @@ namespace Android.Content
 			return this;
 		}
 
+		public Intent PutExtra(string name, long value)
+		{
+			(Extras = Extras ?? new Bundle()).PutLong(name, value);
+			return this;
+		}
+
 		public Intent PutExtra(string name, bool value)
 		{
 			(Extras = Extras ?? new Bundle()).PutBoolean(name, value);
@@ -415,7 +421,7 @@ namespace Android.Content.PM
 		public string Label { get; internal set; }
 		public int Icon { get; internal set; }
 
-		public Java.Lang.ICharSequence LoadLabel(PackageManager pm) => new Java.Lang.String(Label);
+		public string LoadLabel(PackageManager pm) => Label;
 	}
 
 	// Knows only the one app installed on the phone, as its manifest describes it.

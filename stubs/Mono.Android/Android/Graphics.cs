@@ -450,11 +450,12 @@ namespace Android.Util
 		string GetAttributeValue(string namespaceUri, string name);
 	}
 
+	// The phone's log is its console.
 	public static class Log
 	{
-		public static int Debug(string tag, string msg)
+		public static int Info(string tag, string msg)
 		{
-			Console.WriteLine($"D/{tag}: {msg}");
+			Console.WriteLine($"I/{tag}: {msg}");
 			return 0;
 		}
 	}

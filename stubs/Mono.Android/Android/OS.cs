@@ -32,6 +32,7 @@ namespace Android.OS
 		public bool GetBoolean(string key, bool defaultValue = false) => values.TryGetValue(key, out var value) && value is bool b ? b : defaultValue;
 		public void PutString(string key, string value) => values[key] = value;
 		public void PutInt(string key, int value) => values[key] = value;
+		public void PutLong(string key, long value) => values[key] = value;
 		public void PutBoolean(string key, bool value) => values[key] = value;
 		public void PutParcelable(string key, IParcelable value) => values[key] = value;
 		public void PutAll(Bundle other)

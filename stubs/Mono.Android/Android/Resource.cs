@@ -1,6 +1,17 @@
-// Stand-in for Mono.Android's Android.Resource (not served here): the framework's resource ids the code names.
+// Stand-in for Mono.Android's Android.Resource and Android.Manifest (not served here): the framework's resource ids and
+// the permissions the code names.
 namespace Android
 {
+	public static class Manifest
+	{
+		public static class Permission
+		{
+			public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
+			public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
+			public const string Camera = "android.permission.CAMERA";
+		}
+	}
+
 	public sealed class Resource
 	{
 		public sealed class Animation

@@ -74,7 +74,7 @@ namespace Android.Text
 		public string Html { get; }
 		public int Length() => text.Length;
 		public char CharAt(int index) => text[index];
-		public Java.Lang.ICharSequence SubSequence(int start, int end) => new Java.Lang.String(text.Substring(start, end - start));
+		public Java.Lang.ICharSequence SubSequenceFormatted(int start, int end) => new Java.Lang.String(text.Substring(start, end - start));
 		public override string ToString() => text;
 	}
 

@@ -44,7 +44,7 @@ namespace Java.Lang
 	{
 		int Length();
 		char CharAt(int index);
-		ICharSequence SubSequence(int start, int end);
+		ICharSequence SubSequenceFormatted(int start, int end);
 	}
 
 	public interface IRunnable : IJavaObject
@@ -68,7 +68,8 @@ namespace Java.Lang
 
 		public int Length() => value.Length;
 		public char CharAt(int index) => value[index];
-		public ICharSequence SubSequence(int start, int end) => new String(value.Substring(start, end - start));
+		public string SubSequence(int start, int end) => value.Substring(start, end - start);
+		public ICharSequence SubSequenceFormatted(int start, int end) => new String(SubSequence(start, end));
 		public override string ToString() => value;
 		public override bool Equals(object obj) => obj is String other && other.value == value;
 		public override int GetHashCode() => value.GetHashCode();
@@ -83,6 +84,11 @@ namespace Java.Lang
 			builder = new System.Text.StringBuilder(text);
 		}
 
+		public StringBuilder(int capacity)
+		{
+			builder = new System.Text.StringBuilder(capacity);
+		}
+
 		public StringBuilder Append(string text)
 		{
 			builder.Append(text);
@@ -91,7 +97,7 @@ namespace Java.Lang
 
 		public int Length() => builder.Length;
 		public char CharAt(int index) => builder[index];
-		public ICharSequence SubSequence(int start, int end) => new String(builder.ToString(start, end - start));
+		public ICharSequence SubSequenceFormatted(int start, int end) => new String(builder.ToString(start, end - start));
 		public override string ToString() => builder.ToString();
 	}
 

@@ -21,11 +21,11 @@ namespace Caldavex.Core.Navigation.Hints
     // Goes back in the stack to the screen of the given view model, or one step when none is given.
     public class ToBackStackPresentationHint : MvxPresentationHint
     {
-        public ToBackStackPresentationHint(Type containsViewModel = null)
+        public ToBackStackPresentationHint(Func<IMvxViewModel, bool> containsViewModel = null)
         {
             ContainsViewModel = containsViewModel;
         }
 
-        public Type ContainsViewModel { get; }
+        public Func<IMvxViewModel, bool> ContainsViewModel { get; }
     }
 }

@@ -6,6 +6,8 @@ namespace Caldavex.Core.ViewModels.Interfaces
     // A screen's view model: shows loading and errors.
     public interface IBaseViewModel : IMvxViewModel
     {
+        string Title { get; }
+
         void ShowLoading();
 
         void HideLoading();

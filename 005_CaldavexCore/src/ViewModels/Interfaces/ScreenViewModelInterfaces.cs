@@ -1,8 +1,13 @@
+using System;
+using System.Collections.Generic;
 using System.Windows.Input;
+using Caldavex.Core.Enums;
 using Caldavex.Core.Models;
 using Caldavex.Core.Navigation.NavParams;
 using Caldavex.Core.ViewModels.Elements.Questions;
+using Caldavex.PublicApi.SDK;
 using MvvmCross.Commands;
+using MvvmCross.ViewModels;
 
 namespace Caldavex.Core.ViewModels.Interfaces
 {
@@ -36,14 +41,29 @@ namespace Caldavex.Core.ViewModels.Interfaces
 
     public interface IBaseReadFileViewModel : IBaseViewModel
     {
+        FileFormat FileFormat { get; }
+
+        string FileContent { get; }
     }
 
     public interface IBaseTabsHostViewModel : IBaseViewModel
     {
+        IList<MvxViewModelRequest> TabRequests { get; }
+
+        void ShowTabs();
+
+        void OnTabRequestSelected(Type viewModelType);
+
+        string GetTitleByTabRequest(Type viewModelType);
     }
 
     public interface IBaseWebViewModel : IBaseViewModel
     {
+        Uri ContentUri { get; }
+
+        IDictionary<string, string> AdditionalHeaders { get; }
+
+        bool ShouldOverrideUrlLoading(string uri, Action<string, IDictionary<string, string>> loadRequestAction);
     }
 
     public interface INewPasswordViewModel : IBaseViewModel
@@ -57,5 +77,14 @@ namespace Caldavex.Core.ViewModels.Interfaces
 
     public interface ISocialViewModel : IBaseViewModel<SocialNavigationParams, OAuthToken>
     {
+        Uri AuthUri { get; }
+
+        IMvxCommand HideProgress { get; set; }
+
+        IMvxCommand ShowProgress { get; set; }
+
+        OAuthSettingsViewModel SocialSettings { get; }
+
+        bool ShouldOverrideUrlLoading(string uri);
     }
 }

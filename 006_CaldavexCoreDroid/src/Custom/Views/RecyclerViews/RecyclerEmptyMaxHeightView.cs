@@ -6,6 +6,7 @@ using Android.Util;
 using MvvmCross.Binding.Extensions;
 using MvvmCross.Commands;
 using MvvmCross.DroidX.RecyclerView;
+using Android.Views;
 using View = Android.Views.View;
 
 namespace Caldavex.Core.Droid.Custom.Views.RecyclerViews

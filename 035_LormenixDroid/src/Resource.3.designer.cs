@@ -1,0 +1,296 @@
+#pragma warning disable 1591
+[assembly: global::Android.Runtime.ResourceDesignerAttribute("Lormenix.Droid.Resource", IsApplication=true)]
+
+namespace Lormenix.Droid {
+	
+	
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
+	public partial class Resource {
+		
+		public class Animation {
+			
+			// aapt resource value: 0x7F020000
+			public const int abc_fade_in = 2130837504;
+			
+			// aapt resource value: 0x7F020001
+			public const int abc_fade_out = 2130837505;
+			
+			// aapt resource value: 0x7F020002
+			public const int abc_popup_enter = 2130837506;
+			
+			// aapt resource value: 0x7F020003
+			public const int abc_popup_exit = 2130837507;
+			
+			private Animation() {
+			}
+		}
+		
+		public class Attribute {
+			
+			// aapt resource value: 0x7F010014
+			public const int SectionItemTemplate = 2130771988;
+			
+			// aapt resource value: 0x7F010011
+			public const int allowed_chars = 2130771985;
+			
+			// aapt resource value: 0x7F01000D
+			public const int aspectRatio = 2130771981;
+			
+			// aapt resource value: 0x7F01000E
+			public const int aspectRatioEnabled = 2130771982;
+			
+			// aapt resource value: 0x7F010009
+			public const int belsazo_background_intro = 2130771977;
+			
+			// aapt resource value: 0x7F010005
+			public const int belsazo_color_accent = 2130771973;
+			
+			// aapt resource value: 0x7F010003
+			public const int belsazo_color_background = 2130771971;
+			
+			// aapt resource value: 0x7F010006
+			public const int belsazo_color_border_checked = 2130771974;
+			
+			// aapt resource value: 0x7F010007
+			public const int belsazo_color_border_unchecked = 2130771975;
+			
+			// aapt resource value: 0x7F010004
+			public const int belsazo_color_primary_dark = 2130771972;
+			
+			// aapt resource value: 0x7F01000B
+			public const int belsazo_ic_cluster_pin = 2130771979;
+			
+			// aapt resource value: 0x7F01000C
+			public const int belsazo_ic_merchants_pin = 2130771980;
+			
+			// aapt resource value: 0x7F01000A
+			public const int belsazo_im_placeholder = 2130771978;
+			
+			// aapt resource value: 0x7F010008
+			public const int belsazo_indicator_color_progress_bar = 2130771976;
+			
+			// aapt resource value: 0x7F010013
+			public const int char_representation = 2130771987;
+			
+			// aapt resource value: 0x7F010002
+			public const int colorAccent = 2130771970;
+			
+			// aapt resource value: 0x7F010000
+			public const int colorPrimary = 2130771968;
+			
+			// aapt resource value: 0x7F010001
+			public const int colorPrimaryDark = 2130771969;
+			
+			// aapt resource value: 0x7F010012
+			public const int denied_chars = 2130771986;
+			
+			// aapt resource value: 0x7F01000F
+			public const int dominantMeasurement = 2130771983;
+			
+			// aapt resource value: 0x7F010010
+			public const int mask = 2130771984;
+			
+			// aapt resource value: 0x7F010015
+			public const int maxHeightDp = 2130771989;
+			
+			private Attribute() {
+			}
+		}
+		
+		public class Dimension {
+			
+			// aapt resource value: 0x7F060000
+			public const int recycler_empty_view_bottom_height = 2131099648;
+			
+			private Dimension() {
+			}
+		}
+		
+		public class Drawable {
+			
+			// aapt resource value: 0x7F070000
+			public const int belsazo_background_empty_image = 2131165184;
+			
+			private Drawable() {
+			}
+		}
+		
+		public partial class Id {
+			
+			// aapt resource value: 0x7F090000
+			public const int base_fragment_host_frame_layout = 2131296256;
+			
+			// aapt resource value: 0x7F090001
+			public const int base_quesionary_current_question_text_view = 2131296257;
+			
+			// aapt resource value: 0x7F090002
+			public const int base_quesionary_recycler_view = 2131296258;
+			
+			// aapt resource value: 0x7F090003
+			public const int base_questionary_bottom_viewpager = 2131296259;
+			
+			// aapt resource value: 0x7F090004
+			public const int base_questionary_shadow_view = 2131296260;
+			
+			// aapt resource value: 0x7F090005
+			public const int base_questionary_view = 2131296261;
+			
+			// aapt resource value: 0x7F090006
+			public const int base_webview_view = 2131296262;
+			
+			// aapt resource value: 0x7F090007
+			public const int belsazo_toolbar = 2131296263;
+			
+			// aapt resource value: 0x7F090008
+			public const int bottom_ConstraintLayout = 2131296264;
+			
+			// aapt resource value: 0x7F090009
+			public const int captcha_web_view = 2131296265;
+			
+			// aapt resource value: 0x7F09000A
+			public const int imageView = 2131296266;
+			
+			// aapt resource value: 0x7F09000B
+			public const int intro_back_button = 2131296267;
+			
+			// aapt resource value: 0x7F09000C
+			public const int intro_list_tabs = 2131296268;
+			
+			// aapt resource value: 0x7F09000D
+			public const int intro_list_viewpager = 2131296269;
+			
+			// aapt resource value: 0x7F09000E
+			public const int intro_next_button = 2131296270;
+			
+			// aapt resource value: 0x7F090199
+			public const int main_menu_frame = 2131296665;
+			
+			// aapt resource value: 0x7F09000F
+			public const int pop_up_host_layout = 2131296271;
+			
+			// aapt resource value: 0x7F090010
+			public const int question_checkbox_view = 2131296272;
+			
+			// aapt resource value: 0x7F090011
+			public const int question_editable_view = 2131296273;
+			
+			// aapt resource value: 0x7F090012
+			public const int question_edittext_view = 2131296274;
+			
+			// aapt resource value: 0x7F090013
+			public const int question_header_textView = 2131296275;
+			
+			// aapt resource value: 0x7F090014
+			public const int question_icon_view = 2131296276;
+			
+			// aapt resource value: 0x7F090015
+			public const int question_layout_view = 2131296277;
+			
+			// aapt resource value: 0x7F090016
+			public const int question_name_view = 2131296278;
+			
+			// aapt resource value: 0x7F090017
+			public const int question_textview_view = 2131296279;
+			
+			// aapt resource value: 0x7F090018
+			public const int social_webView = 2131296280;
+			
+			// aapt resource value: 0x7F090019
+			public const int switcher = 2131296281;
+			
+			// aapt resource value: 0x7F09001A
+			public const int update_accept_button = 2131296282;
+			
+			// aapt resource value: 0x7F09001B
+			public const int update_constraintLayout = 2131296283;
+			
+			// aapt resource value: 0x7F09001C
+			public const int update_dismiss_button = 2131296284;
+			
+			// aapt resource value: 0x7F09001D
+			public const int update_imageview = 2131296285;
+			
+			// aapt resource value: 0x7F09001E
+			public const int update_reject_button = 2131296286;
+			
+			// aapt resource value: 0x7F09001F
+			public const int update_text_textview = 2131296287;
+			
+			// aapt resource value: 0x7F090020
+			public const int update_title_textview = 2131296288;
+			
+			// aapt resource value: 0x7F090021
+			public const int value = 2131296289;
+			
+		}
+		
+		public class String {
+			
+			// aapt resource value: 0x7F110000
+			public const int app_name = 2131820544;
+			
+			private String() {
+			}
+		}
+		
+		public class Style {
+			
+			// aapt resource value: 0x7F120000
+			public const int AppTheme = 2131886080;
+			
+			// aapt resource value: 0x7F120004
+			public const int AppTheme_Primary_NoActionBar = 2131886084;
+			
+			// aapt resource value: 0x7F120001
+			public const int BelsazoSlidingAnimation = 2131886081;
+			
+			// aapt resource value: 0x7F120002
+			public const int Belsazo_TextAppearance_Body_B1 = 2131886082;
+			
+			// aapt resource value: 0x7F120003
+			public const int Belsazo_Widget_ProgressBar_Indeterminate = 2131886083;
+			
+			private Style() {
+			}
+		}
+		
+		public partial class Styleable {
+			
+			public static int[] AspectRatio = new int[] {2130771981, 2130771982, 2130771983};
+			
+			// aapt resource value: 0x0
+			public const int AspectRatio_aspectRatio = 0;
+			
+			// aapt resource value: 0x1
+			public const int AspectRatio_aspectRatioEnabled = 1;
+			
+			// aapt resource value: 0x2
+			public const int AspectRatio_dominantMeasurement = 2;
+			
+			public static int[] MaskedEditText = new int[] {2130771984, 2130771985, 2130771986, 2130771987};
+			
+			// aapt resource value: 0x1
+			public const int MaskedEditText_allowed_chars = 1;
+			
+			// aapt resource value: 0x3
+			public const int MaskedEditText_char_representation = 3;
+			
+			// aapt resource value: 0x2
+			public const int MaskedEditText_denied_chars = 2;
+			
+			// aapt resource value: 0x0
+			public const int MaskedEditText_mask = 0;
+			
+			public static int[] SectionListView = new int[] {2130771988};
+			
+			// aapt resource value: 0x0
+			public const int SectionListView_SectionItemTemplate = 0;
+			
+			public static int[] caldavex_ui_android_RecyclerEmptyMaxHeightView = new int[] {2130771989};
+			
+			// aapt resource value: 0x0
+			public const int caldavex_ui_android_RecyclerEmptyMaxHeightView_maxHeightDp = 0;
+			
+		}
+	}
+}
