@@ -27,17 +27,17 @@ namespace Caldavex.Core.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int belsazo_background_intro = 2130771977;
-			public static int belsazo_color_accent = 2130771973;
-			public static int belsazo_color_background = 2130771971;
-			public static int belsazo_color_border_checked = 2130771974;
-			public static int belsazo_color_border_unchecked = 2130771975;
-			public static int belsazo_color_primary_dark = 2130771972;
-			public static int belsazo_ic_cluster_pin = 2130771979;
-			public static int belsazo_ic_merchants_pin = 2130771980;
-			public static int belsazo_im_placeholder = 2130771978;
-			public static int belsazo_indicator_color_progress_bar = 2130771976;
-			public static int colorPrimary = 2130771968;
+			public static int belsazo_background_intro = 2130771974;
+			public static int belsazo_color_accent = 2130771970;
+			public static int belsazo_color_background = 2130771968;
+			public static int belsazo_color_border_checked = 2130771971;
+			public static int belsazo_color_border_unchecked = 2130771972;
+			public static int belsazo_color_primary_dark = 2130771969;
+			public static int belsazo_ic_cluster_pin = 2130771976;
+			public static int belsazo_ic_merchants_pin = 2130771977;
+			public static int belsazo_im_placeholder = 2130771975;
+			public static int belsazo_indicator_color_progress_bar = 2130771973;
+			public static int colorPrimary = 2130771987;
 		}
 
 		public partial class Dimension
@@ -150,9 +150,9 @@ namespace Caldavex.Core.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int BelsazoSlidingAnimation = 2131886081;
-			public static int Belsazo_TextAppearance_Body_B1 = 2131886082;
-			public static int Belsazo_Widget_ProgressBar_Indeterminate = 2131886083;
+			public static int BelsazoSlidingAnimation = 2131886082;
+			public static int Belsazo_TextAppearance_Body_B1 = 2131886083;
+			public static int Belsazo_Widget_ProgressBar_Indeterminate = 2131886084;
 		}
 
 		public partial class Styleable
@@ -162,18 +162,18 @@ namespace Caldavex.Core.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int[] AspectRatio = new int[] {2130771981, 2130771982, 2130771983};
+			public static int[] AspectRatio = new int[] {2130771978, 2130771979, 2130771980};
 			public static int AspectRatio_aspectRatio = 0;
 			public static int AspectRatio_aspectRatioEnabled = 1;
 			public static int AspectRatio_dominantMeasurement = 2;
-			public static int[] MaskedEditText = new int[] {2130771984, 2130771985, 2130771986, 2130771987};
+			public static int[] MaskedEditText = new int[] {2130771981, 2130771982, 2130771983, 2130771984};
 			public static int MaskedEditText_allowed_chars = 1;
 			public static int MaskedEditText_char_representation = 3;
 			public static int MaskedEditText_denied_chars = 2;
 			public static int MaskedEditText_mask = 0;
-			public static int[] SectionListView = new int[] {2130771988};
+			public static int[] SectionListView = new int[] {2130771985};
 			public static int SectionListView_SectionItemTemplate = 0;
-			public static int[] caldavex_ui_android_RecyclerEmptyMaxHeightView = new int[] {2130771989};
+			public static int[] caldavex_ui_android_RecyclerEmptyMaxHeightView = new int[] {2130771986};
 			public static int caldavex_ui_android_RecyclerEmptyMaxHeightView_maxHeightDp = 0;
 		}
 	}

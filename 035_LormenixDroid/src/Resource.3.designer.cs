@@ -4,7 +4,6 @@
 namespace Lormenix.Droid {
 	
 	
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		
 		public class Animation {
@@ -27,71 +26,77 @@ namespace Lormenix.Droid {
 		
 		public class Attribute {
 			
-			// aapt resource value: 0x7F010014
-			public const int SectionItemTemplate = 2130771988;
+			// aapt resource value: 0x7F010016
+			public const int MvxBind = 2130771990;
+			
+			// aapt resource value: 0x7F010017
+			public const int MvxItemTemplate = 2130771991;
 			
 			// aapt resource value: 0x7F010011
-			public const int allowed_chars = 2130771985;
-			
-			// aapt resource value: 0x7F01000D
-			public const int aspectRatio = 2130771981;
+			public const int SectionItemTemplate = 2130771985;
 			
 			// aapt resource value: 0x7F01000E
-			public const int aspectRatioEnabled = 2130771982;
-			
-			// aapt resource value: 0x7F010009
-			public const int belsazo_background_intro = 2130771977;
-			
-			// aapt resource value: 0x7F010005
-			public const int belsazo_color_accent = 2130771973;
-			
-			// aapt resource value: 0x7F010003
-			public const int belsazo_color_background = 2130771971;
-			
-			// aapt resource value: 0x7F010006
-			public const int belsazo_color_border_checked = 2130771974;
-			
-			// aapt resource value: 0x7F010007
-			public const int belsazo_color_border_unchecked = 2130771975;
-			
-			// aapt resource value: 0x7F010004
-			public const int belsazo_color_primary_dark = 2130771972;
-			
-			// aapt resource value: 0x7F01000B
-			public const int belsazo_ic_cluster_pin = 2130771979;
-			
-			// aapt resource value: 0x7F01000C
-			public const int belsazo_ic_merchants_pin = 2130771980;
+			public const int allowed_chars = 2130771982;
 			
 			// aapt resource value: 0x7F01000A
-			public const int belsazo_im_placeholder = 2130771978;
+			public const int aspectRatio = 2130771978;
 			
-			// aapt resource value: 0x7F010008
-			public const int belsazo_indicator_color_progress_bar = 2130771976;
+			// aapt resource value: 0x7F01000B
+			public const int aspectRatioEnabled = 2130771979;
 			
-			// aapt resource value: 0x7F010013
-			public const int char_representation = 2130771987;
+			// aapt resource value: 0x7F010006
+			public const int belsazo_background_intro = 2130771974;
 			
 			// aapt resource value: 0x7F010002
-			public const int colorAccent = 2130771970;
+			public const int belsazo_color_accent = 2130771970;
 			
 			// aapt resource value: 0x7F010000
-			public const int colorPrimary = 2130771968;
+			public const int belsazo_color_background = 2130771968;
+			
+			// aapt resource value: 0x7F010003
+			public const int belsazo_color_border_checked = 2130771971;
+			
+			// aapt resource value: 0x7F010004
+			public const int belsazo_color_border_unchecked = 2130771972;
 			
 			// aapt resource value: 0x7F010001
-			public const int colorPrimaryDark = 2130771969;
+			public const int belsazo_color_primary_dark = 2130771969;
 			
-			// aapt resource value: 0x7F010012
-			public const int denied_chars = 2130771986;
+			// aapt resource value: 0x7F010008
+			public const int belsazo_ic_cluster_pin = 2130771976;
 			
-			// aapt resource value: 0x7F01000F
-			public const int dominantMeasurement = 2130771983;
+			// aapt resource value: 0x7F010009
+			public const int belsazo_ic_merchants_pin = 2130771977;
+			
+			// aapt resource value: 0x7F010007
+			public const int belsazo_im_placeholder = 2130771975;
+			
+			// aapt resource value: 0x7F010005
+			public const int belsazo_indicator_color_progress_bar = 2130771973;
 			
 			// aapt resource value: 0x7F010010
-			public const int mask = 2130771984;
+			public const int char_representation = 2130771984;
 			
 			// aapt resource value: 0x7F010015
-			public const int maxHeightDp = 2130771989;
+			public const int colorAccent = 2130771989;
+			
+			// aapt resource value: 0x7F010013
+			public const int colorPrimary = 2130771987;
+			
+			// aapt resource value: 0x7F010014
+			public const int colorPrimaryDark = 2130771988;
+			
+			// aapt resource value: 0x7F01000F
+			public const int denied_chars = 2130771983;
+			
+			// aapt resource value: 0x7F01000C
+			public const int dominantMeasurement = 2130771980;
+			
+			// aapt resource value: 0x7F01000D
+			public const int mask = 2130771981;
+			
+			// aapt resource value: 0x7F010012
+			public const int maxHeightDp = 2130771986;
 			
 			private Attribute() {
 			}
@@ -110,6 +115,18 @@ namespace Lormenix.Droid {
 			
 			// aapt resource value: 0x7F070000
 			public const int belsazo_background_empty_image = 2131165184;
+			
+			// aapt resource value: 0x7F070003
+			public const int splash_day = 2131165187;
+			
+			// aapt resource value: 0x7F070004
+			public const int splash_evening = 2131165188;
+			
+			// aapt resource value: 0x7F070002
+			public const int splash_morning = 2131165186;
+			
+			// aapt resource value: 0x7F070001
+			public const int splash_night = 2131165185;
 			
 			private Drawable() {
 			}
@@ -161,6 +178,15 @@ namespace Lormenix.Droid {
 			
 			// aapt resource value: 0x7F09000E
 			public const int intro_next_button = 2131296270;
+			
+			// aapt resource value: 0x7F09019A
+			public const int main_DrawerLayout = 2131296666;
+			
+			// aapt resource value: 0x7F09019B
+			public const int main_appBarLayout = 2131296667;
+			
+			// aapt resource value: 0x7F09019C
+			public const int main_content_frame = 2131296668;
 			
 			// aapt resource value: 0x7F090199
 			public const int main_menu_frame = 2131296665;
@@ -238,17 +264,17 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F120000
 			public const int AppTheme = 2131886080;
 			
-			// aapt resource value: 0x7F120004
-			public const int AppTheme_Primary_NoActionBar = 2131886084;
-			
 			// aapt resource value: 0x7F120001
-			public const int BelsazoSlidingAnimation = 2131886081;
+			public const int AppTheme_Primary_NoActionBar = 2131886081;
 			
 			// aapt resource value: 0x7F120002
-			public const int Belsazo_TextAppearance_Body_B1 = 2131886082;
+			public const int BelsazoSlidingAnimation = 2131886082;
 			
 			// aapt resource value: 0x7F120003
-			public const int Belsazo_Widget_ProgressBar_Indeterminate = 2131886083;
+			public const int Belsazo_TextAppearance_Body_B1 = 2131886083;
+			
+			// aapt resource value: 0x7F120004
+			public const int Belsazo_Widget_ProgressBar_Indeterminate = 2131886084;
 			
 			private Style() {
 			}
@@ -256,7 +282,7 @@ namespace Lormenix.Droid {
 		
 		public partial class Styleable {
 			
-			public static int[] AspectRatio = new int[] {2130771981, 2130771982, 2130771983};
+			public static int[] AspectRatio = new int[] {2130771978, 2130771979, 2130771980};
 			
 			// aapt resource value: 0x0
 			public const int AspectRatio_aspectRatio = 0;
@@ -267,7 +293,7 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x2
 			public const int AspectRatio_dominantMeasurement = 2;
 			
-			public static int[] MaskedEditText = new int[] {2130771984, 2130771985, 2130771986, 2130771987};
+			public static int[] MaskedEditText = new int[] {2130771981, 2130771982, 2130771983, 2130771984};
 			
 			// aapt resource value: 0x1
 			public const int MaskedEditText_allowed_chars = 1;
@@ -281,12 +307,12 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x0
 			public const int MaskedEditText_mask = 0;
 			
-			public static int[] SectionListView = new int[] {2130771988};
+			public static int[] SectionListView = new int[] {2130771985};
 			
 			// aapt resource value: 0x0
 			public const int SectionListView_SectionItemTemplate = 0;
 			
-			public static int[] caldavex_ui_android_RecyclerEmptyMaxHeightView = new int[] {2130771989};
+			public static int[] caldavex_ui_android_RecyclerEmptyMaxHeightView = new int[] {2130771986};
 			
 			// aapt resource value: 0x0
 			public const int caldavex_ui_android_RecyclerEmptyMaxHeightView_maxHeightDp = 0;

@@ -283,7 +283,7 @@ namespace AndroidX.AppCompat.Widget
 	public class PopupMenu : Java.Lang.Object
 	{
 		private readonly Context context;
-		private readonly Menu menu;
+		private readonly MenuBuilder menu;
 
 		public PopupMenu(Context context, View anchor) : this(context, anchor, GravityFlags.NoGravity)
 		{
@@ -292,7 +292,7 @@ namespace AndroidX.AppCompat.Widget
 		public PopupMenu(Context context, View anchor, GravityFlags gravity)
 		{
 			this.context = context;
-			menu = new Menu(context);
+			menu = new MenuBuilder(context);
 		}
 
 		public IMenu Menu => menu;

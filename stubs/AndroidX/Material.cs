@@ -111,7 +111,7 @@ namespace Google.Android.Material.Navigation
 	[Register("com/google/android/material/navigation/NavigationView")]
 	public class NavigationView : FrameLayout
 	{
-		private readonly Menu menu;
+		private readonly MenuBuilder menu;
 		private IOnNavigationItemSelectedListener listener;
 
 		public NavigationView(Context context) : this(context, null)
@@ -120,7 +120,7 @@ namespace Google.Android.Material.Navigation
 
 		public NavigationView(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
-			menu = new Menu(context);
+			menu = new MenuBuilder(context);
 		}
 
 		public IMenu Menu => menu;

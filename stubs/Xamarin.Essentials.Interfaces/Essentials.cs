@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Essentials.Interfaces (not served here): the interfaces the code injects, implemented on this machine without the Essentials statics (they throw off-device).
+// Stand-in for Xamarin.Essentials.Interfaces and .Implementation (not served here): the interfaces the code injects, implemented on this machine and the phone stand-in without the Essentials statics (they throw off-device).
 using System;
 using System.Linq;
 using System.Net.NetworkInformation;
@@ -11,6 +11,12 @@ namespace Xamarin.Essentials.Interfaces
 	{
 		NetworkAccess NetworkAccess { get; }
 		event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
+	}
+
+	public interface ISecureStorage
+	{
+		Task<string> GetAsync(string key);
+		Task SetAsync(string key, string value);
 	}
 
 	public interface IPermissions
@@ -39,6 +45,22 @@ namespace Xamarin.Essentials.Implementation
 
 		void OnChanged(object sender, NetworkAvailabilityEventArgs e)
 			=> changed?.Invoke(this, new ConnectivityChangedEventArgs(NetworkAccess, Enumerable.Empty<ConnectionProfile>()));
+	}
+
+	// Kept in the app's private preferences, as Essentials keeps them on Android (without the keystore's encryption:
+	// the phone stand-in has none).
+	public class SecureStorageImplementation : ISecureStorage
+	{
+		Android.Content.ISharedPreferences Preferences =>
+			Android.App.Application.Context.GetSharedPreferences(Android.App.Application.Context.PackageName + ".xamarinessentials", Android.Content.FileCreationMode.Private);
+
+		public Task<string> GetAsync(string key) => Task.FromResult(Preferences.GetString(key, null));
+
+		public Task SetAsync(string key, string value)
+		{
+			Preferences.Edit().PutString(key, value).Commit();
+			return Task.CompletedTask;
+		}
 	}
 
 	// No permission prompts here: every permission is granted.

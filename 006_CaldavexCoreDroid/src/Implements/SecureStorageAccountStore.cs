@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Xamarin.Auth;
-using Xamarin.Essentials;
+using MvvmCross;
+using Xamarin.Essentials.Interfaces;
 
 namespace Caldavex.Core.Droid.Implements
 {    
@@ -13,6 +14,9 @@ namespace Caldavex.Core.Droid.Implements
     /// </summary>
     public class SecureStorageAccountStore : IAccountStoreResolver
     { 
+        // Essentials' static SecureStorage throws outside a device; the injected one works on the phone's stand-in.
+        private static ISecureStorage SecureStorage => Mvx.IoCProvider.Resolve<ISecureStorage>();
+
         public async Task<List<Account>> FindAccountsForServiceAsync(string serviceId)
         {
             string result = await SecureStorage.GetAsync(serviceId);

@@ -26,7 +26,6 @@ using Lormenix.Core.Models;
 using Microsoft.Extensions.Logging;
 using Lormenix.Core.Services;
 using MvvmCross.ViewModels;
-using Menu = Android.Views.Menu;
 using Button = Android.Widget.Button;
 using MenuInflater = Android.Views.MenuInflater;
 using Lormenix.Core.ViewModels;

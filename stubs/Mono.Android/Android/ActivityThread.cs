@@ -42,9 +42,33 @@ namespace Android.App
 					manifest.Theme = ((string)application?.Attribute(Android + "theme"))?.Replace("@style/", "");
 				}
 			}
-			manifest.Launcher = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(SafeTypes)
-				.FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+			manifest.Launcher = Packaged(app).SelectMany(SafeTypes).FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
 			return manifest;
+		}
+
+		// The assemblies packaged with the app: it and all it references, loaded.
+		public static IEnumerable<Assembly> Packaged(Assembly app)
+		{
+			var found = new Dictionary<string, Assembly>();
+			var pending = new Stack<Assembly>(new[] { app });
+			while (pending.Count > 0)
+			{
+				var assembly = pending.Pop();
+				if (found.ContainsKey(assembly.FullName))
+					continue;
+				found[assembly.FullName] = assembly;
+				foreach (var name in assembly.GetReferencedAssemblies().Where(n => !found.ContainsKey(n.FullName)))
+				{
+					try
+					{
+						pending.Push(Assembly.Load(name));
+					}
+					catch (IOException)
+					{
+					}
+				}
+			}
+			return found.Values;
 		}
 
 		public static IEnumerable<Type> SafeTypes(Assembly assembly)
@@ -98,7 +122,7 @@ namespace Android.App
 				? new Application()
 				: (Application)Activator.CreateInstance(applicationType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }, null);
 			Application.OnCreate();
-			foreach (var receiverType in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(AppManifest.SafeTypes)
+			foreach (var receiverType in AppManifest.Packaged(app).SelectMany(AppManifest.SafeTypes)
 				.Where(t => t.GetCustomAttribute<BroadcastReceiverAttribute>()?.Enabled == true && typeof(BroadcastReceiver).IsAssignableFrom(t) && !t.IsAbstract))
 				receivers.Add((BroadcastReceiver)Activator.CreateInstance(receiverType));
 			if (Manifest.Launcher == null)

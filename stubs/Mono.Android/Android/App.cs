@@ -104,7 +104,7 @@ namespace Android.App
 	public class Activity : ContextThemeWrapper
 	{
 		private Window window;
-		private Menu optionsMenu;
+		private MenuBuilder optionsMenu;
 
 		public Activity()
 		{
@@ -130,13 +130,13 @@ namespace Android.App
 		internal (Result Code, Intent Data) ResultToReturn { get; private set; } = (Result.Canceled, null);
 
 		// The options menu as the activity (and what it hosts) builds it for the phone's menu button.
-		internal Menu OptionsMenu
+		internal MenuBuilder OptionsMenu
 		{
 			get
 			{
 				if (optionsMenu == null)
 				{
-					optionsMenu = new Menu(this);
+					optionsMenu = new MenuBuilder(this);
 					DispatchCreateOptionsMenu(optionsMenu);
 				}
 				OnPrepareOptionsMenu(optionsMenu);

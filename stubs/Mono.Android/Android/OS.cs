@@ -98,6 +98,19 @@ namespace Android.OS
 			return MainLooper;
 		}
 
+		// When the UI thread last ran posted work, and whether work is waiting or running now.
+		internal DateTime LastWork { get; private set; } = DateTime.UtcNow;
+		internal bool IsBusy
+		{
+			get
+			{
+				lock (queue)
+					return queue.Count > 0 || running;
+			}
+		}
+
+		private bool running;
+
 		internal void Post(Action action)
 		{
 			lock (queue)
@@ -105,14 +118,22 @@ namespace Android.OS
 			posted.Set();
 		}
 
-		// Runs posted work on the calling (UI) thread until none has arrived for the quiet period.
-		internal void RunUntilIdle(TimeSpan quiet)
+		// The UI thread's loop: runs posted work until cancelled. An exception that escapes posted work ends the
+		// app, as an uncaught exception on Android's main thread does; it goes to the handler.
+		internal void Loop(CancellationToken cancellation, Action<Exception> crashed)
 		{
-			while (true)
+			while (!cancellation.IsCancellationRequested)
 			{
-				RunPending();
-				if (!posted.WaitOne(quiet))
+				try
+				{
+					RunPending();
+				}
+				catch (Exception e)
+				{
+					crashed(e);
 					return;
+				}
+				posted.WaitOne(20);
 			}
 		}
 
@@ -126,8 +147,18 @@ namespace Android.OS
 					if (queue.Count == 0)
 						return;
 					next = queue.Dequeue();
+					running = true;
 				}
-				next();
+				try
+				{
+					next();
+				}
+				finally
+				{
+					lock (queue)
+						running = false;
+					LastWork = DateTime.UtcNow;
+				}
 			}
 		}
 

@@ -197,17 +197,17 @@ namespace Android.Views
 	}
 
 	// A menu as the phone shows it: its items in order.
-	internal sealed class Menu : Java.Lang.Object, IMenu
+	internal sealed class MenuBuilder : Java.Lang.Object, IMenu
 	{
-		private readonly List<MenuItem> items = new List<MenuItem>();
+		private readonly List<MenuItemImpl> items = new List<MenuItemImpl>();
 		private readonly Context context;
 
-		public Menu(Context context)
+		public MenuBuilder(Context context)
 		{
 			this.context = context;
 		}
 
-		internal IReadOnlyList<MenuItem> Items => items;
+		internal IReadOnlyList<MenuItemImpl> Items => items;
 
 		public int Size() => items.Count;
 		public IMenuItem GetItem(int index) => items[index];
@@ -215,7 +215,7 @@ namespace Android.Views
 
 		public IMenuItem Add(int groupId, int itemId, int order, string title)
 		{
-			var item = new MenuItem(context, groupId, itemId, title);
+			var item = new MenuItemImpl(context, groupId, itemId, title);
 			items.Add(item);
 			return item;
 		}
@@ -225,11 +225,11 @@ namespace Android.Views
 		public void Clear() => items.Clear();
 	}
 
-	internal sealed class MenuItem : Java.Lang.Object, IMenuItem
+	internal sealed class MenuItemImpl : Java.Lang.Object, IMenuItem
 	{
 		private readonly Context context;
 
-		public MenuItem(Context context, int groupId, int itemId, string title)
+		public MenuItemImpl(Context context, int groupId, int itemId, string title)
 		{
 			this.context = context;
 			GroupId = groupId;

@@ -1,0 +1,1 @@
+namespace Caldavex.Module.Profile.Droid.Views { class __Placeholder { } }
