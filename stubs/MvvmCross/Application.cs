@@ -177,4 +177,10 @@ namespace MvvmCross.Core
 			}
 		}
 	}
+
+	// What a splash screen implements to hear that the setup is done.
+	public interface IMvxSetupMonitor
+	{
+		Task InitializationComplete();
+	}
 }

@@ -35,6 +35,15 @@ namespace Caldavex.Module.Profile.ViewModels
         public IMvxCommand SubmitCommand => new MvxAsyncCommand(DoSubmitCommand);
 
         /// <summary>
+        /// Localization ids of the screen's texts, named after the view model's type.
+        /// </summary>
+        public ConfirmCodeLocalizationIds Texts => new ConfirmCodeLocalizationIds(GetType().Name, nameof(Texts));
+
+        public ConfirmCodeLocalizationIds Buttons => new ConfirmCodeLocalizationIds(GetType().Name, nameof(Buttons));
+
+        public ConfirmCodeLocalizationIds Placeholders => new ConfirmCodeLocalizationIds(GetType().Name, nameof(Placeholders));
+
+        /// <summary>
         /// Cached so the timer keeps calling the same instance it was given at creation.
         /// </summary>
         public IMvxCommand ButtonTitleChangedCommand

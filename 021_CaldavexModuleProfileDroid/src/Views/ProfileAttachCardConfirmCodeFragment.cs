@@ -5,7 +5,6 @@ using Android.Views;
 using Android.Widget;
 using Google.Android.Material.TextField;
 using Caldavex.Core;
-using Caldavex.Core.Droid.Controls.Views;
 using Caldavex.Core.Droid.Views;
 using Caldavex.Core.Extensions;
 using Caldavex.Core.Helpers;
@@ -17,7 +16,6 @@ using MvvmCross.DroidX.RecyclerView;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 using MvvmCross.ViewModels;
-using Caldavex.Core.Helpers.Converters.Common;
 
 namespace Caldavex.Module.Profile.Droid.Views
 {

@@ -229,15 +229,15 @@ namespace Caldavex.Module.Profile.Droid.Views
                         // Periods outside the three cases leave the template text as inflated.
                         switch (item.Period)
                         {
-                            case Period.Week:
+                            case Period.FromWeekToMonth:
                                 periodDescriptionTemplate.Text =
                                     Localize.GetText("ProfileCardViewModelOld.Texts.Periods.FromWeekToMonth");
                                 break;
-                            case Period.Month:
+                            case Period.FromMonthToYear:
                                 periodDescriptionTemplate.Text =
                                     Localize.GetText("ProfileCardViewModelOld.Texts.Periods.FromMonthToYear");
                                 break;
-                            case Period.Year:
+                            case Period.FromYear:
                                 periodDescriptionTemplate.Text = Localize.GetText("ProfileCardViewModelOld.Texts.Periods.FromYear");
                                 break;
                         }

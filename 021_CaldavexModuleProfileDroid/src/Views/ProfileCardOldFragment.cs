@@ -19,7 +19,6 @@ using Caldavex.Core;
 using Caldavex.Core.Extensions;
 using Caldavex.Core.Helpers;
 using Caldavex.Core.Droid.Custom.Views;
-using Caldavex.Core.Droid.Lanches;
 using Caldavex.Module.Profile.ViewModels;
 using Caldavex.Module.Profile.ViewModels.Elements;
 using Caldavex.PublicApi.SDK;
@@ -45,7 +44,7 @@ namespace Caldavex.Module.Profile.Droid.Views
 
         protected override void SetView(View view)
         {
-            var multiAccountAdapter = new MultiAccountAdapter(BindingContext);
+            var multiAccountAdapter = new MultiAccountAdapter((IMvxAndroidBindingContext)BindingContext);
 
             view.FindViewById<MvxRecyclerView>(Resource.Id.profile_card_view_recycler_view).Adapter = multiAccountAdapter;
 
@@ -253,13 +252,13 @@ namespace Caldavex.Module.Profile.Droid.Views
                         // Periods other than Week, Month and Year leave the layout's default text.
                         switch (model.Period)
                         {
-                            case Period.Week:
+                            case Period.FromWeekToMonth:
                                 textView.Text = Localize.GetText($"{nameof(ProfileCardOldViewModel)}.Texts.Periods.FromWeekToMonth");
                                 break;
-                            case Period.Month:
+                            case Period.FromMonthToYear:
                                 textView.Text = Localize.GetText($"{nameof(ProfileCardOldViewModel)}.Texts.Periods.FromMonthToYear");
                                 break;
-                            case Period.Year:
+                            case Period.FromYear:
                                 textView.Text = Localize.GetText($"{nameof(ProfileCardOldViewModel)}.Texts.Periods.FromYear");
                                 break;
                         }

@@ -9,7 +9,6 @@ using Caldavex.Core.Droid.Views;
 using Caldavex.Core.Extensions;
 using Caldavex.Module.Profile.ViewModels.Interfaces;
 using MvvmCross.Binding.BindingContext;
-using MvvmCross.UI;
 
 namespace Caldavex.Module.Profile.Droid.Views
 {

@@ -68,6 +68,7 @@ namespace Caldavex.Core.ViewModels.Interfaces
 
     public interface INewPasswordViewModel : IBaseViewModel
     {
+        System.Collections.IList Items { get; }
     }
 
     public interface INewPasswordViewModel<TParameter, TResult> : INewPasswordViewModel, IBaseViewModel<TParameter, TResult>

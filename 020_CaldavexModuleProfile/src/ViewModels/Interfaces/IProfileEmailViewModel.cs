@@ -2,7 +2,7 @@ using Caldavex.Core.ViewModels.Interfaces;
 
 namespace Caldavex.Module.Profile.ViewModels.Interfaces
 {
-	public interface IProfileEmailViewModel : IBaseViewModel
+	public interface IProfileEmailViewModel : IBaseProfileChangeContactViewModel
 	{
 	}
 }

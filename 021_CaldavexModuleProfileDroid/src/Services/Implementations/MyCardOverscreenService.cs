@@ -8,7 +8,6 @@ using Caldavex.Core.Messages;
 using Caldavex.Core.Models;
 using Caldavex.Core.Services.Interfaces;
 using Caldavex.Module.Profile.Droid.Configs;
-using Caldavex.Module.Profile.Droid.Services.Interfaces;
 using Caldavex.Module.Profile.Droid.Views;
 using Caldavex.Module.Profile.ViewModels;
 using MvvmCross;

@@ -258,13 +258,13 @@ namespace Caldavex.Module.Profile.Droid.Views.Card
                         var period = view.FindViewById<TextView>(Resource.Id.profile_card_bonus_expire_table_period);
                         switch (model.Period)
                         {
-                            case Period.Week:
+                            case Period.FromWeekToMonth:
                                 period.Text = Localize.GetText("ProfileCardViewModel.Texts.Periods.FromWeekToMonth");
                                 break;
-                            case Period.Month:
+                            case Period.FromMonthToYear:
                                 period.Text = Localize.GetText("ProfileCardViewModel.Texts.Periods.FromMonthToYear");
                                 break;
-                            case Period.Year:
+                            case Period.FromYear:
                                 period.Text = Localize.GetText("ProfileCardViewModel.Texts.Periods.FromYear");
                                 break;
                         }

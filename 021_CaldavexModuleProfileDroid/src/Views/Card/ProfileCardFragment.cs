@@ -11,7 +11,6 @@ using Caldavex.Core.Droid.Custom.RecyclerDecorations;
 using Caldavex.Core.Droid.Extensions;
 using Caldavex.Core.Droid.Views;
 using Caldavex.Core.Enums;
-using Caldavex.Core.Utils;
 using Caldavex.Core.ViewModels;
 using Caldavex.Core.ViewModels.Interfaces;
 using Caldavex.Module.Profile.ViewModels.Interfaces;
@@ -22,7 +21,6 @@ using MvvmCross.Platforms.Android;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
 using Resource = Caldavex.Module.Profile.Droid.Resource;
-using Caldavex.Core.Enums.BarQRCode;
 
 namespace Caldavex.Module.Profile.Droid.Views.Card
 {
@@ -86,7 +84,7 @@ namespace Caldavex.Module.Profile.Droid.Views.Card
 
             // Two spans here must match the two columns of the GridLayoutManager below, or the
             // spacing is computed for the wrong column count.
-            var itemDecoration = new GridSpacingItemDecoration(spanCount: 2, spacing: 0, includeEdge: true)
+            var itemDecoration = new GridSpacingItemDecoration(spanCount: 2, spacingPx: 0, includeEdge: true)
             {
                 EqualSpace = true
             };

@@ -3,7 +3,6 @@ using Android.Content.Res;
 using Android.Util;
 using Android.Views;
 using AndroidX.Core.Content;
-using AndroidX.Core.Graphics;
 using AndroidX.RecyclerView.Widget;
 using Caldavex.Core.Droid.Custom.RecyclerAdapters;
 using Caldavex.Core.Droid.Custom.Views.RecyclerViews;

@@ -1,0 +1,142 @@
+#pragma warning disable 1591
+// Generated from the app's resources by aapt; the names this part uses.
+[assembly: global::Android.Runtime.ResourceDesignerAttribute("Caldavex.Module.Profile.Droid.Resource", IsApplication=false)]
+
+namespace Caldavex.Module.Profile.Droid
+{
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
+	public partial class Resource
+	{
+		public partial class Animation
+		{
+			static Animation()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+
+			public static int abc_fade_in = 2130837504;
+			public static int abc_fade_out = 2130837505;
+		}
+
+		public partial class Attribute
+		{
+			static Attribute()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+
+			public static int belsazo_ic_action_plus_math = 2130771971;
+			public static int belsazo_ic_status_rules = 2130771972;
+		}
+
+		public partial class Drawable
+		{
+			static Drawable()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+
+			public static int ic_barcode = 2131165185;
+			public static int ic_qrcode = 2131165186;
+		}
+
+		public partial class Id
+		{
+			static Id()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+
+			public static int cardButton = 2131296257;
+			public static int card_imageView = 2131296258;
+			public static int card_type_selector_button = 2131296259;
+			public static int contentView = 2131296260;
+			public static int profile_barcode_layout = 2131296261;
+			public static int profile_base_confirm_code_header_textView = 2131296262;
+			public static int profile_base_confirm_code_repeat_code_button = 2131296263;
+			public static int profile_base_confirm_code_submit_button = 2131296264;
+			public static int profile_base_confirm_code_textInput = 2131296265;
+			public static int profile_card_bonus_expire_balance_title = 2131296266;
+			public static int profile_card_bonus_expire_period_title = 2131296267;
+			public static int profile_card_bonus_expire_table_gain = 2131296268;
+			public static int profile_card_bonus_expire_table_period = 2131296269;
+			public static int profile_card_bonus_expire_table_withdraw = 2131296270;
+			public static int profile_card_bonus_history_period_title = 2131296271;
+			public static int profile_card_bonus_history_table_amount = 2131296272;
+			public static int profile_card_bonus_history_table_date = 2131296273;
+			public static int profile_card_bonus_linear_view = 2131296274;
+			public static int profile_card_bonus_view_arrow_image = 2131296275;
+			public static int profile_card_currency_multy_recycler_view = 2131296276;
+			public static int profile_card_currency_recycler_view = 2131296277;
+			public static int profile_card_details_currency_recycler_view = 2131296278;
+			public static int profile_card_details_nested_scroll_view = 2131296279;
+			public static int profile_card_empty_textView = 2131296280;
+			public static int profile_card_logo_image_view = 2131296281;
+			public static int profile_card_menu_add_card = 2131296282;
+			public static int profile_card_nested_scroll_view = 2131296283;
+			public static int profile_card_recycler_view = 2131296284;
+			public static int profile_card_status_recycler_view = 2131296285;
+			public static int profile_card_statuses_recycler_view = 2131296286;
+			public static int profile_card_view_recycler_view = 2131296287;
+			public static int profile_change_password_recycler_view = 2131296288;
+			public static int profile_confirm_throw_link_submit_button = 2131296289;
+			public static int profile_contact_recycler_view = 2131296290;
+			public static int profile_qrcode_layout = 2131296291;
+			public static int profile_status_chart_view = 2131296292;
+			public static int profile_status_connecte_line_view = 2131296293;
+			public static int profile_status_menu_rules = 2131296294;
+			public static int qr_bar_code_constrain_layout = 2131296295;
+			public static int status_achieved_image_view = 2131296296;
+			public static int webView = 2131296297;
+		}
+
+		public partial class Layout
+		{
+			static Layout()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+
+			public static int _include_bar_qr_code_layout = 2131492870;
+			public static int _include_card_button_layout = 2131492871;
+			public static int _template_profile_card_bonus_expire_header_table_item = 2131492902;
+			public static int _template_profile_card_bonus_expire_table_item = 2131492903;
+			public static int _template_profile_card_bonus_history_header_table_item = 2131492904;
+			public static int _template_profile_card_bonus_history_table_item = 2131492905;
+			public static int _template_profile_contact_social_item = 2131492910;
+			public static int _template_profile_password_demand_item = 2131492911;
+			public static int profile_attach_card_view = 2131493122;
+			public static int profile_barcode_view = 2131493123;
+			public static int profile_base_confirm_code_view = 2131493124;
+			public static int profile_block_card_view = 2131493125;
+			public static int profile_card_details_view = 2131493126;
+			public static int profile_card_view = 2131493127;
+			public static int profile_card_view_old = 2131493128;
+			public static int profile_cards_view = 2131493129;
+			public static int profile_change_password_view = 2131493130;
+			public static int profile_contact_change_email_view = 2131493131;
+			public static int profile_contact_change_phone_view = 2131493132;
+			public static int profile_contact_view = 2131493133;
+			public static int profile_email_confirm_view = 2131493134;
+			public static int profile_gpay_web_view = 2131493135;
+			public static int profile_manage_cards_view = 2131493136;
+			public static int profile_referral_program_view = 2131493137;
+			public static int profile_replace_card_view = 2131493138;
+			public static int profile_set_new_card_view = 2131493139;
+			public static int profile_status_details_view = 2131493140;
+			public static int profile_status_rules_view = 2131493141;
+			public static int profile_view = 2131493142;
+		}
+
+		public partial class Menu
+		{
+			static Menu()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+
+			public static int profile_cards_menu = 2131558403;
+			public static int profile_status_menu = 2131558404;
+		}
+	}
+}
