@@ -6,7 +6,6 @@ using Caldavex.Core.Modules;
 using Caldavex.Module.AboutApp.ViewModels;
 using MvvmCross;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
-using MvvmCross.Platforms.Android.ViewModels;
 using MvvmCross.Plugin;
 using MvvmCross.ViewModels;
 using MvvmCross.Views;

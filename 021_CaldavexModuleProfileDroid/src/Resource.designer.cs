@@ -25,8 +25,8 @@ namespace Caldavex.Module.Profile.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int belsazo_ic_action_plus_math = 2130771971;
-			public static int belsazo_ic_status_rules = 2130771972;
+			public static int belsazo_ic_action_plus_math = 2130771987;
+			public static int belsazo_ic_status_rules = 2130771988;
 		}
 
 		public partial class Drawable
@@ -47,47 +47,47 @@ namespace Caldavex.Module.Profile.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int cardButton = 2131296257;
-			public static int card_imageView = 2131296258;
-			public static int card_type_selector_button = 2131296259;
-			public static int contentView = 2131296260;
-			public static int profile_barcode_layout = 2131296261;
-			public static int profile_base_confirm_code_header_textView = 2131296262;
-			public static int profile_base_confirm_code_repeat_code_button = 2131296263;
-			public static int profile_base_confirm_code_submit_button = 2131296264;
-			public static int profile_base_confirm_code_textInput = 2131296265;
-			public static int profile_card_bonus_expire_balance_title = 2131296266;
-			public static int profile_card_bonus_expire_period_title = 2131296267;
-			public static int profile_card_bonus_expire_table_gain = 2131296268;
-			public static int profile_card_bonus_expire_table_period = 2131296269;
-			public static int profile_card_bonus_expire_table_withdraw = 2131296270;
-			public static int profile_card_bonus_history_period_title = 2131296271;
-			public static int profile_card_bonus_history_table_amount = 2131296272;
-			public static int profile_card_bonus_history_table_date = 2131296273;
-			public static int profile_card_bonus_linear_view = 2131296274;
-			public static int profile_card_bonus_view_arrow_image = 2131296275;
+			public static int cardButton = 2131296667;
+			public static int card_imageView = 2131296275;
+			public static int card_type_selector_button = 2131296695;
+			public static int contentView = 2131296687;
+			public static int profile_barcode_layout = 2131296692;
+			public static int profile_base_confirm_code_header_textView = 2131296688;
+			public static int profile_base_confirm_code_repeat_code_button = 2131296691;
+			public static int profile_base_confirm_code_submit_button = 2131296690;
+			public static int profile_base_confirm_code_textInput = 2131296689;
+			public static int profile_card_bonus_expire_balance_title = 2131296669;
+			public static int profile_card_bonus_expire_period_title = 2131296668;
+			public static int profile_card_bonus_expire_table_gain = 2131296671;
+			public static int profile_card_bonus_expire_table_period = 2131296670;
+			public static int profile_card_bonus_expire_table_withdraw = 2131296672;
+			public static int profile_card_bonus_history_period_title = 2131296673;
+			public static int profile_card_bonus_history_table_amount = 2131296675;
+			public static int profile_card_bonus_history_table_date = 2131296674;
+			public static int profile_card_bonus_linear_view = 2131296677;
+			public static int profile_card_bonus_view_arrow_image = 2131296676;
 			public static int profile_card_currency_multy_recycler_view = 2131296276;
 			public static int profile_card_currency_recycler_view = 2131296277;
 			public static int profile_card_details_currency_recycler_view = 2131296278;
 			public static int profile_card_details_nested_scroll_view = 2131296279;
-			public static int profile_card_empty_textView = 2131296280;
-			public static int profile_card_logo_image_view = 2131296281;
-			public static int profile_card_menu_add_card = 2131296282;
-			public static int profile_card_nested_scroll_view = 2131296283;
-			public static int profile_card_recycler_view = 2131296284;
-			public static int profile_card_status_recycler_view = 2131296285;
-			public static int profile_card_statuses_recycler_view = 2131296286;
-			public static int profile_card_view_recycler_view = 2131296287;
-			public static int profile_change_password_recycler_view = 2131296288;
-			public static int profile_confirm_throw_link_submit_button = 2131296289;
-			public static int profile_contact_recycler_view = 2131296290;
-			public static int profile_qrcode_layout = 2131296291;
-			public static int profile_status_chart_view = 2131296292;
-			public static int profile_status_connecte_line_view = 2131296293;
-			public static int profile_status_menu_rules = 2131296294;
-			public static int qr_bar_code_constrain_layout = 2131296295;
-			public static int status_achieved_image_view = 2131296296;
-			public static int webView = 2131296297;
+			public static int profile_card_empty_textView = 2131296697;
+			public static int profile_card_logo_image_view = 2131296280;
+			public static int profile_card_menu_add_card = 2131296711;
+			public static int profile_card_nested_scroll_view = 2131296281;
+			public static int profile_card_recycler_view = 2131296696;
+			public static int profile_card_status_recycler_view = 2131296282;
+			public static int profile_card_statuses_recycler_view = 2131296283;
+			public static int profile_card_view_recycler_view = 2131296694;
+			public static int profile_change_password_recycler_view = 2131296698;
+			public static int profile_confirm_throw_link_submit_button = 2131296700;
+			public static int profile_contact_recycler_view = 2131296699;
+			public static int profile_qrcode_layout = 2131296693;
+			public static int profile_status_chart_view = 2131296284;
+			public static int profile_status_connecte_line_view = 2131296285;
+			public static int profile_status_menu_rules = 2131296286;
+			public static int qr_bar_code_constrain_layout = 2131296666;
+			public static int status_achieved_image_view = 2131296287;
+			public static int webView = 2131296288;
 		}
 
 		public partial class Layout

@@ -4,7 +4,6 @@
 namespace Lormenix.Droid {
 	
 	
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		
 		public class Animation {
@@ -27,77 +26,83 @@ namespace Lormenix.Droid {
 		
 		public class Attribute {
 			
-			// aapt resource value: 0x7F010016
-			public const int SectionItemTemplate = 2130771990;
+			// aapt resource value: 0x7F010018
+			public const int MvxBind = 2130771992;
 			
-			// aapt resource value: 0x7F010013
-			public const int allowed_chars = 2130771987;
-			
-			// aapt resource value: 0x7F01000F
-			public const int aspectRatio = 2130771983;
-			
-			// aapt resource value: 0x7F010010
-			public const int aspectRatioEnabled = 2130771984;
-			
-			// aapt resource value: 0x7F01000B
-			public const int belsazo_background_intro = 2130771979;
-			
-			// aapt resource value: 0x7F010007
-			public const int belsazo_color_accent = 2130771975;
-			
-			// aapt resource value: 0x7F010005
-			public const int belsazo_color_background = 2130771973;
-			
-			// aapt resource value: 0x7F010008
-			public const int belsazo_color_border_checked = 2130771976;
-			
-			// aapt resource value: 0x7F010009
-			public const int belsazo_color_border_unchecked = 2130771977;
-			
-			// aapt resource value: 0x7F010006
-			public const int belsazo_color_primary_dark = 2130771974;
-			
-			// aapt resource value: 0x7F010003
-			public const int belsazo_ic_action_plus_math = 2130771971;
-			
-			// aapt resource value: 0x7F01000D
-			public const int belsazo_ic_cluster_pin = 2130771981;
-			
-			// aapt resource value: 0x7F01000E
-			public const int belsazo_ic_merchants_pin = 2130771982;
-			
-			// aapt resource value: 0x7F010004
-			public const int belsazo_ic_status_rules = 2130771972;
-			
-			// aapt resource value: 0x7F01000C
-			public const int belsazo_im_placeholder = 2130771980;
-			
-			// aapt resource value: 0x7F01000A
-			public const int belsazo_indicator_color_progress_bar = 2130771978;
-			
-			// aapt resource value: 0x7F010015
-			public const int char_representation = 2130771989;
-			
-			// aapt resource value: 0x7F010002
-			public const int colorAccent = 2130771970;
-			
-			// aapt resource value: 0x7F010000
-			public const int colorPrimary = 2130771968;
-			
-			// aapt resource value: 0x7F010001
-			public const int colorPrimaryDark = 2130771969;
-			
-			// aapt resource value: 0x7F010014
-			public const int denied_chars = 2130771988;
+			// aapt resource value: 0x7F010019
+			public const int MvxItemTemplate = 2130771993;
 			
 			// aapt resource value: 0x7F010011
-			public const int dominantMeasurement = 2130771985;
+			public const int SectionItemTemplate = 2130771985;
 			
-			// aapt resource value: 0x7F010012
-			public const int mask = 2130771986;
+			// aapt resource value: 0x7F01000E
+			public const int allowed_chars = 2130771982;
+			
+			// aapt resource value: 0x7F01000A
+			public const int aspectRatio = 2130771978;
+			
+			// aapt resource value: 0x7F01000B
+			public const int aspectRatioEnabled = 2130771979;
+			
+			// aapt resource value: 0x7F010006
+			public const int belsazo_background_intro = 2130771974;
+			
+			// aapt resource value: 0x7F010002
+			public const int belsazo_color_accent = 2130771970;
+			
+			// aapt resource value: 0x7F010000
+			public const int belsazo_color_background = 2130771968;
+			
+			// aapt resource value: 0x7F010003
+			public const int belsazo_color_border_checked = 2130771971;
+			
+			// aapt resource value: 0x7F010004
+			public const int belsazo_color_border_unchecked = 2130771972;
+			
+			// aapt resource value: 0x7F010001
+			public const int belsazo_color_primary_dark = 2130771969;
+			
+			// aapt resource value: 0x7F010013
+			public const int belsazo_ic_action_plus_math = 2130771987;
+			
+			// aapt resource value: 0x7F010008
+			public const int belsazo_ic_cluster_pin = 2130771976;
+			
+			// aapt resource value: 0x7F010009
+			public const int belsazo_ic_merchants_pin = 2130771977;
+			
+			// aapt resource value: 0x7F010014
+			public const int belsazo_ic_status_rules = 2130771988;
+			
+			// aapt resource value: 0x7F010007
+			public const int belsazo_im_placeholder = 2130771975;
+			
+			// aapt resource value: 0x7F010005
+			public const int belsazo_indicator_color_progress_bar = 2130771973;
+			
+			// aapt resource value: 0x7F010010
+			public const int char_representation = 2130771984;
 			
 			// aapt resource value: 0x7F010017
-			public const int maxHeightDp = 2130771991;
+			public const int colorAccent = 2130771991;
+			
+			// aapt resource value: 0x7F010015
+			public const int colorPrimary = 2130771989;
+			
+			// aapt resource value: 0x7F010016
+			public const int colorPrimaryDark = 2130771990;
+			
+			// aapt resource value: 0x7F01000F
+			public const int denied_chars = 2130771983;
+			
+			// aapt resource value: 0x7F01000C
+			public const int dominantMeasurement = 2130771980;
+			
+			// aapt resource value: 0x7F01000D
+			public const int mask = 2130771981;
+			
+			// aapt resource value: 0x7F010012
+			public const int maxHeightDp = 2130771986;
 			
 			private Attribute() {
 			}
@@ -132,110 +137,119 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090000
 			public const int base_fragment_host_frame_layout = 2131296256;
 			
-			// aapt resource value: 0x7F09002A
-			public const int base_quesionary_current_question_text_view = 2131296298;
+			// aapt resource value: 0x7F0901AB
+			public const int base_quesionary_current_question_text_view = 2131296683;
 			
-			// aapt resource value: 0x7F09002B
-			public const int base_quesionary_recycler_view = 2131296299;
+			// aapt resource value: 0x7F0901A8
+			public const int base_quesionary_recycler_view = 2131296680;
 			
-			// aapt resource value: 0x7F09002C
-			public const int base_questionary_bottom_viewpager = 2131296300;
+			// aapt resource value: 0x7F0901AA
+			public const int base_questionary_bottom_viewpager = 2131296682;
 			
-			// aapt resource value: 0x7F09002D
-			public const int base_questionary_shadow_view = 2131296301;
+			// aapt resource value: 0x7F0901A9
+			public const int base_questionary_shadow_view = 2131296681;
 			
-			// aapt resource value: 0x7F09002E
-			public const int base_questionary_view = 2131296302;
-			
-			// aapt resource value: 0x7F09002F
-			public const int base_webview_view = 2131296303;
-			
-			// aapt resource value: 0x7F090030
-			public const int belsazo_toolbar = 2131296304;
-			
-			// aapt resource value: 0x7F090031
-			public const int bottom_ConstraintLayout = 2131296305;
-			
-			// aapt resource value: 0x7F090032
-			public const int captcha_web_view = 2131296306;
+			// aapt resource value: 0x7F0901AC
+			public const int base_questionary_view = 2131296684;
 			
 			// aapt resource value: 0x7F090001
-			public const int cardButton = 2131296257;
+			public const int base_webview_view = 2131296257;
 			
 			// aapt resource value: 0x7F090002
-			public const int card_imageView = 2131296258;
+			public const int belsazo_toolbar = 2131296258;
 			
 			// aapt resource value: 0x7F090003
-			public const int card_type_selector_button = 2131296259;
+			public const int bottom_ConstraintLayout = 2131296259;
 			
 			// aapt resource value: 0x7F090004
-			public const int contentView = 2131296260;
+			public const int captcha_web_view = 2131296260;
 			
-			// aapt resource value: 0x7F090033
-			public const int imageView = 2131296307;
+			// aapt resource value: 0x7F09019B
+			public const int cardButton = 2131296667;
 			
-			// aapt resource value: 0x7F090034
-			public const int intro_back_button = 2131296308;
+			// aapt resource value: 0x7F090013
+			public const int card_imageView = 2131296275;
 			
-			// aapt resource value: 0x7F090035
-			public const int intro_list_tabs = 2131296309;
+			// aapt resource value: 0x7F0901B7
+			public const int card_type_selector_button = 2131296695;
 			
-			// aapt resource value: 0x7F090036
-			public const int intro_list_viewpager = 2131296310;
+			// aapt resource value: 0x7F0901AF
+			public const int contentView = 2131296687;
 			
-			// aapt resource value: 0x7F090037
-			public const int intro_next_button = 2131296311;
+			// aapt resource value: 0x7F090005
+			public const int imageView = 2131296261;
+			
+			// aapt resource value: 0x7F090006
+			public const int intro_back_button = 2131296262;
+			
+			// aapt resource value: 0x7F090007
+			public const int intro_list_tabs = 2131296263;
+			
+			// aapt resource value: 0x7F090008
+			public const int intro_list_viewpager = 2131296264;
+			
+			// aapt resource value: 0x7F090009
+			public const int intro_next_button = 2131296265;
+			
+			// aapt resource value: 0x7F0901A7
+			public const int listView = 2131296679;
 			
 			// aapt resource value: 0x7F090199
 			public const int main_menu_frame = 2131296665;
 			
-			// aapt resource value: 0x7F090038
-			public const int pop_up_host_layout = 2131296312;
+			// aapt resource value: 0x7F0901AD
+			public const int notifications_view_recycler_view = 2131296685;
 			
-			// aapt resource value: 0x7F090005
-			public const int profile_barcode_layout = 2131296261;
-			
-			// aapt resource value: 0x7F090006
-			public const int profile_base_confirm_code_header_textView = 2131296262;
-			
-			// aapt resource value: 0x7F090007
-			public const int profile_base_confirm_code_repeat_code_button = 2131296263;
-			
-			// aapt resource value: 0x7F090008
-			public const int profile_base_confirm_code_submit_button = 2131296264;
-			
-			// aapt resource value: 0x7F090009
-			public const int profile_base_confirm_code_textInput = 2131296265;
+			// aapt resource value: 0x7F0901AE
+			public const int notifications_webcontent_swiperefreshlayout = 2131296686;
 			
 			// aapt resource value: 0x7F09000A
-			public const int profile_card_bonus_expire_balance_title = 2131296266;
+			public const int pop_up_host_layout = 2131296266;
 			
-			// aapt resource value: 0x7F09000B
-			public const int profile_card_bonus_expire_period_title = 2131296267;
+			// aapt resource value: 0x7F0901B4
+			public const int profile_barcode_layout = 2131296692;
 			
-			// aapt resource value: 0x7F09000C
-			public const int profile_card_bonus_expire_table_gain = 2131296268;
+			// aapt resource value: 0x7F0901B0
+			public const int profile_base_confirm_code_header_textView = 2131296688;
 			
-			// aapt resource value: 0x7F09000D
-			public const int profile_card_bonus_expire_table_period = 2131296269;
+			// aapt resource value: 0x7F0901B3
+			public const int profile_base_confirm_code_repeat_code_button = 2131296691;
 			
-			// aapt resource value: 0x7F09000E
-			public const int profile_card_bonus_expire_table_withdraw = 2131296270;
+			// aapt resource value: 0x7F0901B2
+			public const int profile_base_confirm_code_submit_button = 2131296690;
 			
-			// aapt resource value: 0x7F09000F
-			public const int profile_card_bonus_history_period_title = 2131296271;
+			// aapt resource value: 0x7F0901B1
+			public const int profile_base_confirm_code_textInput = 2131296689;
 			
-			// aapt resource value: 0x7F090010
-			public const int profile_card_bonus_history_table_amount = 2131296272;
+			// aapt resource value: 0x7F09019D
+			public const int profile_card_bonus_expire_balance_title = 2131296669;
 			
-			// aapt resource value: 0x7F090011
-			public const int profile_card_bonus_history_table_date = 2131296273;
+			// aapt resource value: 0x7F09019C
+			public const int profile_card_bonus_expire_period_title = 2131296668;
 			
-			// aapt resource value: 0x7F090012
-			public const int profile_card_bonus_linear_view = 2131296274;
+			// aapt resource value: 0x7F09019F
+			public const int profile_card_bonus_expire_table_gain = 2131296671;
 			
-			// aapt resource value: 0x7F090013
-			public const int profile_card_bonus_view_arrow_image = 2131296275;
+			// aapt resource value: 0x7F09019E
+			public const int profile_card_bonus_expire_table_period = 2131296670;
+			
+			// aapt resource value: 0x7F0901A0
+			public const int profile_card_bonus_expire_table_withdraw = 2131296672;
+			
+			// aapt resource value: 0x7F0901A1
+			public const int profile_card_bonus_history_period_title = 2131296673;
+			
+			// aapt resource value: 0x7F0901A3
+			public const int profile_card_bonus_history_table_amount = 2131296675;
+			
+			// aapt resource value: 0x7F0901A2
+			public const int profile_card_bonus_history_table_date = 2131296674;
+			
+			// aapt resource value: 0x7F0901A5
+			public const int profile_card_bonus_linear_view = 2131296677;
+			
+			// aapt resource value: 0x7F0901A4
+			public const int profile_card_bonus_view_arrow_image = 2131296676;
 			
 			// aapt resource value: 0x7F090014
 			public const int profile_card_currency_multy_recycler_view = 2131296276;
@@ -249,113 +263,116 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090017
 			public const int profile_card_details_nested_scroll_view = 2131296279;
 			
+			// aapt resource value: 0x7F0901B9
+			public const int profile_card_empty_textView = 2131296697;
+			
 			// aapt resource value: 0x7F090018
-			public const int profile_card_empty_textView = 2131296280;
+			public const int profile_card_logo_image_view = 2131296280;
+			
+			// aapt resource value: 0x7F0901C7
+			public const int profile_card_menu_add_card = 2131296711;
 			
 			// aapt resource value: 0x7F090019
-			public const int profile_card_logo_image_view = 2131296281;
+			public const int profile_card_nested_scroll_view = 2131296281;
+			
+			// aapt resource value: 0x7F0901B8
+			public const int profile_card_recycler_view = 2131296696;
 			
 			// aapt resource value: 0x7F09001A
-			public const int profile_card_menu_add_card = 2131296282;
+			public const int profile_card_status_recycler_view = 2131296282;
 			
 			// aapt resource value: 0x7F09001B
-			public const int profile_card_nested_scroll_view = 2131296283;
+			public const int profile_card_statuses_recycler_view = 2131296283;
+			
+			// aapt resource value: 0x7F0901B6
+			public const int profile_card_view_recycler_view = 2131296694;
+			
+			// aapt resource value: 0x7F0901BA
+			public const int profile_change_password_recycler_view = 2131296698;
+			
+			// aapt resource value: 0x7F0901BC
+			public const int profile_confirm_throw_link_submit_button = 2131296700;
+			
+			// aapt resource value: 0x7F0901BB
+			public const int profile_contact_recycler_view = 2131296699;
+			
+			// aapt resource value: 0x7F0901B5
+			public const int profile_qrcode_layout = 2131296693;
 			
 			// aapt resource value: 0x7F09001C
-			public const int profile_card_recycler_view = 2131296284;
+			public const int profile_status_chart_view = 2131296284;
 			
 			// aapt resource value: 0x7F09001D
-			public const int profile_card_status_recycler_view = 2131296285;
+			public const int profile_status_connecte_line_view = 2131296285;
 			
 			// aapt resource value: 0x7F09001E
-			public const int profile_card_statuses_recycler_view = 2131296286;
+			public const int profile_status_menu_rules = 2131296286;
+			
+			// aapt resource value: 0x7F09019A
+			public const int qr_bar_code_constrain_layout = 2131296666;
+			
+			// aapt resource value: 0x7F0901C3
+			public const int question_checkbox_view = 2131296707;
+			
+			// aapt resource value: 0x7F0901C2
+			public const int question_editable_view = 2131296706;
+			
+			// aapt resource value: 0x7F0901C4
+			public const int question_edittext_view = 2131296708;
+			
+			// aapt resource value: 0x7F0901C1
+			public const int question_header_textView = 2131296705;
+			
+			// aapt resource value: 0x7F0901BE
+			public const int question_icon_view = 2131296702;
+			
+			// aapt resource value: 0x7F0901C5
+			public const int question_layout_view = 2131296709;
+			
+			// aapt resource value: 0x7F0901BD
+			public const int question_name_view = 2131296701;
+			
+			// aapt resource value: 0x7F0901C6
+			public const int question_textview_view = 2131296710;
+			
+			// aapt resource value: 0x7F09000B
+			public const int social_webView = 2131296267;
 			
 			// aapt resource value: 0x7F09001F
-			public const int profile_card_view_recycler_view = 2131296287;
+			public const int status_achieved_image_view = 2131296287;
+			
+			// aapt resource value: 0x7F0901BF
+			public const int switcher = 2131296703;
+			
+			// aapt resource value: 0x7F09000C
+			public const int update_accept_button = 2131296268;
+			
+			// aapt resource value: 0x7F09000D
+			public const int update_constraintLayout = 2131296269;
+			
+			// aapt resource value: 0x7F09000E
+			public const int update_dismiss_button = 2131296270;
+			
+			// aapt resource value: 0x7F09000F
+			public const int update_imageview = 2131296271;
+			
+			// aapt resource value: 0x7F090010
+			public const int update_reject_button = 2131296272;
+			
+			// aapt resource value: 0x7F090011
+			public const int update_text_textview = 2131296273;
+			
+			// aapt resource value: 0x7F090012
+			public const int update_title_textview = 2131296274;
+			
+			// aapt resource value: 0x7F0901C0
+			public const int value = 2131296704;
+			
+			// aapt resource value: 0x7F0901A6
+			public const int versionText = 2131296678;
 			
 			// aapt resource value: 0x7F090020
-			public const int profile_change_password_recycler_view = 2131296288;
-			
-			// aapt resource value: 0x7F090021
-			public const int profile_confirm_throw_link_submit_button = 2131296289;
-			
-			// aapt resource value: 0x7F090022
-			public const int profile_contact_recycler_view = 2131296290;
-			
-			// aapt resource value: 0x7F090023
-			public const int profile_qrcode_layout = 2131296291;
-			
-			// aapt resource value: 0x7F090024
-			public const int profile_status_chart_view = 2131296292;
-			
-			// aapt resource value: 0x7F090025
-			public const int profile_status_connecte_line_view = 2131296293;
-			
-			// aapt resource value: 0x7F090026
-			public const int profile_status_menu_rules = 2131296294;
-			
-			// aapt resource value: 0x7F090027
-			public const int qr_bar_code_constrain_layout = 2131296295;
-			
-			// aapt resource value: 0x7F090039
-			public const int question_checkbox_view = 2131296313;
-			
-			// aapt resource value: 0x7F09003A
-			public const int question_editable_view = 2131296314;
-			
-			// aapt resource value: 0x7F09003B
-			public const int question_edittext_view = 2131296315;
-			
-			// aapt resource value: 0x7F09003C
-			public const int question_header_textView = 2131296316;
-			
-			// aapt resource value: 0x7F09003D
-			public const int question_icon_view = 2131296317;
-			
-			// aapt resource value: 0x7F09003E
-			public const int question_layout_view = 2131296318;
-			
-			// aapt resource value: 0x7F09003F
-			public const int question_name_view = 2131296319;
-			
-			// aapt resource value: 0x7F090040
-			public const int question_textview_view = 2131296320;
-			
-			// aapt resource value: 0x7F090041
-			public const int social_webView = 2131296321;
-			
-			// aapt resource value: 0x7F090028
-			public const int status_achieved_image_view = 2131296296;
-			
-			// aapt resource value: 0x7F090042
-			public const int switcher = 2131296322;
-			
-			// aapt resource value: 0x7F090043
-			public const int update_accept_button = 2131296323;
-			
-			// aapt resource value: 0x7F090044
-			public const int update_constraintLayout = 2131296324;
-			
-			// aapt resource value: 0x7F090045
-			public const int update_dismiss_button = 2131296325;
-			
-			// aapt resource value: 0x7F090046
-			public const int update_imageview = 2131296326;
-			
-			// aapt resource value: 0x7F090047
-			public const int update_reject_button = 2131296327;
-			
-			// aapt resource value: 0x7F090048
-			public const int update_text_textview = 2131296328;
-			
-			// aapt resource value: 0x7F090049
-			public const int update_title_textview = 2131296329;
-			
-			// aapt resource value: 0x7F09004A
-			public const int value = 2131296330;
-			
-			// aapt resource value: 0x7F090029
-			public const int webView = 2131296297;
+			public const int webView = 2131296288;
 			
 		}
 		
@@ -363,6 +380,63 @@ namespace Lormenix.Droid {
 			
 			// aapt resource value: 0x7F110000
 			public const int app_name = 2131820544;
+			
+			// aapt resource value: 0x7F110001
+			public const int base_questionary_save = 2131820545;
+			
+			// aapt resource value: 0x7F110013
+			public const int notifications_delete = 2131820563;
+			
+			// aapt resource value: 0x7F110012
+			public const int notifications_unread = 2131820562;
+			
+			// aapt resource value: 0x7F11000D
+			public const int profile_add_card = 2131820557;
+			
+			// aapt resource value: 0x7F11000F
+			public const int profile_attach_card = 2131820559;
+			
+			// aapt resource value: 0x7F110006
+			public const int profile_cancel = 2131820550;
+			
+			// aapt resource value: 0x7F11000C
+			public const int profile_card_actions = 2131820556;
+			
+			// aapt resource value: 0x7F11000E
+			public const int profile_card_number = 2131820558;
+			
+			// aapt resource value: 0x7F11000A
+			public const int profile_change_password = 2131820554;
+			
+			// aapt resource value: 0x7F110009
+			public const int profile_confirm_password = 2131820553;
+			
+			// aapt resource value: 0x7F110005
+			public const int profile_confirmed_by_link = 2131820549;
+			
+			// aapt resource value: 0x7F110003
+			public const int profile_email_hint = 2131820547;
+			
+			// aapt resource value: 0x7F110004
+			public const int profile_get_code = 2131820548;
+			
+			// aapt resource value: 0x7F110008
+			public const int profile_new_password = 2131820552;
+			
+			// aapt resource value: 0x7F11000B
+			public const int profile_no_cards = 2131820555;
+			
+			// aapt resource value: 0x7F110007
+			public const int profile_old_password = 2131820551;
+			
+			// aapt resource value: 0x7F110002
+			public const int profile_phone_hint = 2131820546;
+			
+			// aapt resource value: 0x7F110010
+			public const int profile_scan_card = 2131820560;
+			
+			// aapt resource value: 0x7F110011
+			public const int profile_virtual_card = 2131820561;
 			
 			private String() {
 			}
@@ -373,17 +447,17 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F120000
 			public const int AppTheme = 2131886080;
 			
-			// aapt resource value: 0x7F120004
-			public const int AppTheme_Primary_NoActionBar = 2131886084;
-			
 			// aapt resource value: 0x7F120001
-			public const int BelsazoSlidingAnimation = 2131886081;
+			public const int AppTheme_Primary_NoActionBar = 2131886081;
 			
 			// aapt resource value: 0x7F120002
-			public const int Belsazo_TextAppearance_Body_B1 = 2131886082;
+			public const int BelsazoSlidingAnimation = 2131886082;
 			
 			// aapt resource value: 0x7F120003
-			public const int Belsazo_Widget_ProgressBar_Indeterminate = 2131886083;
+			public const int Belsazo_TextAppearance_Body_B1 = 2131886083;
+			
+			// aapt resource value: 0x7F120004
+			public const int Belsazo_Widget_ProgressBar_Indeterminate = 2131886084;
 			
 			private Style() {
 			}
@@ -391,7 +465,7 @@ namespace Lormenix.Droid {
 		
 		public partial class Styleable {
 			
-			public static int[] AspectRatio = new int[] {2130771983, 2130771984, 2130771985};
+			public static int[] AspectRatio = new int[] {2130771978, 2130771979, 2130771980};
 			
 			// aapt resource value: 0x0
 			public const int AspectRatio_aspectRatio = 0;
@@ -402,7 +476,7 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x2
 			public const int AspectRatio_dominantMeasurement = 2;
 			
-			public static int[] MaskedEditText = new int[] {2130771986, 2130771987, 2130771988, 2130771989};
+			public static int[] MaskedEditText = new int[] {2130771981, 2130771982, 2130771983, 2130771984};
 			
 			// aapt resource value: 0x1
 			public const int MaskedEditText_allowed_chars = 1;
@@ -416,12 +490,12 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x0
 			public const int MaskedEditText_mask = 0;
 			
-			public static int[] SectionListView = new int[] {2130771990};
+			public static int[] SectionListView = new int[] {2130771985};
 			
 			// aapt resource value: 0x0
 			public const int SectionListView_SectionItemTemplate = 0;
 			
-			public static int[] caldavex_ui_android_RecyclerEmptyMaxHeightView = new int[] {2130771991};
+			public static int[] caldavex_ui_android_RecyclerEmptyMaxHeightView = new int[] {2130771986};
 			
 			// aapt resource value: 0x0
 			public const int caldavex_ui_android_RecyclerEmptyMaxHeightView_maxHeightDp = 0;

@@ -985,10 +985,19 @@ namespace Android.Widget
 
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
-			var view = convertView ?? LayoutInflater.From(context).Inflate(resource, parent, false);
+			// The framework's one-line item layouts (simple_list_item_1...) are one TextView with the id text1.
+			var view = convertView ?? (resource >> 24 == 0x01 ? new TextView(context) { Id = Android.Resource.Id.Text1 } : LayoutInflater.From(context).Inflate(resource, parent, false));
 			var text = view as TextView ?? view.FindViewById<TextView>(Android.Resource.Id.Text1);
 			text.Text = objects[position];
 			return view;
+		}
+	}
+
+	// The typed adapter: each item shows as its text.
+	public class ArrayAdapter<T> : ArrayAdapter
+	{
+		public ArrayAdapter(Context context, int textViewResourceId, T[] objects) : base(context, textViewResourceId, objects.Select(o => o?.ToString()).ToArray())
+		{
 		}
 	}
 

@@ -6,8 +6,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Caldavex.Core;
-using Caldavex.Core.Droid.Dialogs;
-using Caldavex.Core.Droid.Utils;
 using Caldavex.Core.Droid.Views;
 using Caldavex.Module.AboutApp.ViewModels;
 using MvvmCross;

@@ -3,7 +3,6 @@ using Android.Runtime;
 using Android.Webkit;
 using Android.Widget;
 using Caldavex.Core;
-using Caldavex.Core.Droid.Dialogs;
 using Caldavex.Core.Droid.Views;
 using Caldavex.Module.AboutApp.ViewModels;
 using MvvmCross.Commands;

@@ -150,6 +150,10 @@ namespace MvvmCross.Platforms.Android.Views
 		// The activity's own inflater: layouts it sets bind to it.
 		LayoutInflater IMvxLayoutInflaterHolder.LayoutInflater => LayoutInflater;
 
+		// As MvvmCross's context wrapper: the inflater service binds what it inflates, to the activity's context.
+		public override Java.Lang.Object GetSystemService(string name) =>
+			name == Context.LayoutInflaterService ? new MvxLayoutInflater(this, (IMvxAndroidBindingContext)BindingContext) : base.GetSystemService(name);
+
 		protected override void OnCreate(Bundle bundle)
 		{
 			MvxAndroidSetupSingleton.EnsureSingletonAvailable(ApplicationContext).EnsureInitialized();
