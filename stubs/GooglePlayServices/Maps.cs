@@ -18,6 +18,19 @@ namespace Android.Gms.Common
 	public class GooglePlayServicesNotAvailableException : Java.Lang.Exception
 	{
 	}
+
+	public class ConnectionResult : Java.Lang.Object
+	{
+		public const int Success = 0;
+	}
+
+	// The phone has Play services.
+	public class GoogleApiAvailability : Java.Lang.Object
+	{
+		public static GoogleApiAvailability Instance { get; } = new GoogleApiAvailability();
+
+		public virtual int IsGooglePlayServicesAvailable(Context context) => ConnectionResult.Success;
+	}
 }
 
 namespace Android.Gms.Maps
@@ -98,6 +111,8 @@ namespace Android.Gms.Maps
 		public static CameraUpdate NewCameraPosition(CameraPosition cameraPosition) => new CameraUpdate(_ => cameraPosition);
 		public static CameraUpdate NewLatLngZoom(LatLng latLng, float zoom) => new CameraUpdate(_ => new CameraPosition(latLng, zoom));
 		public static CameraUpdate ZoomTo(float zoom) => new CameraUpdate(c => new CameraPosition(c.Target, zoom));
+		public static CameraUpdate ZoomIn() => new CameraUpdate(c => new CameraPosition(c.Target, c.Zoom + 1));
+		public static CameraUpdate ZoomOut() => new CameraUpdate(c => new CameraPosition(c.Target, c.Zoom - 1));
 
 		// Centres the bounds at the largest zoom (2 to 21) that fits them, less the padding, on the phone's screen.
 		public static CameraUpdate NewLatLngBounds(LatLngBounds bounds, int padding) => new CameraUpdate(_ =>

@@ -44,7 +44,10 @@ namespace Caldavex.Module.MerchantsV2.Models
             All,
             City,
             Brand,
-            None
+            None,
+            // The names the Android search suggestions use for the same scopes.
+            Brands = Brand,
+            Locations = City
         }
 
         private SearchScope(string localeTag, ScopeEnum scope)

@@ -16,7 +16,10 @@ namespace Caldavex.Module.MerchantsV2.Droid.Adapters
 	public class OffersDetailsRecyclerAdapter : MvxRecyclerAdapter
 	{
 		public OffersDetailsRecyclerAdapter(IMvxAndroidBindingContext bindingContext) : base(bindingContext)
-		{ }
+		{
+			// The base inflates through the template selector, which nothing else sets here.
+			ItemTemplateSelector = new MvvmCross.DroidX.RecyclerView.ItemTemplates.MvxDefaultTemplateSelector(Resource.Layout.merchants_v2_offer_recycler_item);
+		}
 
 		/// <summary>
 		/// Shows at most six offers: with 10 in the source, ItemCount is 6; with 4, it is 4.

@@ -15,7 +15,10 @@ namespace Caldavex.Module.MerchantsV2.Droid.Adapters
 	public class OffersRecyclerAdapter : MvxRecyclerAdapter
 	{
 		public OffersRecyclerAdapter(IMvxAndroidBindingContext bindingContext) : base(bindingContext)
-		{ }
+		{
+			// The base inflates through the template selector, which nothing else sets here.
+			ItemTemplateSelector = new MvvmCross.DroidX.RecyclerView.ItemTemplates.MvxDefaultTemplateSelector(Resource.Layout.merchants_v2_offer_recycler_item);
+		}
 
 		public override int GetItemViewType(int position)
 		{

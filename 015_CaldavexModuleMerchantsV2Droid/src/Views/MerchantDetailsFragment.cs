@@ -10,7 +10,6 @@ using Caldavex.Core.ViewModels;
 using Caldavex.Module.MerchantsV2.Droid.Adapters;
 using Caldavex.Module.MerchantsV2.Interfaces;
 using Caldavex.Module.MerchantsV2.ViewModels;
-using Caldavex.PublicApi.SDK.Models;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Views.Base;
 using System;
@@ -95,7 +94,7 @@ namespace Caldavex.Module.MerchantsV2.Droid.Views
             base.Binding(view);
             // The adapter must be attached before the binding set feeds it items and the click
             // command.
-            var adapter = new OffersDetailsRecyclerAdapter(BindingContext);
+            var adapter = new OffersDetailsRecyclerAdapter((MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
             _offersCollection.SetAdapter(adapter);
             var set = this.CreateBindingSet<MerchantDetailsFragment, MerchantDetailsViewModel>();
             set  .Bind(adapter)

@@ -8,7 +8,6 @@ using Caldavex.Core.Droid.Views;
 using Caldavex.Module.MerchantsV2.Droid.Adapters;
 using Caldavex.Module.MerchantsV2.Interfaces;
 using Caldavex.Module.MerchantsV2.ViewModels;
-using Caldavex.PublicApi.SDK.Models;
 using MvvmCross.Binding.BindingContext;
 
 namespace Caldavex.Module.MerchantsV2.Droid.Views
@@ -50,7 +49,7 @@ namespace Caldavex.Module.MerchantsV2.Droid.Views
 
 		protected override void Binding(View view)
 		{
-			var adapter = new OffersRecyclerAdapter(BindingContext);
+			var adapter = new OffersRecyclerAdapter((MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
 			_offersView.SetAdapter(adapter);
 			var set = this.CreateBindingSet<MerchantOffersFragment, MerchantOffersViewModel>();
 			set  .Bind(adapter)

@@ -21,7 +21,6 @@ using Caldavex.Module.MerchantsV2.Configs;
 using Caldavex.Module.MerchantsV2.Models;
 using Caldavex.Module.MerchantsV2.ViewModels;
 using Caldavex.PublicApi.SDK;
-using AndroidX.Core.Content.Res;
 using Android.Content.Res;
 using Android.OS;
 using Caldavex.Core;

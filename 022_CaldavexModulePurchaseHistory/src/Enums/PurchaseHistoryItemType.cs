@@ -9,6 +9,11 @@ namespace Caldavex.Module.PurchaseHistory.Enums
         Digits,
         Discount,
         Gift,
-        Cheque
+        Cheque,
+        // The names the Android list's template selector uses for the same kinds.
+        Purchase = Cheque,
+        Bonus = Digits,
+        Accrual = Discount,
+        Redeem = Gift
     }
 }

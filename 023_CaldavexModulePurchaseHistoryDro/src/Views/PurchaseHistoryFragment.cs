@@ -17,7 +17,6 @@ using Caldavex.Core.Droid.Custom.RecyclerAdapters;
 using Caldavex.Core.Droid.Custom.Views.RecyclerViews;
 using Caldavex.Core.Droid.Implements;
 using Caldavex.Core.Droid.Views;
-using Caldavex.Core.Droid.Views.Common;
 using Caldavex.Module.PurchaseHistory.Enums;
 using Caldavex.Module.PurchaseHistory.ViewModels.Elements;
 using Caldavex.Module.PurchaseHistory.ViewModels.Interfaces;

@@ -353,6 +353,9 @@ namespace Android.Views
 				return root;
 			}
 			var view = CreateView(root, layout);
+			// As the root's GenerateLayoutParams would give them: the layout's width and height (a dimension counts as wrap_content).
+			if (root != null)
+				view.LayoutParameters ??= new ViewGroup.LayoutParams(LayoutSize(layout, "layout_width"), LayoutSize(layout, "layout_height"));
 			if (root != null && attachToRoot)
 			{
 				root.AddView(view);
@@ -360,6 +363,9 @@ namespace Android.Views
 			}
 			return view;
 		}
+
+		private static int LayoutSize(XElement element, string name) =>
+			(string)element.Attribute(XName.Get(name, AndroidNamespace)) is "match_parent" or "fill_parent" ? ViewGroup.LayoutParams.MatchParent : ViewGroup.LayoutParams.WrapContent;
 
 		private View CreateView(ViewGroup parent, XElement element)
 		{
