@@ -480,7 +480,15 @@ namespace MvvmCross.Binding.Bindings.SourceSteps
 					?? source.GetType().GetInterfaces().Select(i => i.GetProperty(step.Name)).FirstOrDefault(p => p != null);
 				if (property == null || property.GetIndexParameters().Length > 0)
 					return false;
-				value = property.GetValue(source);
+				try
+				{
+					value = property.GetValue(source);
+				}
+				catch (TargetInvocationException)
+				{
+					// A getter that throws leaves the value unset, as in MvvmCross.
+					return false;
+				}
 				return true;
 			}
 			if (source is IList list && int.TryParse(step.Index, out var position))
@@ -612,7 +620,18 @@ namespace MvvmCross.Binding.Bindings
 				value = description.FallbackValue ?? MvxBindingConstant.UnsetValue;
 			if (value == MvxBindingConstant.UnsetValue || value == MvxBindingConstant.DoNothing)
 				return;
-			Dispatch(() => target.SetValue(value));
+			Dispatch(() =>
+			{
+				// MvvmCross logs a target that throws and goes on.
+				try
+				{
+					target.SetValue(value);
+				}
+				catch (Exception e)
+				{
+					Console.Error.WriteLine($"Problem seen during binding execution for {description.TargetName} {description.SourcePath} - problem {e}");
+				}
+			});
 		}
 
 		private static void Dispatch(Action action)
