@@ -14,7 +14,7 @@ namespace Caldavex.Module.Notifications.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int base_webview_view = 2131296257;
+			public static int base_webview_view = 2131296268;
 			public static int notifications_view_recycler_view = 2131296688;
 			public static int notifications_webcontent_swiperefreshlayout = 2131296689;
 		}

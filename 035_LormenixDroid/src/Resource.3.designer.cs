@@ -29,8 +29,17 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F010018
 			public const int MvxBind = 2130771992;
 			
+			// aapt resource value: 0x7F01001C
+			public const int MvxDropDownItemTemplate = 2130771996;
+			
 			// aapt resource value: 0x7F010019
 			public const int MvxItemTemplate = 2130771993;
+			
+			// aapt resource value: 0x7F01001A
+			public const int MvxLang = 2130771994;
+			
+			// aapt resource value: 0x7F01001B
+			public const int MvxTemplate = 2130771995;
 			
 			// aapt resource value: 0x7F010011
 			public const int SectionItemTemplate = 2130771985;
@@ -140,6 +149,9 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F070001
 			public const int splash_night = 2131165185;
 			
+			// aapt resource value: 0x7F070007
+			public const int view_outline = 2131165191;
+			
 			private Drawable() {
 			}
 		}
@@ -164,47 +176,77 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F0901AC
 			public const int base_questionary_view = 2131296684;
 			
-			// aapt resource value: 0x7F090001
-			public const int base_webview_view = 2131296257;
+			// aapt resource value: 0x7F09000C
+			public const int base_webview_view = 2131296268;
 			
-			// aapt resource value: 0x7F090002
-			public const int belsazo_toolbar = 2131296258;
+			// aapt resource value: 0x7F09000D
+			public const int belsazo_toolbar = 2131296269;
 			
-			// aapt resource value: 0x7F090003
-			public const int bottom_ConstraintLayout = 2131296259;
+			// aapt resource value: 0x7F09000E
+			public const int bottom_ConstraintLayout = 2131296270;
 			
-			// aapt resource value: 0x7F090004
-			public const int captcha_web_view = 2131296260;
+			// aapt resource value: 0x7F09002C
+			public const int bottom_sheet = 2131296300;
+			
+			// aapt resource value: 0x7F09000F
+			public const int captcha_web_view = 2131296271;
 			
 			// aapt resource value: 0x7F09019B
 			public const int cardButton = 2131296667;
 			
-			// aapt resource value: 0x7F090013
-			public const int card_imageView = 2131296275;
+			// aapt resource value: 0x7F09001E
+			public const int card_imageView = 2131296286;
 			
 			// aapt resource value: 0x7F0901BA
 			public const int card_type_selector_button = 2131296698;
 			
+			// aapt resource value: 0x7F09002D
+			public const int closeButton = 2131296301;
+			
 			// aapt resource value: 0x7F0901B2
 			public const int contentView = 2131296690;
 			
-			// aapt resource value: 0x7F090005
-			public const int imageView = 2131296261;
+			// aapt resource value: 0x7F09002E
+			public const int content_frame = 2131296302;
 			
-			// aapt resource value: 0x7F090006
-			public const int intro_back_button = 2131296262;
+			// aapt resource value: 0x7F09002F
+			public const int descriptionLabel = 2131296303;
 			
-			// aapt resource value: 0x7F090007
-			public const int intro_list_tabs = 2131296263;
+			// aapt resource value: 0x7F090030
+			public const int detail_bottom_sheet = 2131296304;
 			
-			// aapt resource value: 0x7F090008
-			public const int intro_list_viewpager = 2131296264;
+			// aapt resource value: 0x7F090031
+			public const int detailsHolder = 2131296305;
 			
-			// aapt resource value: 0x7F090009
-			public const int intro_next_button = 2131296265;
+			// aapt resource value: 0x7F090032
+			public const int filter_recycler = 2131296306;
+			
+			// aapt resource value: 0x7F090001
+			public const int framelayout_home_fragments = 2131296257;
+			
+			// aapt resource value: 0x7F090033
+			public const int image = 2131296307;
+			
+			// aapt resource value: 0x7F090010
+			public const int imageView = 2131296272;
+			
+			// aapt resource value: 0x7F090011
+			public const int intro_back_button = 2131296273;
+			
+			// aapt resource value: 0x7F090012
+			public const int intro_list_tabs = 2131296274;
+			
+			// aapt resource value: 0x7F090013
+			public const int intro_list_viewpager = 2131296275;
+			
+			// aapt resource value: 0x7F090014
+			public const int intro_next_button = 2131296276;
 			
 			// aapt resource value: 0x7F0901A7
 			public const int listView = 2131296679;
+			
+			// aapt resource value: 0x7F090034
+			public const int locationButton = 2131296308;
 			
 			// aapt resource value: 0x7F0901AD
 			public const int main_DrawerLayout = 2131296685;
@@ -218,14 +260,68 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090199
 			public const int main_menu_frame = 2131296665;
 			
+			// aapt resource value: 0x7F090035
+			public const int menuButton = 2131296309;
+			
+			// aapt resource value: 0x7F090036
+			public const int merchant_container = 2131296310;
+			
+			// aapt resource value: 0x7F090037
+			public const int merchants_header_holder = 2131296311;
+			
+			// aapt resource value: 0x7F090038
+			public const int merchants_header_text_view = 2131296312;
+			
+			// aapt resource value: 0x7F090039
+			public const int merchants_list_recycler = 2131296313;
+			
+			// aapt resource value: 0x7F09003A
+			public const int merchants_location_text_view = 2131296314;
+			
+			// aapt resource value: 0x7F09003B
+			public const int merchants_map = 2131296315;
+			
+			// aapt resource value: 0x7F09003C
+			public const int merchants_time_text_view = 2131296316;
+			
+			// aapt resource value: 0x7F09003D
+			public const int newPrice = 2131296317;
+			
 			// aapt resource value: 0x7F0901B0
 			public const int notifications_view_recycler_view = 2131296688;
 			
 			// aapt resource value: 0x7F0901B1
 			public const int notifications_webcontent_swiperefreshlayout = 2131296689;
 			
-			// aapt resource value: 0x7F09000A
-			public const int pop_up_host_layout = 2131296266;
+			// aapt resource value: 0x7F09003E
+			public const int offer_header_holder = 2131296318;
+			
+			// aapt resource value: 0x7F09003F
+			public const int offer_label = 2131296319;
+			
+			// aapt resource value: 0x7F090040
+			public const int offers = 2131296320;
+			
+			// aapt resource value: 0x7F090041
+			public const int offersCollectionView = 2131296321;
+			
+			// aapt resource value: 0x7F090042
+			public const int offersHolder = 2131296322;
+			
+			// aapt resource value: 0x7F090043
+			public const int offers_bottom_sheet = 2131296323;
+			
+			// aapt resource value: 0x7F090044
+			public const int oldPrice = 2131296324;
+			
+			// aapt resource value: 0x7F090045
+			public const int openIndicator = 2131296325;
+			
+			// aapt resource value: 0x7F090015
+			public const int pop_up_host_layout = 2131296277;
+			
+			// aapt resource value: 0x7F090046
+			public const int priceView = 2131296326;
 			
 			// aapt resource value: 0x7F0901B7
 			public const int profile_barcode_layout = 2131296695;
@@ -272,38 +368,38 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F0901A4
 			public const int profile_card_bonus_view_arrow_image = 2131296676;
 			
-			// aapt resource value: 0x7F090014
-			public const int profile_card_currency_multy_recycler_view = 2131296276;
+			// aapt resource value: 0x7F09001F
+			public const int profile_card_currency_multy_recycler_view = 2131296287;
 			
-			// aapt resource value: 0x7F090015
-			public const int profile_card_currency_recycler_view = 2131296277;
+			// aapt resource value: 0x7F090020
+			public const int profile_card_currency_recycler_view = 2131296288;
 			
-			// aapt resource value: 0x7F090016
-			public const int profile_card_details_currency_recycler_view = 2131296278;
+			// aapt resource value: 0x7F090021
+			public const int profile_card_details_currency_recycler_view = 2131296289;
 			
-			// aapt resource value: 0x7F090017
-			public const int profile_card_details_nested_scroll_view = 2131296279;
+			// aapt resource value: 0x7F090022
+			public const int profile_card_details_nested_scroll_view = 2131296290;
 			
 			// aapt resource value: 0x7F0901BC
 			public const int profile_card_empty_textView = 2131296700;
 			
-			// aapt resource value: 0x7F090018
-			public const int profile_card_logo_image_view = 2131296280;
+			// aapt resource value: 0x7F090023
+			public const int profile_card_logo_image_view = 2131296291;
 			
 			// aapt resource value: 0x7F0901CA
 			public const int profile_card_menu_add_card = 2131296714;
 			
-			// aapt resource value: 0x7F090019
-			public const int profile_card_nested_scroll_view = 2131296281;
+			// aapt resource value: 0x7F090024
+			public const int profile_card_nested_scroll_view = 2131296292;
 			
 			// aapt resource value: 0x7F0901BB
 			public const int profile_card_recycler_view = 2131296699;
 			
-			// aapt resource value: 0x7F09001A
-			public const int profile_card_status_recycler_view = 2131296282;
+			// aapt resource value: 0x7F090025
+			public const int profile_card_status_recycler_view = 2131296293;
 			
-			// aapt resource value: 0x7F09001B
-			public const int profile_card_statuses_recycler_view = 2131296283;
+			// aapt resource value: 0x7F090026
+			public const int profile_card_statuses_recycler_view = 2131296294;
 			
 			// aapt resource value: 0x7F0901B9
 			public const int profile_card_view_recycler_view = 2131296697;
@@ -320,14 +416,44 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F0901B8
 			public const int profile_qrcode_layout = 2131296696;
 			
-			// aapt resource value: 0x7F09001C
-			public const int profile_status_chart_view = 2131296284;
+			// aapt resource value: 0x7F090027
+			public const int profile_status_chart_view = 2131296295;
 			
-			// aapt resource value: 0x7F09001D
-			public const int profile_status_connecte_line_view = 2131296285;
+			// aapt resource value: 0x7F090028
+			public const int profile_status_connecte_line_view = 2131296296;
 			
-			// aapt resource value: 0x7F09001E
-			public const int profile_status_menu_rules = 2131296286;
+			// aapt resource value: 0x7F090029
+			public const int profile_status_menu_rules = 2131296297;
+			
+			// aapt resource value: 0x7F090002
+			public const int purchase_history_accruals_arrow = 2131296258;
+			
+			// aapt resource value: 0x7F090003
+			public const int purchase_history_accruals_card_view = 2131296259;
+			
+			// aapt resource value: 0x7F090004
+			public const int purchase_history_amount_arrow = 2131296260;
+			
+			// aapt resource value: 0x7F090005
+			public const int purchase_history_bonuses_card_view = 2131296261;
+			
+			// aapt resource value: 0x7F090006
+			public const int purchase_history_bottom_sheet_card_view = 2131296262;
+			
+			// aapt resource value: 0x7F090007
+			public const int purchase_history_date_from = 2131296263;
+			
+			// aapt resource value: 0x7F090008
+			public const int purchase_history_date_to = 2131296264;
+			
+			// aapt resource value: 0x7F090009
+			public const int purchase_history_recycler_view = 2131296265;
+			
+			// aapt resource value: 0x7F09000A
+			public const int purchase_history_reset_filters = 2131296266;
+			
+			// aapt resource value: 0x7F09000B
+			public const int purchase_history_shadow_view = 2131296267;
 			
 			// aapt resource value: 0x7F09019A
 			public const int qr_bar_code_constrain_layout = 2131296666;
@@ -356,35 +482,53 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F0901C9
 			public const int question_textview_view = 2131296713;
 			
-			// aapt resource value: 0x7F09000B
-			public const int social_webView = 2131296267;
+			// aapt resource value: 0x7F090047
+			public const int searchTextField = 2131296327;
 			
-			// aapt resource value: 0x7F09001F
-			public const int status_achieved_image_view = 2131296287;
+			// aapt resource value: 0x7F090048
+			public const int search_cancel_button = 2131296328;
+			
+			// aapt resource value: 0x7F090049
+			public const int search_clear_button = 2131296329;
+			
+			// aapt resource value: 0x7F09004A
+			public const int search_tabs = 2131296330;
+			
+			// aapt resource value: 0x7F09004B
+			public const int showOffersButton = 2131296331;
+			
+			// aapt resource value: 0x7F090016
+			public const int social_webView = 2131296278;
+			
+			// aapt resource value: 0x7F09002A
+			public const int status_achieved_image_view = 2131296298;
 			
 			// aapt resource value: 0x7F0901C2
 			public const int switcher = 2131296706;
 			
-			// aapt resource value: 0x7F09000C
-			public const int update_accept_button = 2131296268;
+			// aapt resource value: 0x7F09004C
+			public const int title = 2131296332;
 			
-			// aapt resource value: 0x7F09000D
-			public const int update_constraintLayout = 2131296269;
+			// aapt resource value: 0x7F090017
+			public const int update_accept_button = 2131296279;
 			
-			// aapt resource value: 0x7F09000E
-			public const int update_dismiss_button = 2131296270;
+			// aapt resource value: 0x7F090018
+			public const int update_constraintLayout = 2131296280;
 			
-			// aapt resource value: 0x7F09000F
-			public const int update_imageview = 2131296271;
+			// aapt resource value: 0x7F090019
+			public const int update_dismiss_button = 2131296281;
 			
-			// aapt resource value: 0x7F090010
-			public const int update_reject_button = 2131296272;
+			// aapt resource value: 0x7F09001A
+			public const int update_imageview = 2131296282;
 			
-			// aapt resource value: 0x7F090011
-			public const int update_text_textview = 2131296273;
+			// aapt resource value: 0x7F09001B
+			public const int update_reject_button = 2131296283;
 			
-			// aapt resource value: 0x7F090012
-			public const int update_title_textview = 2131296274;
+			// aapt resource value: 0x7F09001C
+			public const int update_text_textview = 2131296284;
+			
+			// aapt resource value: 0x7F09001D
+			public const int update_title_textview = 2131296285;
 			
 			// aapt resource value: 0x7F0901C3
 			public const int value = 2131296707;
@@ -392,8 +536,14 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F0901A6
 			public const int versionText = 2131296678;
 			
-			// aapt resource value: 0x7F090020
-			public const int webView = 2131296288;
+			// aapt resource value: 0x7F09002B
+			public const int webView = 2131296299;
+			
+			// aapt resource value: 0x7F09004D
+			public const int zoomInButton = 2131296333;
+			
+			// aapt resource value: 0x7F09004E
+			public const int zoomOutButton = 2131296334;
 			
 		}
 		
@@ -510,6 +660,27 @@ namespace Lormenix.Droid {
 			
 			// aapt resource value: 0x0
 			public const int MaskedEditText_mask = 0;
+			
+			public static int[] MvxBinding = new int[] {2130771992, 2130771994};
+			
+			// aapt resource value: 0x0
+			public const int MvxBinding_MvxBind = 0;
+			
+			// aapt resource value: 0x1
+			public const int MvxBinding_MvxLang = 1;
+			
+			public static int[] MvxControl = new int[] {2130771995};
+			
+			// aapt resource value: 0x0
+			public const int MvxControl_MvxTemplate = 0;
+			
+			public static int[] MvxListView = new int[] {2130771993, 2130771996};
+			
+			// aapt resource value: 0x1
+			public const int MvxListView_MvxDropDownItemTemplate = 1;
+			
+			// aapt resource value: 0x0
+			public const int MvxListView_MvxItemTemplate = 0;
 			
 			public static int[] SectionListView = new int[] {2130771985};
 			
