@@ -27,17 +27,17 @@ namespace Caldavex.Core.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int belsazo_background_intro = 2130771977;
-			public static int belsazo_color_accent = 2130771973;
-			public static int belsazo_color_background = 2130771971;
-			public static int belsazo_color_border_checked = 2130771974;
-			public static int belsazo_color_border_unchecked = 2130771975;
-			public static int belsazo_color_primary_dark = 2130771972;
-			public static int belsazo_ic_cluster_pin = 2130771979;
-			public static int belsazo_ic_merchants_pin = 2130771980;
-			public static int belsazo_im_placeholder = 2130771978;
-			public static int belsazo_indicator_color_progress_bar = 2130771976;
-			public static int colorPrimary = 2130771968;
+			public static int belsazo_background_intro = 2130771974;
+			public static int belsazo_color_accent = 2130771970;
+			public static int belsazo_color_background = 2130771968;
+			public static int belsazo_color_border_checked = 2130771971;
+			public static int belsazo_color_border_unchecked = 2130771972;
+			public static int belsazo_color_primary_dark = 2130771969;
+			public static int belsazo_ic_cluster_pin = 2130771976;
+			public static int belsazo_ic_merchants_pin = 2130771977;
+			public static int belsazo_im_placeholder = 2130771975;
+			public static int belsazo_indicator_color_progress_bar = 2130771973;
+			public static int colorPrimary = 2130771987;
 		}
 
 		public partial class Dimension
@@ -67,40 +67,40 @@ namespace Caldavex.Core.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int base_fragment_host_frame_layout = 2131296256;
-			public static int base_quesionary_current_question_text_view = 2131296257;
-			public static int base_quesionary_recycler_view = 2131296258;
-			public static int base_questionary_bottom_viewpager = 2131296259;
-			public static int base_questionary_shadow_view = 2131296260;
-			public static int base_questionary_view = 2131296261;
-			public static int base_webview_view = 2131296262;
-			public static int belsazo_toolbar = 2131296263;
-			public static int bottom_ConstraintLayout = 2131296264;
-			public static int captcha_web_view = 2131296265;
-			public static int imageView = 2131296266;
-			public static int intro_back_button = 2131296267;
-			public static int intro_list_tabs = 2131296268;
-			public static int intro_list_viewpager = 2131296269;
-			public static int intro_next_button = 2131296270;
-			public static int pop_up_host_layout = 2131296271;
-			public static int question_checkbox_view = 2131296272;
-			public static int question_editable_view = 2131296273;
-			public static int question_edittext_view = 2131296274;
-			public static int question_header_textView = 2131296275;
-			public static int question_icon_view = 2131296276;
-			public static int question_layout_view = 2131296277;
-			public static int question_name_view = 2131296278;
-			public static int question_textview_view = 2131296279;
-			public static int social_webView = 2131296280;
-			public static int switcher = 2131296281;
-			public static int update_accept_button = 2131296282;
-			public static int update_constraintLayout = 2131296283;
-			public static int update_dismiss_button = 2131296284;
-			public static int update_imageview = 2131296285;
-			public static int update_reject_button = 2131296286;
-			public static int update_text_textview = 2131296287;
-			public static int update_title_textview = 2131296288;
-			public static int value = 2131296289;
+			public static int base_fragment_host_frame_layout = 2131296257;
+			public static int base_quesionary_current_question_text_view = 2131296258;
+			public static int base_quesionary_recycler_view = 2131296259;
+			public static int base_questionary_bottom_viewpager = 2131296260;
+			public static int base_questionary_shadow_view = 2131296261;
+			public static int base_questionary_view = 2131296262;
+			public static int base_webview_view = 2131296263;
+			public static int belsazo_toolbar = 2131296264;
+			public static int bottom_ConstraintLayout = 2131296265;
+			public static int captcha_web_view = 2131296266;
+			public static int imageView = 2131296267;
+			public static int intro_back_button = 2131296268;
+			public static int intro_list_tabs = 2131296269;
+			public static int intro_list_viewpager = 2131296270;
+			public static int intro_next_button = 2131296271;
+			public static int pop_up_host_layout = 2131296272;
+			public static int question_checkbox_view = 2131296273;
+			public static int question_editable_view = 2131296274;
+			public static int question_edittext_view = 2131296275;
+			public static int question_header_textView = 2131296276;
+			public static int question_icon_view = 2131296277;
+			public static int question_layout_view = 2131296278;
+			public static int question_name_view = 2131296279;
+			public static int question_textview_view = 2131296280;
+			public static int social_webView = 2131296281;
+			public static int switcher = 2131296282;
+			public static int update_accept_button = 2131296283;
+			public static int update_constraintLayout = 2131296284;
+			public static int update_dismiss_button = 2131296285;
+			public static int update_imageview = 2131296286;
+			public static int update_reject_button = 2131296287;
+			public static int update_text_textview = 2131296288;
+			public static int update_title_textview = 2131296289;
+			public static int value = 2131296290;
 		}
 
 		public partial class Layout
@@ -150,9 +150,9 @@ namespace Caldavex.Core.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int BelsazoSlidingAnimation = 2131886081;
-			public static int Belsazo_TextAppearance_Body_B1 = 2131886082;
-			public static int Belsazo_Widget_ProgressBar_Indeterminate = 2131886083;
+			public static int BelsazoSlidingAnimation = 2131886082;
+			public static int Belsazo_TextAppearance_Body_B1 = 2131886083;
+			public static int Belsazo_Widget_ProgressBar_Indeterminate = 2131886084;
 		}
 
 		public partial class Styleable
@@ -162,18 +162,18 @@ namespace Caldavex.Core.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int[] AspectRatio = new int[] {2130771981, 2130771982, 2130771983};
+			public static int[] AspectRatio = new int[] {2130771978, 2130771979, 2130771980};
 			public static int AspectRatio_aspectRatio = 0;
 			public static int AspectRatio_aspectRatioEnabled = 1;
 			public static int AspectRatio_dominantMeasurement = 2;
-			public static int[] MaskedEditText = new int[] {2130771984, 2130771985, 2130771986, 2130771987};
+			public static int[] MaskedEditText = new int[] {2130771981, 2130771982, 2130771983, 2130771984};
 			public static int MaskedEditText_allowed_chars = 1;
 			public static int MaskedEditText_char_representation = 3;
 			public static int MaskedEditText_denied_chars = 2;
 			public static int MaskedEditText_mask = 0;
-			public static int[] SectionListView = new int[] {2130771988};
+			public static int[] SectionListView = new int[] {2130771985};
 			public static int SectionListView_SectionItemTemplate = 0;
-			public static int[] caldavex_ui_android_RecyclerEmptyMaxHeightView = new int[] {2130771989};
+			public static int[] caldavex_ui_android_RecyclerEmptyMaxHeightView = new int[] {2130771986};
 			public static int caldavex_ui_android_RecyclerEmptyMaxHeightView_maxHeightDp = 0;
 		}
 	}

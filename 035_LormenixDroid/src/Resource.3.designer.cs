@@ -4,7 +4,6 @@
 namespace Lormenix.Droid {
 	
 	
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		
 		public class Animation {
@@ -27,71 +26,86 @@ namespace Lormenix.Droid {
 		
 		public class Attribute {
 			
-			// aapt resource value: 0x7F010014
-			public const int SectionItemTemplate = 2130771988;
+			// aapt resource value: 0x7F010016
+			public const int MvxBind = 2130771990;
+			
+			// aapt resource value: 0x7F01001A
+			public const int MvxDropDownItemTemplate = 2130771994;
+			
+			// aapt resource value: 0x7F010019
+			public const int MvxItemTemplate = 2130771993;
+			
+			// aapt resource value: 0x7F010017
+			public const int MvxLang = 2130771991;
+			
+			// aapt resource value: 0x7F010018
+			public const int MvxTemplate = 2130771992;
 			
 			// aapt resource value: 0x7F010011
-			public const int allowed_chars = 2130771985;
-			
-			// aapt resource value: 0x7F01000D
-			public const int aspectRatio = 2130771981;
+			public const int SectionItemTemplate = 2130771985;
 			
 			// aapt resource value: 0x7F01000E
-			public const int aspectRatioEnabled = 2130771982;
-			
-			// aapt resource value: 0x7F010009
-			public const int belsazo_background_intro = 2130771977;
-			
-			// aapt resource value: 0x7F010005
-			public const int belsazo_color_accent = 2130771973;
-			
-			// aapt resource value: 0x7F010003
-			public const int belsazo_color_background = 2130771971;
-			
-			// aapt resource value: 0x7F010006
-			public const int belsazo_color_border_checked = 2130771974;
-			
-			// aapt resource value: 0x7F010007
-			public const int belsazo_color_border_unchecked = 2130771975;
-			
-			// aapt resource value: 0x7F010004
-			public const int belsazo_color_primary_dark = 2130771972;
-			
-			// aapt resource value: 0x7F01000B
-			public const int belsazo_ic_cluster_pin = 2130771979;
-			
-			// aapt resource value: 0x7F01000C
-			public const int belsazo_ic_merchants_pin = 2130771980;
+			public const int allowed_chars = 2130771982;
 			
 			// aapt resource value: 0x7F01000A
-			public const int belsazo_im_placeholder = 2130771978;
+			public const int aspectRatio = 2130771978;
 			
-			// aapt resource value: 0x7F010008
-			public const int belsazo_indicator_color_progress_bar = 2130771976;
+			// aapt resource value: 0x7F01000B
+			public const int aspectRatioEnabled = 2130771979;
 			
-			// aapt resource value: 0x7F010013
-			public const int char_representation = 2130771987;
+			// aapt resource value: 0x7F010006
+			public const int belsazo_background_intro = 2130771974;
 			
 			// aapt resource value: 0x7F010002
-			public const int colorAccent = 2130771970;
+			public const int belsazo_color_accent = 2130771970;
 			
 			// aapt resource value: 0x7F010000
-			public const int colorPrimary = 2130771968;
+			public const int belsazo_color_background = 2130771968;
+			
+			// aapt resource value: 0x7F010003
+			public const int belsazo_color_border_checked = 2130771971;
+			
+			// aapt resource value: 0x7F010004
+			public const int belsazo_color_border_unchecked = 2130771972;
 			
 			// aapt resource value: 0x7F010001
-			public const int colorPrimaryDark = 2130771969;
+			public const int belsazo_color_primary_dark = 2130771969;
 			
-			// aapt resource value: 0x7F010012
-			public const int denied_chars = 2130771986;
+			// aapt resource value: 0x7F010008
+			public const int belsazo_ic_cluster_pin = 2130771976;
 			
-			// aapt resource value: 0x7F01000F
-			public const int dominantMeasurement = 2130771983;
+			// aapt resource value: 0x7F010009
+			public const int belsazo_ic_merchants_pin = 2130771977;
+			
+			// aapt resource value: 0x7F010007
+			public const int belsazo_im_placeholder = 2130771975;
+			
+			// aapt resource value: 0x7F010005
+			public const int belsazo_indicator_color_progress_bar = 2130771973;
 			
 			// aapt resource value: 0x7F010010
-			public const int mask = 2130771984;
+			public const int char_representation = 2130771984;
 			
 			// aapt resource value: 0x7F010015
-			public const int maxHeightDp = 2130771989;
+			public const int colorAccent = 2130771989;
+			
+			// aapt resource value: 0x7F010013
+			public const int colorPrimary = 2130771987;
+			
+			// aapt resource value: 0x7F010014
+			public const int colorPrimaryDark = 2130771988;
+			
+			// aapt resource value: 0x7F01000F
+			public const int denied_chars = 2130771983;
+			
+			// aapt resource value: 0x7F01000C
+			public const int dominantMeasurement = 2130771980;
+			
+			// aapt resource value: 0x7F01000D
+			public const int mask = 2130771981;
+			
+			// aapt resource value: 0x7F010012
+			public const int maxHeightDp = 2130771986;
 			
 			private Attribute() {
 			}
@@ -111,6 +125,12 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F070000
 			public const int belsazo_background_empty_image = 2131165184;
 			
+			// aapt resource value: 0x7F070001
+			public const int ic_clear = 2131165185;
+			
+			// aapt resource value: 0x7F070002
+			public const int ic_search_w = 2131165186;
+			
 			private Drawable() {
 			}
 		}
@@ -118,109 +138,334 @@ namespace Lormenix.Droid {
 		public partial class Id {
 			
 			// aapt resource value: 0x7F090000
-			public const int base_fragment_host_frame_layout = 2131296256;
+			public const int MainFragmentContentFrame = 2131296256;
 			
 			// aapt resource value: 0x7F090001
-			public const int base_quesionary_current_question_text_view = 2131296257;
+			public const int base_fragment_host_frame_layout = 2131296257;
 			
 			// aapt resource value: 0x7F090002
-			public const int base_quesionary_recycler_view = 2131296258;
+			public const int base_quesionary_current_question_text_view = 2131296258;
 			
 			// aapt resource value: 0x7F090003
-			public const int base_questionary_bottom_viewpager = 2131296259;
+			public const int base_quesionary_recycler_view = 2131296259;
 			
 			// aapt resource value: 0x7F090004
-			public const int base_questionary_shadow_view = 2131296260;
+			public const int base_questionary_bottom_viewpager = 2131296260;
+			
+			// aapt resource value: 0x7F09019C
+			public const int base_questionary_save_button = 2131296668;
 			
 			// aapt resource value: 0x7F090005
-			public const int base_questionary_view = 2131296261;
+			public const int base_questionary_shadow_view = 2131296261;
 			
 			// aapt resource value: 0x7F090006
-			public const int base_webview_view = 2131296262;
+			public const int base_questionary_view = 2131296262;
 			
 			// aapt resource value: 0x7F090007
-			public const int belsazo_toolbar = 2131296263;
+			public const int base_webview_view = 2131296263;
 			
 			// aapt resource value: 0x7F090008
-			public const int bottom_ConstraintLayout = 2131296264;
+			public const int belsazo_toolbar = 2131296264;
 			
 			// aapt resource value: 0x7F090009
-			public const int captcha_web_view = 2131296265;
+			public const int bottom_ConstraintLayout = 2131296265;
+			
+			// aapt resource value: 0x7F090030
+			public const int buttonsContainer = 2131296304;
 			
 			// aapt resource value: 0x7F09000A
-			public const int imageView = 2131296266;
+			public const int captcha_web_view = 2131296266;
+			
+			// aapt resource value: 0x7F09002A
+			public const int contentContainer = 2131296298;
+			
+			// aapt resource value: 0x7F090023
+			public const int coupons_view_recycler_view = 2131296291;
+			
+			// aapt resource value: 0x7F090024
+			public const int fragment_container = 2131296292;
+			
+			// aapt resource value: 0x7F090031
+			public const int imageButton = 2131296305;
 			
 			// aapt resource value: 0x7F09000B
-			public const int intro_back_button = 2131296267;
+			public const int imageView = 2131296267;
 			
 			// aapt resource value: 0x7F09000C
-			public const int intro_list_tabs = 2131296268;
+			public const int intro_back_button = 2131296268;
 			
 			// aapt resource value: 0x7F09000D
-			public const int intro_list_viewpager = 2131296269;
+			public const int intro_list_tabs = 2131296269;
 			
 			// aapt resource value: 0x7F09000E
-			public const int intro_next_button = 2131296270;
+			public const int intro_list_viewpager = 2131296270;
+			
+			// aapt resource value: 0x7F09000F
+			public const int intro_next_button = 2131296271;
+			
+			// aapt resource value: 0x7F09002B
+			public const int log_text_view = 2131296299;
+			
+			// aapt resource value: 0x7F09002C
+			public const int logs_recyclerView = 2131296300;
 			
 			// aapt resource value: 0x7F090199
 			public const int main_menu_frame = 2131296665;
 			
-			// aapt resource value: 0x7F09000F
-			public const int pop_up_host_layout = 2131296271;
+			// aapt resource value: 0x7F090032
+			public const int merchants_detail_description = 2131296306;
+			
+			// aapt resource value: 0x7F090033
+			public const int merchants_header_text_view = 2131296307;
+			
+			// aapt resource value: 0x7F090034
+			public const int merchants_indicator = 2131296308;
+			
+			// aapt resource value: 0x7F090035
+			public const int merchants_list_recycler = 2131296309;
+			
+			// aapt resource value: 0x7F090036
+			public const int merchants_list_tabs = 2131296310;
+			
+			// aapt resource value: 0x7F090037
+			public const int merchants_list_viewpager = 2131296311;
+			
+			// aapt resource value: 0x7F090038
+			public const int merchants_location_text_view = 2131296312;
+			
+			// aapt resource value: 0x7F090039
+			public const int merchants_map = 2131296313;
+			
+			// aapt resource value: 0x7F09003A
+			public const int merchants_map_overlay = 2131296314;
+			
+			// aapt resource value: 0x7F09003B
+			public const int merchants_map_overlay_layout = 2131296315;
+			
+			// aapt resource value: 0x7F09003C
+			public const int merchants_map_overlay_layout_with_stocks = 2131296316;
+			
+			// aapt resource value: 0x7F09003D
+			public const int merchants_map_view = 2131296317;
+			
+			// aapt resource value: 0x7F09003E
+			public const int merchants_search_button = 2131296318;
+			
+			// aapt resource value: 0x7F09003F
+			public const int merchants_stocks_map_list_recycler = 2131296319;
+			
+			// aapt resource value: 0x7F090040
+			public const int merchants_textview_information = 2131296320;
+			
+			// aapt resource value: 0x7F090041
+			public const int merchants_time_text_view = 2131296321;
+			
+			// aapt resource value: 0x7F090042
+			public const int merchants_viewpager_filter_floating_action_button = 2131296322;
+			
+			// aapt resource value: 0x7F090043
+			public const int merchants_viewpager_filters = 2131296323;
 			
 			// aapt resource value: 0x7F090010
-			public const int question_checkbox_view = 2131296272;
+			public const int pop_up_host_layout = 2131296272;
 			
 			// aapt resource value: 0x7F090011
-			public const int question_editable_view = 2131296273;
+			public const int question_checkbox_view = 2131296273;
 			
 			// aapt resource value: 0x7F090012
-			public const int question_edittext_view = 2131296274;
+			public const int question_editable_view = 2131296274;
 			
 			// aapt resource value: 0x7F090013
-			public const int question_header_textView = 2131296275;
+			public const int question_edittext_view = 2131296275;
 			
 			// aapt resource value: 0x7F090014
-			public const int question_icon_view = 2131296276;
+			public const int question_header_textView = 2131296276;
 			
 			// aapt resource value: 0x7F090015
-			public const int question_layout_view = 2131296277;
+			public const int question_icon_view = 2131296277;
 			
 			// aapt resource value: 0x7F090016
-			public const int question_name_view = 2131296278;
+			public const int question_layout_view = 2131296278;
 			
 			// aapt resource value: 0x7F090017
-			public const int question_textview_view = 2131296279;
+			public const int question_name_view = 2131296279;
 			
 			// aapt resource value: 0x7F090018
-			public const int social_webView = 2131296280;
+			public const int question_textview_view = 2131296280;
+			
+			// aapt resource value: 0x7F09002D
+			public const int search_close_imageButton = 2131296301;
+			
+			// aapt resource value: 0x7F09002E
+			public const int search_start_imageButton = 2131296302;
+			
+			// aapt resource value: 0x7F09002F
+			public const int search_text = 2131296303;
+			
+			// aapt resource value: 0x7F0901A5
+			public const int signin_cancel_button = 2131296677;
+			
+			// aapt resource value: 0x7F090025
+			public const int signin_confirm_code_back_button = 2131296293;
+			
+			// aapt resource value: 0x7F09019D
+			public const int signin_confirm_code_contact = 2131296669;
+			
+			// aapt resource value: 0x7F090026
+			public const int signin_confirm_code_pin_input = 2131296294;
+			
+			// aapt resource value: 0x7F09019F
+			public const int signin_confirm_code_repeat_button = 2131296671;
+			
+			// aapt resource value: 0x7F09019E
+			public const int signin_confirm_code_submit_button = 2131296670;
+			
+			// aapt resource value: 0x7F090027
+			public const int signin_password_textView = 2131296295;
+			
+			// aapt resource value: 0x7F0901A1
+			public const int signin_phone_editText = 2131296673;
+			
+			// aapt resource value: 0x7F0901A0
+			public const int signin_phone_prefix = 2131296672;
+			
+			// aapt resource value: 0x7F0901A3
+			public const int signin_reset_password_button = 2131296675;
+			
+			// aapt resource value: 0x7F0901A4
+			public const int signin_signup_button = 2131296676;
+			
+			// aapt resource value: 0x7F090028
+			public const int signin_social_recyclerView = 2131296296;
+			
+			// aapt resource value: 0x7F0901A2
+			public const int signin_submit_button = 2131296674;
+			
+			// aapt resource value: 0x7F0901BC
+			public const int signup_accept_offer_checkBox = 2131296700;
+			
+			// aapt resource value: 0x7F0901BE
+			public const int signup_accept_privacy_checkBox = 2131296702;
+			
+			// aapt resource value: 0x7F0901C0
+			public const int signup_accept_subscription_checkBox = 2131296704;
+			
+			// aapt resource value: 0x7F0901AA
+			public const int signup_assign_card_cancel_button = 2131296682;
+			
+			// aapt resource value: 0x7F0901A8
+			public const int signup_assign_card_submit_button = 2131296680;
+			
+			// aapt resource value: 0x7F0901C2
+			public const int signup_cancel_button = 2131296706;
+			
+			// aapt resource value: 0x7F0901A6
+			public const int signup_card_number_editText = 2131296678;
+			
+			// aapt resource value: 0x7F0901AB
+			public const int signup_confirm_code_contact = 2131296683;
+			
+			// aapt resource value: 0x7F0901AC
+			public const int signup_confirm_code_editText = 2131296684;
+			
+			// aapt resource value: 0x7F0901AE
+			public const int signup_confirm_code_repeat_button = 2131296686;
+			
+			// aapt resource value: 0x7F0901AD
+			public const int signup_confirm_code_submit_button = 2131296685;
+			
+			// aapt resource value: 0x7F0901AF
+			public const int signup_confirm_code_wrong_contact_button = 2131296687;
+			
+			// aapt resource value: 0x7F0901B1
+			public const int signup_confirm_password_editText = 2131296689;
+			
+			// aapt resource value: 0x7F0901B4
+			public const int signup_new_password_cancel_button = 2131296692;
+			
+			// aapt resource value: 0x7F0901B0
+			public const int signup_new_password_editText = 2131296688;
+			
+			// aapt resource value: 0x7F0901B3
+			public const int signup_new_password_submit_button = 2131296691;
+			
+			// aapt resource value: 0x7F0901BD
+			public const int signup_offer_button = 2131296701;
+			
+			// aapt resource value: 0x7F090029
+			public const int signup_offer_content = 2131296297;
+			
+			// aapt resource value: 0x7F09019A
+			public const int signup_password_rule_checkBox = 2131296666;
+			
+			// aapt resource value: 0x7F0901B2
+			public const int signup_password_rules_recyclerView = 2131296690;
+			
+			// aapt resource value: 0x7F0901B9
+			public const int signup_phone_editText = 2131296697;
+			
+			// aapt resource value: 0x7F0901BA
+			public const int signup_phone_error = 2131296698;
+			
+			// aapt resource value: 0x7F0901B8
+			public const int signup_phone_prefix = 2131296696;
+			
+			// aapt resource value: 0x7F0901BF
+			public const int signup_privacy_button = 2131296703;
+			
+			// aapt resource value: 0x7F0901BB
+			public const int signup_referrer_editText = 2131296699;
+			
+			// aapt resource value: 0x7F0901A7
+			public const int signup_scan_card_button = 2131296679;
+			
+			// aapt resource value: 0x7F0901C1
+			public const int signup_submit_button = 2131296705;
+			
+			// aapt resource value: 0x7F0901B7
+			public const int signup_type_card_cancel_button = 2131296695;
+			
+			// aapt resource value: 0x7F0901B6
+			public const int signup_type_card_physical_button = 2131296694;
+			
+			// aapt resource value: 0x7F0901B5
+			public const int signup_type_card_virtual_button = 2131296693;
+			
+			// aapt resource value: 0x7F0901A9
+			public const int signup_virtual_card_button = 2131296681;
+			
+			// aapt resource value: 0x7F09019B
+			public const int social_item_text = 2131296667;
 			
 			// aapt resource value: 0x7F090019
-			public const int switcher = 2131296281;
+			public const int social_webView = 2131296281;
 			
 			// aapt resource value: 0x7F09001A
-			public const int update_accept_button = 2131296282;
+			public const int switcher = 2131296282;
 			
 			// aapt resource value: 0x7F09001B
-			public const int update_constraintLayout = 2131296283;
+			public const int update_accept_button = 2131296283;
 			
 			// aapt resource value: 0x7F09001C
-			public const int update_dismiss_button = 2131296284;
+			public const int update_constraintLayout = 2131296284;
 			
 			// aapt resource value: 0x7F09001D
-			public const int update_imageview = 2131296285;
+			public const int update_dismiss_button = 2131296285;
 			
 			// aapt resource value: 0x7F09001E
-			public const int update_reject_button = 2131296286;
+			public const int update_imageview = 2131296286;
 			
 			// aapt resource value: 0x7F09001F
-			public const int update_text_textview = 2131296287;
+			public const int update_reject_button = 2131296287;
 			
 			// aapt resource value: 0x7F090020
-			public const int update_title_textview = 2131296288;
+			public const int update_text_textview = 2131296288;
 			
 			// aapt resource value: 0x7F090021
-			public const int value = 2131296289;
+			public const int update_title_textview = 2131296289;
+			
+			// aapt resource value: 0x7F090022
+			public const int value = 2131296290;
 			
 		}
 		
@@ -238,17 +483,17 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F120000
 			public const int AppTheme = 2131886080;
 			
-			// aapt resource value: 0x7F120004
-			public const int AppTheme_Primary_NoActionBar = 2131886084;
-			
 			// aapt resource value: 0x7F120001
-			public const int BelsazoSlidingAnimation = 2131886081;
+			public const int AppTheme_Primary_NoActionBar = 2131886081;
 			
 			// aapt resource value: 0x7F120002
-			public const int Belsazo_TextAppearance_Body_B1 = 2131886082;
+			public const int BelsazoSlidingAnimation = 2131886082;
 			
 			// aapt resource value: 0x7F120003
-			public const int Belsazo_Widget_ProgressBar_Indeterminate = 2131886083;
+			public const int Belsazo_TextAppearance_Body_B1 = 2131886083;
+			
+			// aapt resource value: 0x7F120004
+			public const int Belsazo_Widget_ProgressBar_Indeterminate = 2131886084;
 			
 			private Style() {
 			}
@@ -256,7 +501,7 @@ namespace Lormenix.Droid {
 		
 		public partial class Styleable {
 			
-			public static int[] AspectRatio = new int[] {2130771981, 2130771982, 2130771983};
+			public static int[] AspectRatio = new int[] {2130771978, 2130771979, 2130771980};
 			
 			// aapt resource value: 0x0
 			public const int AspectRatio_aspectRatio = 0;
@@ -267,7 +512,7 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x2
 			public const int AspectRatio_dominantMeasurement = 2;
 			
-			public static int[] MaskedEditText = new int[] {2130771984, 2130771985, 2130771986, 2130771987};
+			public static int[] MaskedEditText = new int[] {2130771981, 2130771982, 2130771983, 2130771984};
 			
 			// aapt resource value: 0x1
 			public const int MaskedEditText_allowed_chars = 1;
@@ -281,12 +526,33 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x0
 			public const int MaskedEditText_mask = 0;
 			
-			public static int[] SectionListView = new int[] {2130771988};
+			public static int[] MvxBinding = new int[] {2130771990, 2130771991};
+			
+			// aapt resource value: 0x0
+			public const int MvxBinding_MvxBind = 0;
+			
+			// aapt resource value: 0x1
+			public const int MvxBinding_MvxLang = 1;
+			
+			public static int[] MvxControl = new int[] {2130771992};
+			
+			// aapt resource value: 0x0
+			public const int MvxControl_MvxTemplate = 0;
+			
+			public static int[] MvxListView = new int[] {2130771993, 2130771994};
+			
+			// aapt resource value: 0x1
+			public const int MvxListView_MvxDropDownItemTemplate = 1;
+			
+			// aapt resource value: 0x0
+			public const int MvxListView_MvxItemTemplate = 0;
+			
+			public static int[] SectionListView = new int[] {2130771985};
 			
 			// aapt resource value: 0x0
 			public const int SectionListView_SectionItemTemplate = 0;
 			
-			public static int[] caldavex_ui_android_RecyclerEmptyMaxHeightView = new int[] {2130771989};
+			public static int[] caldavex_ui_android_RecyclerEmptyMaxHeightView = new int[] {2130771986};
 			
 			// aapt resource value: 0x0
 			public const int caldavex_ui_android_RecyclerEmptyMaxHeightView_maxHeightDp = 0;

@@ -150,6 +150,42 @@ namespace Lormenix.Droid {
 		
 		public class Layout {
 			
+			// aapt resource value: 0x7F0C0149
+			public const int _merge_merchants_tabs = 2131493193;
+			
+			// aapt resource value: 0x7F0C014A
+			public const int _template_merchants_with_stocks_map_item = 2131493194;
+			
+			// aapt resource value: 0x7F0C014B
+			public const int _template_merchants_without_stocks_map_item = 2131493195;
+			
+			// aapt resource value: 0x7F0C014C
+			public const int merchants_detail_view = 2131493196;
+			
+			// aapt resource value: 0x7F0C014D
+			public const int merchants_list_view = 2131493197;
+			
+			// aapt resource value: 0x7F0C014E
+			public const int merchants_map_overlay_view = 2131493198;
+			
+			// aapt resource value: 0x7F0C014F
+			public const int merchants_map_view = 2131493199;
+			
+			// aapt resource value: 0x7F0C0150
+			public const int merchants_search_tabs_view = 2131493200;
+			
+			// aapt resource value: 0x7F0C0151
+			public const int merchants_search_text_view = 2131493201;
+			
+			// aapt resource value: 0x7F0C0152
+			public const int merchants_search_view = 2131493202;
+			
+			// aapt resource value: 0x7F0C0153
+			public const int merchants_viewpager_view = 2131493203;
+			
+			// aapt resource value: 0x7F0C0148
+			public const int coupons_view = 2131493192;
+			
 			// aapt resource value: 0x7F0C0147
 			public const int localization_view = 2131493191;
 			
@@ -816,6 +852,9 @@ namespace Lormenix.Droid {
 		}
 		
 		public class Menu {
+			
+			// aapt resource value: 0x7F0D0006
+			public const int merchants_menu = 2131558406;
 			
 			// aapt resource value: 0x7f0d0001
 			public const int baskets_menu = 2131558401;

@@ -237,7 +237,7 @@ namespace AndroidX.AppCompat.Widget
 			{
 			}
 
-			public GravityFlags Gravity { get; set; }
+			public int Gravity { get; set; }
 		}
 	}
 

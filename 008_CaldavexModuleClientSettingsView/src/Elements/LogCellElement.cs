@@ -8,6 +8,6 @@ namespace Caldavex.Module.ClientSettings.ViewModels.Elements
     public class LogCellElement
     {
         public string LogLine { get; set; }
-        public MvxLogLevel? LogLevel { get; set; }
+        public Microsoft.Extensions.Logging.LogLevel? LogLevel { get; set; }
     }
 }

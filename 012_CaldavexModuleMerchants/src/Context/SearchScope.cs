@@ -9,6 +9,8 @@ namespace Caldavex.Module.Merchants.Context
         City,
         Brand,
         None,
-        Fetch
+        Fetch,
+        Cities = City,
+        Brands = Brand,
     }
 }

@@ -169,7 +169,7 @@ namespace Caldavex.Module.Merchants.Droid.Views
         /// </summary>
         private sealed class MerchantsMapAdapter : DroidMapViewAdapter<GeoAnnotationElement>
         {
-            public MerchantsMapAdapter(Context context, GoogleMap googleMap, IMerchantDetailsViewModel viewModel, bool enableMoveCameraToInitialState) :
+            public MerchantsMapAdapter(Android.Content.Context context, GoogleMap googleMap, IMerchantDetailsViewModel viewModel, bool enableMoveCameraToInitialState) :
                 base(googleMap)
             {
                 Context = context;
@@ -179,7 +179,7 @@ namespace Caldavex.Module.Merchants.Droid.Views
                 ItemsSource = new List<GeoAnnotationElement> { viewModel.GeoAnnotation };
             }
 
-            private Context Context { get; }
+            private Android.Content.Context Context { get; }
             public override bool EnableMoveCameraToInitialState { get; }
 
             #region Methods

@@ -10,7 +10,6 @@ using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.ViewModels;
 using Caldavex.Core.Droid.Custom.Views.RecyclerViews;
-using Caldavex.Core.Droid.Utils;
 using Caldavex.Core.Droid.Views;
 using Caldavex.Core.Implements;
 using Caldavex.Core.Presenters.Attributes;

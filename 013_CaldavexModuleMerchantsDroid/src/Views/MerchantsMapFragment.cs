@@ -341,7 +341,7 @@ namespace Caldavex.Module.Merchants.Droid.Views
             /// <param name="fragmentContainer">Контейнер для отображения выхода при открытии. По-умолчанию откроется во всю страницу.</param>
             /// <param name="currentOverlayFragment">Фрагмент, отображаемый при показе выноски. Если указан, то при открытии страницы, выноска будет отображена.</param>
             /// <param name="enableMoveCameraToInitialState">Флаг необходимости переводить камеру в состояние инициализации при обновлении данных.</param>
-            public MerchantsMapAdapter(Context context, FragmentManager childFragmentManager, GoogleMap googleMap,
+            public MerchantsMapAdapter(Android.Content.Context context, FragmentManager childFragmentManager, GoogleMap googleMap,
                 IMerchantsMapViewModel viewModel, bool enableMoveCameraToInitialState,
                 ViewGroup fragmentContainer, Resources resources, Fragment currentOverlayFragment = null) :
                 base(childFragmentManager, googleMap)
@@ -360,7 +360,7 @@ namespace Caldavex.Module.Merchants.Droid.Views
             /// <inheritdoc />
             protected override double LatitudePerCents => -25;
 
-            private Context Context { get; }
+            private Android.Content.Context Context { get; }
             public override bool EnableMoveCameraToInitialState { get; }
             private Resources Resources { get; }
 

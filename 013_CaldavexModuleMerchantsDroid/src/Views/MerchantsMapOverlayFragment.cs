@@ -50,7 +50,7 @@ namespace Caldavex.Module.Merchants.Droid.Views
             if (ShouldShowStocks)
             {
                 var stockList = innerView.FindViewById<RecyclerEmptyView>(Resource.Id.merchants_stocks_map_list_recycler);
-                stockList.Adapter = new MerchantsOverlayRecyclerAdapter(BindingContext);
+                stockList.Adapter = new MerchantsOverlayRecyclerAdapter((IMvxAndroidBindingContext)BindingContext);
                 stockList.AddItemDecoration(new SimpleDividerItemDecoration(Activity));
             }
             else

@@ -73,6 +73,8 @@ namespace Caldavex.Module.Merchants.Droid.Views
 
         private int ToolBarLayoutId => Resources.GetIdentifier("belsazo_toolbar",    "id", Context.PackageName);
         private int AppBarLayoutId  => Resources.GetIdentifier("main_appBarLayout", "id", Context.PackageName);
+        private AppBarLayout AppBarLayout => Activity.FindViewById<AppBarLayout>(AppBarLayoutId);
+        private AndroidX.AppCompat.Widget.Toolbar ToolBarLayout => Activity.FindViewById<AndroidX.AppCompat.Widget.Toolbar>(ToolBarLayoutId);
 
         private RecyclerEmptyView ListView    { get; set; }
 
@@ -194,7 +196,7 @@ namespace Caldavex.Module.Merchants.Droid.Views
             };
 
 
-            var imm = Context.GetSystemService(Context.InputMethodService) as InputMethodManager;
+            var imm = Context.GetSystemService(Android.Content.Context.InputMethodService) as InputMethodManager;
             // The keyboard is hidden only when the box loses focus; gaining focus leaves it as it
             // is.
             TextView.FocusChange += (sender, args) =>

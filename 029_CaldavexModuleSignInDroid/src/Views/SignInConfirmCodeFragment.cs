@@ -6,7 +6,9 @@ using Caldavex.Core.Droid.Views;
 using Caldavex.Module.SignIn.Droid.Binding;
 using Caldavex.Module.SignIn.ViewModels;
 using Caldavex.Module.SignIn.ViewModels.Contracts;
+using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
+using MvvmCross.Platforms.Android.Views.Fragments;
 
 namespace Caldavex.Module.SignIn.Droid.Views
 {

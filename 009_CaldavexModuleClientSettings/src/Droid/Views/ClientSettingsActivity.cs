@@ -9,6 +9,7 @@ using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 
 using Caldavex.Core.Droid.Custom.TemplateSelectors;
+using Caldavex.Core.Enums;
 using Caldavex.Core.Droid.Custom.Views.RecyclerViews;
 using Caldavex.Core.Droid.Views;
 using Caldavex.Core.ViewModels.Elements;
@@ -129,7 +130,7 @@ public class ClientSettingsActivity : BaseActivity<ClientSettingsViewModel>
         /// </summary>
         protected override int SelectItemViewType(Caldavex.Core.ViewModels.Elements.CellElement forItemObject)
         {
-            if (forItemObject.Type == CellType.Header)
+            if (forItemObject.Type == CellElementType.Header)
             {
                 return Resource.Layout.cell_header_template;
             }
@@ -160,7 +161,7 @@ public class ClientSettingsActivity : BaseActivity<ClientSettingsViewModel>
 
             // Headers keep the standard binding path; the other rows set their text directly
             // because they are not inflated from a bound layout.
-            if (item is Caldavex.Core.ViewModels.Elements.CellElement cell && cell.Type == CellType.Header)
+            if (item is Caldavex.Core.ViewModels.Elements.CellElement cell && cell.Type == CellElementType.Header)
             {
                 base.OnBindViewHolder(holder, position);
 
