@@ -14,9 +14,9 @@ namespace Caldavex.Module.AboutApp.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int contentView = 2131296690;
-			public static int listView = 2131296679;
-			public static int versionText = 2131296678;
+			public static int contentView = 2131296692;
+			public static int listView = 2131296681;
+			public static int versionText = 2131296680;
 		}
 
 		public partial class Layout

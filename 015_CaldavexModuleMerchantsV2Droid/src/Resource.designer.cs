@@ -14,7 +14,7 @@ namespace Caldavex.Module.MerchantsV2.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int view_outline = 2131165191;
+			public static int view_outline = 2131165193;
 		}
 
 		public partial class Id
@@ -24,41 +24,41 @@ namespace Caldavex.Module.MerchantsV2.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int bottom_sheet = 2131296300;
-			public static int closeButton = 2131296301;
-			public static int content_frame = 2131296302;
-			public static int descriptionLabel = 2131296303;
-			public static int detail_bottom_sheet = 2131296304;
-			public static int detailsHolder = 2131296305;
-			public static int filter_recycler = 2131296306;
-			public static int image = 2131296307;
-			public static int locationButton = 2131296308;
-			public static int menuButton = 2131296309;
-			public static int merchant_container = 2131296310;
-			public static int merchants_header_holder = 2131296311;
-			public static int merchants_header_text_view = 2131296312;
-			public static int merchants_list_recycler = 2131296313;
-			public static int merchants_location_text_view = 2131296314;
-			public static int merchants_map = 2131296315;
-			public static int merchants_time_text_view = 2131296316;
-			public static int newPrice = 2131296317;
-			public static int offer_header_holder = 2131296318;
-			public static int offer_label = 2131296319;
-			public static int offers = 2131296320;
-			public static int offersCollectionView = 2131296321;
-			public static int offersHolder = 2131296322;
-			public static int offers_bottom_sheet = 2131296323;
-			public static int oldPrice = 2131296324;
-			public static int openIndicator = 2131296325;
-			public static int priceView = 2131296326;
-			public static int searchTextField = 2131296327;
-			public static int search_cancel_button = 2131296328;
-			public static int search_clear_button = 2131296329;
-			public static int search_tabs = 2131296330;
-			public static int showOffersButton = 2131296331;
-			public static int title = 2131296332;
-			public static int zoomInButton = 2131296333;
-			public static int zoomOutButton = 2131296334;
+			public static int bottom_sheet = 2131296323;
+			public static int closeButton = 2131296324;
+			public static int content_frame = 2131296325;
+			public static int descriptionLabel = 2131296326;
+			public static int detail_bottom_sheet = 2131296327;
+			public static int detailsHolder = 2131296328;
+			public static int filter_recycler = 2131296329;
+			public static int image = 2131296330;
+			public static int locationButton = 2131296331;
+			public static int menuButton = 2131296332;
+			public static int merchant_container = 2131296333;
+			public static int merchants_header_holder = 2131296334;
+			public static int merchants_header_text_view = 2131296335;
+			public static int merchants_list_recycler = 2131296336;
+			public static int merchants_location_text_view = 2131296337;
+			public static int merchants_map = 2131296338;
+			public static int merchants_time_text_view = 2131296339;
+			public static int newPrice = 2131296340;
+			public static int offer_header_holder = 2131296341;
+			public static int offer_label = 2131296342;
+			public static int offers = 2131296343;
+			public static int offersCollectionView = 2131296344;
+			public static int offersHolder = 2131296345;
+			public static int offers_bottom_sheet = 2131296346;
+			public static int oldPrice = 2131296347;
+			public static int openIndicator = 2131296348;
+			public static int priceView = 2131296349;
+			public static int searchTextField = 2131296350;
+			public static int search_cancel_button = 2131296351;
+			public static int search_clear_button = 2131296352;
+			public static int search_tabs = 2131296353;
+			public static int showOffersButton = 2131296354;
+			public static int title = 2131296355;
+			public static int zoomInButton = 2131296356;
+			public static int zoomOutButton = 2131296357;
 		}
 
 		public partial class Layout

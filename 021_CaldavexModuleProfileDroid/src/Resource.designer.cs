@@ -25,8 +25,8 @@ namespace Caldavex.Module.Profile.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int belsazo_ic_action_plus_math = 2130771987;
-			public static int belsazo_ic_status_rules = 2130771988;
+			public static int belsazo_ic_action_plus_math = 2130771992;
+			public static int belsazo_ic_status_rules = 2130771993;
 		}
 
 		public partial class Drawable
@@ -36,8 +36,8 @@ namespace Caldavex.Module.Profile.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int ic_barcode = 2131165189;
-			public static int ic_qrcode = 2131165190;
+			public static int ic_barcode = 2131165191;
+			public static int ic_qrcode = 2131165192;
 		}
 
 		public partial class Id
@@ -48,14 +48,14 @@ namespace Caldavex.Module.Profile.Droid
 			}
 
 			public static int cardButton = 2131296667;
-			public static int card_imageView = 2131296286;
-			public static int card_type_selector_button = 2131296698;
-			public static int contentView = 2131296690;
-			public static int profile_barcode_layout = 2131296695;
-			public static int profile_base_confirm_code_header_textView = 2131296691;
-			public static int profile_base_confirm_code_repeat_code_button = 2131296694;
-			public static int profile_base_confirm_code_submit_button = 2131296693;
-			public static int profile_base_confirm_code_textInput = 2131296692;
+			public static int card_imageView = 2131296309;
+			public static int card_type_selector_button = 2131296700;
+			public static int contentView = 2131296692;
+			public static int profile_barcode_layout = 2131296697;
+			public static int profile_base_confirm_code_header_textView = 2131296693;
+			public static int profile_base_confirm_code_repeat_code_button = 2131296696;
+			public static int profile_base_confirm_code_submit_button = 2131296695;
+			public static int profile_base_confirm_code_textInput = 2131296694;
 			public static int profile_card_bonus_expire_balance_title = 2131296669;
 			public static int profile_card_bonus_expire_period_title = 2131296668;
 			public static int profile_card_bonus_expire_table_gain = 2131296671;
@@ -66,28 +66,28 @@ namespace Caldavex.Module.Profile.Droid
 			public static int profile_card_bonus_history_table_date = 2131296674;
 			public static int profile_card_bonus_linear_view = 2131296677;
 			public static int profile_card_bonus_view_arrow_image = 2131296676;
-			public static int profile_card_currency_multy_recycler_view = 2131296287;
-			public static int profile_card_currency_recycler_view = 2131296288;
-			public static int profile_card_details_currency_recycler_view = 2131296289;
-			public static int profile_card_details_nested_scroll_view = 2131296290;
-			public static int profile_card_empty_textView = 2131296700;
-			public static int profile_card_logo_image_view = 2131296291;
-			public static int profile_card_menu_add_card = 2131296714;
-			public static int profile_card_nested_scroll_view = 2131296292;
-			public static int profile_card_recycler_view = 2131296699;
-			public static int profile_card_status_recycler_view = 2131296293;
-			public static int profile_card_statuses_recycler_view = 2131296294;
-			public static int profile_card_view_recycler_view = 2131296697;
-			public static int profile_change_password_recycler_view = 2131296701;
-			public static int profile_confirm_throw_link_submit_button = 2131296703;
-			public static int profile_contact_recycler_view = 2131296702;
-			public static int profile_qrcode_layout = 2131296696;
-			public static int profile_status_chart_view = 2131296295;
-			public static int profile_status_connecte_line_view = 2131296296;
-			public static int profile_status_menu_rules = 2131296297;
+			public static int profile_card_currency_multy_recycler_view = 2131296310;
+			public static int profile_card_currency_recycler_view = 2131296311;
+			public static int profile_card_details_currency_recycler_view = 2131296312;
+			public static int profile_card_details_nested_scroll_view = 2131296313;
+			public static int profile_card_empty_textView = 2131296702;
+			public static int profile_card_logo_image_view = 2131296314;
+			public static int profile_card_menu_add_card = 2131296754;
+			public static int profile_card_nested_scroll_view = 2131296315;
+			public static int profile_card_recycler_view = 2131296701;
+			public static int profile_card_status_recycler_view = 2131296316;
+			public static int profile_card_statuses_recycler_view = 2131296317;
+			public static int profile_card_view_recycler_view = 2131296699;
+			public static int profile_change_password_recycler_view = 2131296703;
+			public static int profile_confirm_throw_link_submit_button = 2131296705;
+			public static int profile_contact_recycler_view = 2131296704;
+			public static int profile_qrcode_layout = 2131296698;
+			public static int profile_status_chart_view = 2131296318;
+			public static int profile_status_connecte_line_view = 2131296319;
+			public static int profile_status_menu_rules = 2131296320;
 			public static int qr_bar_code_constrain_layout = 2131296666;
-			public static int status_achieved_image_view = 2131296298;
-			public static int webView = 2131296299;
+			public static int status_achieved_image_view = 2131296321;
+			public static int webView = 2131296322;
 		}
 
 		public partial class Layout

@@ -14,17 +14,17 @@ namespace Caldavex.Module.PurchaseHistory.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int framelayout_home_fragments = 2131296257;
-			public static int purchase_history_accruals_arrow = 2131296258;
-			public static int purchase_history_accruals_card_view = 2131296259;
-			public static int purchase_history_amount_arrow = 2131296260;
-			public static int purchase_history_bonuses_card_view = 2131296261;
-			public static int purchase_history_bottom_sheet_card_view = 2131296262;
-			public static int purchase_history_date_from = 2131296263;
-			public static int purchase_history_date_to = 2131296264;
-			public static int purchase_history_recycler_view = 2131296265;
-			public static int purchase_history_reset_filters = 2131296266;
-			public static int purchase_history_shadow_view = 2131296267;
+			public static int framelayout_home_fragments = 2131296278;
+			public static int purchase_history_accruals_arrow = 2131296279;
+			public static int purchase_history_accruals_card_view = 2131296280;
+			public static int purchase_history_amount_arrow = 2131296281;
+			public static int purchase_history_bonuses_card_view = 2131296282;
+			public static int purchase_history_bottom_sheet_card_view = 2131296283;
+			public static int purchase_history_date_from = 2131296284;
+			public static int purchase_history_date_to = 2131296285;
+			public static int purchase_history_recycler_view = 2131296286;
+			public static int purchase_history_reset_filters = 2131296287;
+			public static int purchase_history_shadow_view = 2131296288;
 		}
 
 		public partial class Layout
