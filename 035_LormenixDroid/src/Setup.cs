@@ -29,6 +29,13 @@ using Caldavex.Core.Settings;
 using Caldavex.Core.Settings.Interfaces;
 using Caldavex.Core.ViewModels.Locators;
 using Caldavex.Core.ViewModels.Screens.Intro;
+using Caldavex.Module.AboutApp.Droid;
+using Caldavex.Module.MerchantsV2.Droid;
+using Caldavex.Module.Notifications.Droid;
+using Caldavex.Module.Profile.Droid;
+using Caldavex.Module.PurchaseHistory.Droid;
+using Caldavex.Module.SignIn.Droid;
+using Caldavex.Module.SignUp.Droid;
 using FFImageLoading.Cross;
 using Google.Android.Material.TextField;
 using Lormenix.Core;
@@ -61,6 +68,14 @@ namespace Lormenix.Droid
         protected override void InitializeFirstChance(IMvxIoCProvider ioc)
         {
             base.InitializeFirstChance(ioc);
+            // The Android parts of the modules that CoreApp loads.
+            Modules.Registry.Register<AboutAppDroidModule>();
+            Modules.Registry.Register<MerchantsV2DroidModule>();
+            Modules.Registry.Register<NotificationsDroidModule>();
+            Modules.Registry.Register<ProfileDroidModule>();
+            Modules.Registry.Register<PurchaseHistoryDroidModule>();
+            Modules.Registry.Register<SignInDroidModule>();
+            Modules.Registry.Register<SignUpDroidModule>();
             ioc.RegisterSingleton<IConnectionService>(new ConnectionService(() => new OAuthHttpMessageHandler(new CaptchaMessageHandler(new HttpClientHandler()))));
             ioc.LazyConstructAndRegisterSingleton<ISecureStorage, SecureStorageImplementation>();
             ioc.RegisterSingleton<IAccountStoreResolver>(new SecureStorageAccountStore());

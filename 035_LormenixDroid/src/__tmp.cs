@@ -1,1 +1,0 @@
-namespace Caldavex.Module.Profile.Droid.Views { class __Placeholder { } }
