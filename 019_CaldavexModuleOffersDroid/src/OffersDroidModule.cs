@@ -7,7 +7,6 @@ using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using Google.Android.Material.AppBar;
 using Google.Android.Material.FloatingActionButton;
-using Google.Android.Material.TabLayout;
 using Caldavex.Core.Attributes;
 using Caldavex.Core.Droid.Presenters.Interfaces;
 using Caldavex.Core.Extensions;
@@ -17,6 +16,7 @@ using Caldavex.Module.Offers.Droid.Custom;
 using Caldavex.Module.Offers.ViewModels;
 using Caldavex.Module.Offers.ViewModels.Goods;
 using MvvmCross;
+using MvvmCross.IoC;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 using MvvmCross.Plugin;
 
@@ -29,7 +29,7 @@ namespace Caldavex.Module.Offers.Droid
   /// Members are reached through reflection by the plugin loader, so the linker must keep all of
   /// them.
   /// </summary>
-  [Preserve(AllMembers = true)]
+  [Caldavex.Core.Attributes.Preserve(AllMembers = true)]
   public class OffersDroidModule : ILxPlatformModule<OffersModule>, IMvxPlugin
   {
     /// <summary>

@@ -31,7 +31,7 @@ namespace Caldavex.Module.SupportService.Droid
         /// </summary>
         public void Load()
         {
-            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<SupportServiceDroidConfigurator>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<SupportServiceDroidConfigurator, SupportServiceDroidConfigurator>();
 
 
             // Runs only after the views container is registered, so it also works when this plugin

@@ -285,11 +285,11 @@ namespace AndroidX.AppCompat.Widget
 		private readonly Context context;
 		private readonly Menu menu;
 
-		public PopupMenu(Context context, View anchor) : this(context, anchor, GravityFlags.NoGravity)
+		public PopupMenu(Context context, View anchor) : this(context, anchor, 0)
 		{
 		}
 
-		public PopupMenu(Context context, View anchor, GravityFlags gravity)
+		public PopupMenu(Context context, View anchor, int gravity)
 		{
 			this.context = context;
 			menu = new Menu(context);

@@ -480,7 +480,15 @@ namespace MvvmCross.Binding.Bindings.SourceSteps
 					?? source.GetType().GetInterfaces().Select(i => i.GetProperty(step.Name)).FirstOrDefault(p => p != null);
 				if (property == null || property.GetIndexParameters().Length > 0)
 					return false;
-				value = property.GetValue(source);
+				// A getter that throws leaves the value unset, as MvvmCross's property source binding does.
+				try
+				{
+					value = property.GetValue(source);
+				}
+				catch (TargetInvocationException)
+				{
+					return false;
+				}
 				return true;
 			}
 			if (source is IList list && int.TryParse(step.Index, out var position))

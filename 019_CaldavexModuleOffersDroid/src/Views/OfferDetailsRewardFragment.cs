@@ -2,7 +2,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Caldavex.Core.Droid.Utils;
 using Caldavex.Core.Droid.Views;
 using Caldavex.Module.Offers.ViewModels;
 using MvvmCross.Platforms.Android.Presenters.Attributes;

@@ -11,6 +11,7 @@ using Caldavex.Core.Messages;
 using Caldavex.Module.ResetPassword.ViewModels;
 using Caldavex.Module.ResetPassword.ViewModels.Interfaces;
 using MvvmCross;
+using MvvmCross.Binding.BindingContext;
 using MvvmCross.DroidX.RecyclerView.ItemTemplates;
 using MvvmCross.DroidX.RecyclerView;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
@@ -88,7 +89,7 @@ namespace Caldavex.Module.ResetPassword.Droid.Views
 			/// </summary>
 			public override int GetItemLayoutId(int fromViewType) => fromViewType switch
 			{
-				Resource.Layout._template_profile_reset_password_demand_item => fromViewType,
+				_ when fromViewType == Resource.Layout._template_profile_reset_password_demand_item => fromViewType,
 				_ => base.GetItemLayoutId(fromViewType),
 			};
 

@@ -117,6 +117,7 @@ namespace Android.Content
 		public const string ActionView = "android.intent.action.VIEW";
 		public const string ActionMain = "android.intent.action.MAIN";
 		public const string ActionChooser = "android.intent.action.CHOOSER";
+		public const string ActionGetContent = "android.intent.action.GET_CONTENT";
 		public const string CategoryDefault = "android.intent.category.DEFAULT";
 		public const string CategoryLauncher = "android.intent.category.LAUNCHER";
 		public const string ExtraEmail = "android.intent.extra.EMAIL";
@@ -375,6 +376,9 @@ namespace Android.Content
 	public class ContentResolver : Java.Lang.Object
 	{
 		internal static readonly ContentResolver Instance = new ContentResolver();
+
+		// The content a uri names: here a file on the phone's disk.
+		public Stream OpenInputStream(Android.Net.Uri uri) => File.OpenRead(uri.Path);
 	}
 }
 

@@ -218,7 +218,7 @@ namespace Android.Graphics
 			return opts != null && opts.InJustDecodeBounds ? null : DecodeResource(res, id);
 		}
 
-		private static Bitmap DecodeStream(Stream stream)
+		public static Bitmap DecodeStream(Stream stream)
 		{
 			using (stream)
 			{

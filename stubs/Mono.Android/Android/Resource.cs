@@ -9,6 +9,7 @@ namespace Android
 			public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
 			public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
 			public const string Camera = "android.permission.CAMERA";
+			public const string ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE";
 		}
 	}
 

@@ -68,6 +68,8 @@ namespace Caldavex.Core.ViewModels.Interfaces
 
     public interface INewPasswordViewModel : IBaseViewModel
     {
+        // The password rules, each ticked while the new password meets it.
+        System.Collections.IList Items { get; }
     }
 
     public interface INewPasswordViewModel<TParameter, TResult> : INewPasswordViewModel, IBaseViewModel<TParameter, TResult>

@@ -11,6 +11,14 @@ namespace Caldavex.Core.Droid.Custom.RecyclerDecorations
         private readonly int spacing;
         private readonly int orientation;
 
+        /// <summary>
+        /// Spacing along a vertical list.
+        /// </summary>
+        public LinearSpacingItemDecoration(Context context, int spacingDp)
+            : this(context, spacingDp, RecyclerView.Vertical)
+        {
+        }
+
         public LinearSpacingItemDecoration(Context context, int spacingDp, int orientation)
             : this((int)DpToPx(context, spacingDp), orientation)
         {

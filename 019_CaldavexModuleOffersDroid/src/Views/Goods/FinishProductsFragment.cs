@@ -6,7 +6,6 @@ using AndroidX.RecyclerView.Widget;
 using Caldavex.Core.Droid.Custom.RecyclerAdapters;
 using Caldavex.Core.Droid.Custom.RecyclerDecorations;
 using Caldavex.Core.Droid.Custom.Views.RecyclerViews;
-using Caldavex.Core.Droid.Utils;
 using Caldavex.Core.Droid.Views;
 using Caldavex.Module.Offers.ViewModels.Elements;
 using Caldavex.Module.Offers.ViewModels.Goods.Interfaces;

@@ -5,6 +5,7 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using Caldavex.Core;
+using Caldavex.Core.Extensions;
 using Caldavex.Module.ShoppingList.ViewModels.Elements;
 using MvvmCross.DroidX.RecyclerView;
 using MvvmCross.Platforms.Android.Binding.BindingContext;

@@ -22,7 +22,8 @@ namespace Caldavex.Core.UI.Android.Helpers.PermissionHelper
             /// within the range the platform accepts for request codes.
             /// </summary>
             Location = 0x2329,
-            Camera   = 0x232a
+            Camera   = 0x232a,
+            SelectPhoto = 0x232b
         }
 
         /// <summary>
@@ -31,7 +32,8 @@ namespace Caldavex.Core.UI.Android.Helpers.PermissionHelper
         public static Dictionary<PermissionGroupCode, string[]> PermissionGroup = new()
         {
             {PermissionGroupCode.Location, new[] {Manifest.Permission.AccessFineLocation, Manifest.Permission.AccessCoarseLocation}},
-            {PermissionGroupCode.Camera, new[] {Manifest.Permission.Camera}}
+            {PermissionGroupCode.Camera, new[] {Manifest.Permission.Camera}},
+            {PermissionGroupCode.SelectPhoto, new[] {Manifest.Permission.ReadExternalStorage}}
         };
 
         public static bool CheckAndGrantPermissions(Fragment fragment, PermissionGroupCode groupCode)
