@@ -14,9 +14,9 @@ namespace Caldavex.Module.AboutApp.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int contentView = 2131296692;
-			public static int listView = 2131296681;
-			public static int versionText = 2131296680;
+			public static int contentView = 2131296768;
+			public static int listView = 2131296718;
+			public static int versionText = 2131296717;
 		}
 
 		public partial class Layout

@@ -14,13 +14,13 @@ namespace Caldavex.Module.ClientSettings.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int belsazo_toolbar = 2131296291;
-			public static int contentContainer = 2131296257;
-			public static int log_text_view = 2131296258;
-			public static int logs_recyclerView = 2131296259;
-			public static int search_close_imageButton = 2131296260;
-			public static int search_start_imageButton = 2131296261;
-			public static int search_text = 2131296262;
+			public static int belsazo_toolbar = 2131296302;
+			public static int contentContainer = 2131296263;
+			public static int log_text_view = 2131296264;
+			public static int logs_recyclerView = 2131296265;
+			public static int search_close_imageButton = 2131296266;
+			public static int search_start_imageButton = 2131296267;
+			public static int search_text = 2131296268;
 		}
 
 		public partial class Layout

@@ -14,7 +14,7 @@ namespace Caldavex.Module.Merchants.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int belsazo_ic_merchants_pin = 2130771982;
+			public static int belsazo_ic_merchants_pin = 2130771983;
 		}
 
 		public partial class Drawable
@@ -36,27 +36,27 @@ namespace Caldavex.Module.Merchants.Droid
 			}
 
 			public static int MainFragmentContentFrame = 2131296256;
-			public static int buttonsContainer = 2131296263;
-			public static int imageButton = 2131296264;
-			public static int merchants_detail_description = 2131296265;
-			public static int merchants_header_text_view = 2131296335;
-			public static int merchants_indicator = 2131296266;
-			public static int merchants_list_recycler = 2131296336;
-			public static int merchants_list_tabs = 2131296267;
-			public static int merchants_list_viewpager = 2131296268;
-			public static int merchants_location_text_view = 2131296337;
-			public static int merchants_map = 2131296338;
-			public static int merchants_map_overlay = 2131296269;
-			public static int merchants_map_overlay_layout = 2131296270;
-			public static int merchants_map_overlay_layout_with_stocks = 2131296271;
-			public static int merchants_map_view = 2131296272;
-			public static int merchants_search_button = 2131296273;
-			public static int merchants_stocks_map_list_recycler = 2131296274;
-			public static int merchants_textview_information = 2131296275;
-			public static int merchants_time_text_view = 2131296339;
-			public static int merchants_viewpager_filter_floating_action_button = 2131296276;
-			public static int merchants_viewpager_filters = 2131296277;
-			public static int search_text = 2131296262;
+			public static int buttonsContainer = 2131296269;
+			public static int imageButton = 2131296270;
+			public static int merchants_detail_description = 2131296271;
+			public static int merchants_header_text_view = 2131296346;
+			public static int merchants_indicator = 2131296272;
+			public static int merchants_list_recycler = 2131296347;
+			public static int merchants_list_tabs = 2131296273;
+			public static int merchants_list_viewpager = 2131296274;
+			public static int merchants_location_text_view = 2131296348;
+			public static int merchants_map = 2131296349;
+			public static int merchants_map_overlay = 2131296275;
+			public static int merchants_map_overlay_layout = 2131296276;
+			public static int merchants_map_overlay_layout_with_stocks = 2131296277;
+			public static int merchants_map_view = 2131296278;
+			public static int merchants_search_button = 2131296279;
+			public static int merchants_stocks_map_list_recycler = 2131296280;
+			public static int merchants_textview_information = 2131296281;
+			public static int merchants_time_text_view = 2131296350;
+			public static int merchants_viewpager_filter_floating_action_button = 2131296282;
+			public static int merchants_viewpager_filters = 2131296283;
+			public static int search_text = 2131296268;
 		}
 
 		public partial class Layout

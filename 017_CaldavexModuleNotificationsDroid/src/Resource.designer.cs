@@ -14,9 +14,9 @@ namespace Caldavex.Module.Notifications.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int base_webview_view = 2131296290;
-			public static int notifications_view_recycler_view = 2131296690;
-			public static int notifications_webcontent_swiperefreshlayout = 2131296691;
+			public static int base_webview_view = 2131296301;
+			public static int notifications_view_recycler_view = 2131296736;
+			public static int notifications_webcontent_swiperefreshlayout = 2131296737;
 		}
 
 		public partial class Layout

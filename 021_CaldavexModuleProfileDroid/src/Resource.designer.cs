@@ -25,8 +25,8 @@ namespace Caldavex.Module.Profile.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int belsazo_ic_action_plus_math = 2130771992;
-			public static int belsazo_ic_status_rules = 2130771993;
+			public static int belsazo_ic_action_plus_math = 2130771993;
+			public static int belsazo_ic_status_rules = 2130771994;
 		}
 
 		public partial class Drawable
@@ -47,47 +47,47 @@ namespace Caldavex.Module.Profile.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int cardButton = 2131296667;
-			public static int card_imageView = 2131296309;
-			public static int card_type_selector_button = 2131296700;
-			public static int contentView = 2131296692;
-			public static int profile_barcode_layout = 2131296697;
-			public static int profile_base_confirm_code_header_textView = 2131296693;
-			public static int profile_base_confirm_code_repeat_code_button = 2131296696;
-			public static int profile_base_confirm_code_submit_button = 2131296695;
-			public static int profile_base_confirm_code_textInput = 2131296694;
-			public static int profile_card_bonus_expire_balance_title = 2131296669;
-			public static int profile_card_bonus_expire_period_title = 2131296668;
-			public static int profile_card_bonus_expire_table_gain = 2131296671;
-			public static int profile_card_bonus_expire_table_period = 2131296670;
-			public static int profile_card_bonus_expire_table_withdraw = 2131296672;
-			public static int profile_card_bonus_history_period_title = 2131296673;
-			public static int profile_card_bonus_history_table_amount = 2131296675;
-			public static int profile_card_bonus_history_table_date = 2131296674;
-			public static int profile_card_bonus_linear_view = 2131296677;
-			public static int profile_card_bonus_view_arrow_image = 2131296676;
-			public static int profile_card_currency_multy_recycler_view = 2131296310;
-			public static int profile_card_currency_recycler_view = 2131296311;
-			public static int profile_card_details_currency_recycler_view = 2131296312;
-			public static int profile_card_details_nested_scroll_view = 2131296313;
-			public static int profile_card_empty_textView = 2131296702;
-			public static int profile_card_logo_image_view = 2131296314;
-			public static int profile_card_menu_add_card = 2131296754;
-			public static int profile_card_nested_scroll_view = 2131296315;
-			public static int profile_card_recycler_view = 2131296701;
-			public static int profile_card_status_recycler_view = 2131296316;
-			public static int profile_card_statuses_recycler_view = 2131296317;
-			public static int profile_card_view_recycler_view = 2131296699;
-			public static int profile_change_password_recycler_view = 2131296703;
-			public static int profile_confirm_throw_link_submit_button = 2131296705;
-			public static int profile_contact_recycler_view = 2131296704;
-			public static int profile_qrcode_layout = 2131296698;
-			public static int profile_status_chart_view = 2131296318;
-			public static int profile_status_connecte_line_view = 2131296319;
-			public static int profile_status_menu_rules = 2131296320;
-			public static int qr_bar_code_constrain_layout = 2131296666;
-			public static int status_achieved_image_view = 2131296321;
-			public static int webView = 2131296322;
+			public static int cardButton = 2131296672;
+			public static int card_imageView = 2131296320;
+			public static int card_type_selector_button = 2131296782;
+			public static int contentView = 2131296768;
+			public static int profile_barcode_layout = 2131296779;
+			public static int profile_base_confirm_code_header_textView = 2131296775;
+			public static int profile_base_confirm_code_repeat_code_button = 2131296778;
+			public static int profile_base_confirm_code_submit_button = 2131296777;
+			public static int profile_base_confirm_code_textInput = 2131296776;
+			public static int profile_card_bonus_expire_balance_title = 2131296697;
+			public static int profile_card_bonus_expire_period_title = 2131296696;
+			public static int profile_card_bonus_expire_table_gain = 2131296699;
+			public static int profile_card_bonus_expire_table_period = 2131296698;
+			public static int profile_card_bonus_expire_table_withdraw = 2131296700;
+			public static int profile_card_bonus_history_period_title = 2131296701;
+			public static int profile_card_bonus_history_table_amount = 2131296703;
+			public static int profile_card_bonus_history_table_date = 2131296702;
+			public static int profile_card_bonus_linear_view = 2131296705;
+			public static int profile_card_bonus_view_arrow_image = 2131296704;
+			public static int profile_card_currency_multy_recycler_view = 2131296321;
+			public static int profile_card_currency_recycler_view = 2131296322;
+			public static int profile_card_details_currency_recycler_view = 2131296323;
+			public static int profile_card_details_nested_scroll_view = 2131296324;
+			public static int profile_card_empty_textView = 2131296784;
+			public static int profile_card_logo_image_view = 2131296325;
+			public static int profile_card_menu_add_card = 2131296865;
+			public static int profile_card_nested_scroll_view = 2131296326;
+			public static int profile_card_recycler_view = 2131296783;
+			public static int profile_card_status_recycler_view = 2131296327;
+			public static int profile_card_statuses_recycler_view = 2131296328;
+			public static int profile_card_view_recycler_view = 2131296781;
+			public static int profile_change_password_recycler_view = 2131296785;
+			public static int profile_confirm_throw_link_submit_button = 2131296787;
+			public static int profile_contact_recycler_view = 2131296786;
+			public static int profile_qrcode_layout = 2131296780;
+			public static int profile_status_chart_view = 2131296329;
+			public static int profile_status_connecte_line_view = 2131296330;
+			public static int profile_status_menu_rules = 2131296331;
+			public static int qr_bar_code_constrain_layout = 2131296671;
+			public static int status_achieved_image_view = 2131296332;
+			public static int webView = 2131296333;
 		}
 
 		public partial class Layout

@@ -14,12 +14,12 @@ namespace Caldavex.Module.SignIn.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int base_fragment_host_frame_layout = 2131296289;
-			public static int fragment_container = 2131296358;
-			public static int signin_confirm_code_back_button = 2131296359;
-			public static int signin_confirm_code_pin_input = 2131296360;
-			public static int signin_password_textView = 2131296361;
-			public static int signin_social_recyclerView = 2131296362;
+			public static int base_fragment_host_frame_layout = 2131296300;
+			public static int fragment_container = 2131296257;
+			public static int signin_confirm_code_back_button = 2131296258;
+			public static int signin_confirm_code_pin_input = 2131296259;
+			public static int signin_password_textView = 2131296260;
+			public static int signin_social_recyclerView = 2131296261;
 		}
 
 		public partial class Layout
