@@ -178,8 +178,8 @@ namespace MvvmCross.Binding.Extensions
 			return -1;
 		}
 
-		public static int Count(this IEnumerable items) => items?.Cast<object>().Count() ?? 0;
+		public static int Count(this IEnumerable items) => items == null ? 0 : Enumerable.Count(items.Cast<object>());
 
-		public static object ElementAt(this IEnumerable items, int position) => items.Cast<object>().ElementAt(position);
+		public static object ElementAt(this IEnumerable items, int position) => Enumerable.ElementAt(items.Cast<object>(), position);
 	}
 }

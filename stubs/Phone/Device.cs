@@ -218,6 +218,10 @@ namespace Phone
 					throw;
 				}
 			});
+			// Work posted behind a crash never runs.
+			while (!((IAsyncResult)done.Task).AsyncWaitHandle.WaitOne(50))
+				if (Crash != null)
+					throw new PhoneException("The app has crashed: " + Crash);
 			return done.Task.GetAwaiter().GetResult();
 		}
 

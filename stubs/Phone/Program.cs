@@ -42,10 +42,13 @@ namespace Phone
 						Console.WriteLine(device.Run(line.Trim()));
 						Console.WriteLine("--");
 					}
-					catch (Exception e)
+					catch (Exception e) when (device.Crash == null)
 					{
 						Console.WriteLine(device.Screen());
 						Console.WriteLine("-- error: " + e.Message.Replace('\n', ' '));
+					}
+					catch (PhoneException)
+					{
 					}
 					if (device.Crash != null)
 					{
