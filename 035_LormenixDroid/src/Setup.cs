@@ -96,7 +96,6 @@ namespace Lormenix.Droid
             ioc.RegisterSingleton<IBrightnessService>(new BrightnessService());
             ioc.LazyConstructAndRegisterSingleton<IAppsInteractionProvider, AppsInteractionProvider>();
             ioc.LazyConstructAndRegisterSingleton<IImageLoaderProvider, PicassoImageLoaderProvider>();
-            ioc.RegisterSingleton<IPushNotification>(() => DroidPushNotification.Current);
             ioc.LazyConstructAndRegisterSingleton<IWalletsHelper, DroidWalletHelper>();
             ioc.LazyConstructAndRegisterSingleton<IUpdateVersionHelper, UpdateVersionHelper>();
             ioc.LazyConstructAndRegisterSingleton<IMapDirectionHelper, MapDirectionHelper>();
@@ -124,6 +123,9 @@ namespace Lormenix.Droid
         protected override void InitializeLastChance(IMvxIoCProvider ioc)
         {
             base.InitializeLastChance(ioc);
+            // Pushes join once the app is configured: the token lives in the top activity's preferences, and the
+            // user restored while the app starts comes before any activity.
+            ioc.RegisterSingleton<IPushNotification>(() => DroidPushNotification.Current);
             new PresentationHintHandler(CoreApp.MainViewModelType).AddListeners(ioc.Resolve<IMvxAndroidViewPresenter>());
             // The intro pages open in the pop-up host, whose layout paints them.
             ioc.Resolve<IPresentationAttributeContainer>().Register(typeof(IntroPageViewModel), new MvxFragmentPresentationAttribute
