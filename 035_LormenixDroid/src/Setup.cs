@@ -85,7 +85,6 @@ namespace Lormenix.Droid
             Modules.Registry.Register<SignUpDroidModule>();
             Modules.Registry.Register<SupportServiceDroidModule>();
             ioc.RegisterSingleton<IConnectionService>(new ConnectionService(() => new OAuthHttpMessageHandler(new CaptchaMessageHandler(new HttpClientHandler()))));
-            ioc.LazyConstructAndRegisterSingleton<ISecureStorage, SecureStorageImplementation>();
             ioc.RegisterSingleton<IAccountStoreResolver>(new SecureStorageAccountStore());
             ioc.RegisterSingleton<IConfiguratorSettings>(new ConfiguratorSettings { ClientCoreAssembly = typeof(CoreApp).Assembly });
             ioc.RegisterSingleton<IReplaceViewModelAdapter>(new LxViewModelLocator());

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Xamarin.Auth;
-using MvvmCross;
-using Xamarin.Essentials.Interfaces;
+using Xamarin.Essentials;
 
 namespace Caldavex.Core.Droid.Implements
 {    
@@ -14,9 +13,6 @@ namespace Caldavex.Core.Droid.Implements
     /// </summary>
     public class SecureStorageAccountStore : IAccountStoreResolver
     { 
-        // Essentials' static SecureStorage throws outside a device; the injected one works on the phone's stand-in.
-        private static ISecureStorage SecureStorage => Mvx.IoCProvider.Resolve<ISecureStorage>();
-
         public async Task<List<Account>> FindAccountsForServiceAsync(string serviceId)
         {
             string result = await SecureStorage.GetAsync(serviceId);
