@@ -79,6 +79,18 @@ namespace Lormenix.Tests.Phone
             return phone;
         }
 
+        // A new installation with a user of the back end's seed signed in from the offers, back on the main screen.
+        public static PhoneApp SignedIn(string phone = "9990000001", string password = "Passw0rd1")
+        {
+            var app = Guest();
+            app.Do("tap #offers_sign_in_button");
+            app.Do("type #signin_phone_editText " + phone);
+            app.Do("type #signin_password_textView " + password);
+            app.Do("tap #signin_submit_button");
+            app.Do("wait == MainActivity");
+            return app;
+        }
+
         // Runs one command of the phone (see stubs/Phone/Program.cs) and gives the screen after it.
         public string Do(string command)
         {

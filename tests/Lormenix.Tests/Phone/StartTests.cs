@@ -16,5 +16,6 @@ namespace Lormenix.Tests.Phone
             phone.Restart();
             Assert.DoesNotContain("#intro_next_button", phone.Do("wait #offers_recycler_view"));
         }
+
     }
 }
