@@ -16,6 +16,5 @@ namespace Lormenix.Tests.Phone
             phone.Restart();
             Assert.DoesNotContain("#intro_next_button", phone.Do("wait #offers_recycler_view"));
         }
-
     }
 }
