@@ -61,9 +61,10 @@ namespace MvvmCross.Platforms.Android.Views
 			return intent;
 		}
 
+		// The view model itself travels by its key, so the intent carries the request without it.
 		public (Intent Intent, int Key) GetIntentWithKeyFor(IMvxViewModel viewModel, MvxViewModelRequest request)
 		{
-			var intent = GetIntentFor(request);
+			var intent = GetIntentFor(new MvxViewModelRequest { ViewModelType = request.ViewModelType, ParameterValues = request.ParameterValues, PresentationValues = request.PresentationValues });
 			var key = Mvx.IoCProvider.Resolve<IMvxChildViewModelCache>().Cache(viewModel);
 			intent.PutExtra(SubViewModelKey, key);
 			return (intent, key);
