@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android's Android.Webkit, Android.Net.Http, Android.Media, Android.Provider, Android.Renderscripts,
 // Android.Transitions and Android.Animation (not served here). A web view renders nothing: it keeps what it was
-// asked to load and tells its client that the page started and finished loading.
+// asked to load and tells its client that the page started and finished loading; a web page that redirects is
+// followed, as a browser would (its client may take the new address over).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -139,11 +140,28 @@ namespace Android.Webkit
 				LoadUrl(url);
 		}
 
-		private void Load(string url) => new Android.OS.Handler().Post(() =>
+		private static readonly System.Net.Http.HttpClient Web = new System.Net.Http.HttpClient(new System.Net.Http.HttpClientHandler { AllowAutoRedirect = false });
+
+		private void Load(string url)
 		{
-			client.OnPageStarted(this, url, null);
-			client.OnPageFinished(this, url);
-		});
+			var handler = new Android.OS.Handler();
+			handler.Post(() => client.OnPageStarted(this, url, null));
+			if (!url.StartsWith("http", StringComparison.OrdinalIgnoreCase))
+			{
+				handler.Post(() => client.OnPageFinished(this, url));
+				return;
+			}
+			Web.GetAsync(url).ContinueWith(t =>
+			{
+				var location = t.Status == System.Threading.Tasks.TaskStatus.RanToCompletion && (int)t.Result.StatusCode / 100 == 3 ? t.Result.Headers.Location : null;
+				handler.Post(() =>
+				{
+					client.OnPageFinished(this, url);
+					if (location != null && Url == url)
+						Follow(new Uri(new Uri(url), location).ToString());
+				});
+			});
+		}
 
 		public void Reload() => Load(Url);
 
