@@ -67,16 +67,30 @@ namespace Lormenix.Tests.Phone
             return Screen;
         }
 
+        // The user clears the app's data in the phone's settings and starts it again: a new installation, same back end.
+        public string ClearData()
+        {
+            Quit();
+            Directory.Delete(Data, true);
+            _process = Launch();
+            return Screen;
+        }
+
         // A new installation past the intro, on the guest's offers.
         public static PhoneApp Guest()
         {
             var phone = Install();
-            phone.Do("wait Next");
-            while (phone.Screen.Contains("#intro_next_button"))
-                phone.Do("tap #intro_next_button");
-            phone.Do("tap Start");
-            phone.Do("wait #offers_recycler_view");
+            phone.PassTheIntro();
             return phone;
+        }
+
+        public string PassTheIntro()
+        {
+            Do("wait Next");
+            while (Screen.Contains("#intro_next_button"))
+                Do("tap #intro_next_button");
+            Do("tap Start");
+            return Do("wait #offers_recycler_view");
         }
 
         // A new installation with a user of the back end's seed signed in from the offers, back on the main screen.
