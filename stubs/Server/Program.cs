@@ -48,7 +48,8 @@ namespace StubServer
 
 		static WebApplication Build(string[] args)
 		{
-			var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
+			// No watching of its settings files: many servers at once run out of the system's file watchers.
+			var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args.Append("--hostBuilder:reloadConfigOnChange=false").ToArray(), ContentRootPath = AppContext.BaseDirectory });
 			builder.Logging.SetMinimumLevel(LogLevel.Warning);
 			if (string.IsNullOrEmpty(builder.Configuration["urls"]))
 				builder.WebHost.UseUrls("http://127.0.0.1:5080");
