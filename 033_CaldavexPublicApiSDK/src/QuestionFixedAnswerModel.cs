@@ -14,7 +14,7 @@ namespace Caldavex.PublicApi.SDK
         [JsonProperty("isCustom", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
         public bool? IsCustom { get; set; } = false;
 
-        [JsonIgnore]
-        public bool? IsSelected { get; set; }
+        [JsonProperty("isSelected", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
+        public bool? IsSelected { get; set; } = false;
     }
 }

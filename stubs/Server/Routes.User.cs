@@ -408,7 +408,12 @@ namespace StubServer
 				if (onlyRequired && q.Value<bool?>("isRequired") != true)
 					q.Remove();
 				else
-					q["answer"] = JObject.FromObject(u.Answers.GetValueOrDefault(q.Value<int>("id")) ?? new QuestionAnswerModel { QuestionId = q.Value<int>("id") }, JsonSerializer.Create(Json));
+				{
+					var answer = u.Answers.GetValueOrDefault(q.Value<int>("id")) ?? new QuestionAnswerModel { QuestionId = q.Value<int>("id") };
+					q["answer"] = JObject.FromObject(answer, JsonSerializer.Create(Json));
+					foreach (var f in q["fixedAnswers"] ?? new JArray())
+						f["isSelected"] = answer.FixedAnswerIds?.Contains(f.Value<int>("id")) == true;
+				}
 			}
 			foreach (var group in items.Where(i => i["questions"] is JArray { Count: 0 }).ToList())
 				group.Remove();

@@ -57,6 +57,7 @@ namespace Android.Content.Res
 
 		private static Dictionary<int, (string Kind, string Name)> names;
 		private static Dictionary<(string Kind, string Name), string> values;
+		private static int valuesOfAssemblies;
 
 		public static string TypeOfKind(string kind) => KindOfType.FirstOrDefault(k => k.Value == kind).Key ?? kind.ToLowerInvariant();
 
@@ -118,11 +119,13 @@ namespace Android.Content.Res
 			return File(TypeOfKind(kind), name);
 		}
 
-		// values/*.xml: <string>, <color>, <dimen>, <bool>, <integer>, <item type=...>, <style> (its parent and items).
+		// values/*.xml: <string>, <color>, <dimen>, <bool>, <integer>, <item type=...>, <style> (its parent and items);
+		// read again once more parts are loaded (the app's values are those of all its parts).
 		public static string GetValue(string kind, string name)
 		{
-			if (values == null)
+			if (values == null || valuesOfAssemblies != AppDomain.CurrentDomain.GetAssemblies().Length)
 			{
+				valuesOfAssemblies = AppDomain.CurrentDomain.GetAssemblies().Length;
 				var all = new Dictionary<(string, string), string>();
 				foreach (var document in Files("values"))
 					foreach (var element in document.Root.Elements())
