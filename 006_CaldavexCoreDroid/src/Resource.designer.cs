@@ -87,12 +87,12 @@ namespace Caldavex.Core.Droid
 			public static int question_editable_view = 2131296793;
 			public static int question_edittext_view = 2131296795;
 			public static int question_header_textView = 2131296792;
-			public static int question_icon_view = 2131296789;
+			public static int question_icon_view = 2131296790;
 			public static int question_layout_view = 2131296796;
-			public static int question_name_view = 2131296788;
+			public static int question_name_view = 2131296789;
 			public static int question_textview_view = 2131296797;
 			public static int social_webView = 2131296311;
-			public static int switcher = 2131296790;
+			public static int switcher = 2131296733;
 			public static int update_accept_button = 2131296312;
 			public static int update_constraintLayout = 2131296313;
 			public static int update_dismiss_button = 2131296314;

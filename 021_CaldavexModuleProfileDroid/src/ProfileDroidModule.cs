@@ -9,8 +9,10 @@ using Caldavex.Module.Profile.Droid.Services;
 using Caldavex.Module.Profile.Droid.Services.Implementations;
 using Caldavex.Module.Profile.Droid.Views;
 using Caldavex.Module.Profile.Droid.Views.Card;
+using Caldavex.Module.Profile.Droid.Views.Deregistration;
 using Caldavex.Module.Profile.ViewModels;
 using Caldavex.Module.Profile.ViewModels.Card;
+using Caldavex.Module.Profile.ViewModels.Deregistration;
 using MvvmCross;
 using MvvmCross.IoC;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
@@ -68,7 +70,9 @@ namespace Caldavex.Module.Profile.Droid
                     { typeof(ProfilePersonalInformViewModel), typeof(ProfileQuestionaryFragment)},
                     { typeof(ProfileReferralProgramViewModel), typeof(ProfileReferralProgramFragment)},
                     { typeof(ProfileStatusDetailsViewModel), typeof(ProfileStatusDetailsFragment)},
-                    { typeof(ProfileStatusRulesViewModel), typeof(ProfileStatusRulesFragment)}
+                    { typeof(ProfileStatusRulesViewModel), typeof(ProfileStatusRulesFragment)},
+                    { typeof(ProfileDeregistrationReasonViewModel), typeof(ProfileDeregistrationReasonFragment)},
+                    { typeof(ProfileDeregistrationConfirmCodeViewModel), typeof(ProfileDeregistrationConfirmCodeFragment)}
                 };
                 // Only the view models listed above are added here; the card-management, barcode
                 // and Google Pay web screens get their view type solely from the ViewType of their
@@ -300,6 +304,24 @@ namespace Caldavex.Module.Profile.Droid
                         ViewModelType = typeof(ProfileGpayWebViewModel),
                         AddToBackStack = true
                     });
+                    container.Register(typeof(ProfileDeregistrationReasonViewModel),
+                        new MvxFragmentPresentationAttribute()
+                        {
+                            ActivityHostViewModelType = typeof(MainFragmentHostViewModel.Proxy),
+                            FragmentContentId = 1,
+                            ViewType = typeof(ProfileDeregistrationReasonFragment),
+                            ViewModelType = typeof(ProfileDeregistrationReasonViewModel),
+                            AddToBackStack = true
+                        });
+                    container.Register(typeof(ProfileDeregistrationConfirmCodeViewModel),
+                        new MvxFragmentPresentationAttribute()
+                        {
+                            ActivityHostViewModelType = typeof(MainFragmentHostViewModel.Proxy),
+                            FragmentContentId = 1,
+                            ViewType = typeof(ProfileDeregistrationConfirmCodeFragment),
+                            ViewModelType = typeof(ProfileDeregistrationConfirmCodeViewModel),
+                            AddToBackStack = true
+                        });
                     container.Register(typeof(ProfileReferralProgramViewModel),
                         new MvxFragmentPresentationAttribute()
                         {

@@ -275,8 +275,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090040
 			public const int card_imageView = 2131296320;
 			
-			// aapt resource value: 0x7F09020E
-			public const int card_type_selector_button = 2131296782;
+			// aapt resource value: 0x7F09020F
+			public const int card_type_selector_button = 2131296783;
 			
 			// aapt resource value: 0x7F090027
 			public const int choose_products_recycler_view = 2131296295;
@@ -287,8 +287,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090007
 			public const int contentContainer = 2131296263;
 			
-			// aapt resource value: 0x7F090200
-			public const int contentView = 2131296768;
+			// aapt resource value: 0x7F090201
+			public const int contentView = 2131296769;
 			
 			// aapt resource value: 0x7F090050
 			public const int content_frame = 2131296336;
@@ -302,8 +302,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090052
 			public const int detail_bottom_sheet = 2131296338;
 			
-			// aapt resource value: 0x7F090201
-			public const int detail_description_text = 2131296769;
+			// aapt resource value: 0x7F090202
+			public const int detail_description_text = 2131296770;
 			
 			// aapt resource value: 0x7F090053
 			public const int detailsHolder = 2131296339;
@@ -356,14 +356,14 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090009
 			public const int logs_recyclerView = 2131296265;
 			
-			// aapt resource value: 0x7F0901DD
-			public const int main_DrawerLayout = 2131296733;
-			
 			// aapt resource value: 0x7F0901DE
-			public const int main_appBarLayout = 2131296734;
+			public const int main_DrawerLayout = 2131296734;
 			
 			// aapt resource value: 0x7F0901DF
-			public const int main_content_frame = 2131296735;
+			public const int main_appBarLayout = 2131296735;
+			
+			// aapt resource value: 0x7F0901E0
+			public const int main_content_frame = 2131296736;
 			
 			// aapt resource value: 0x7F090199
 			public const int main_menu_frame = 2131296665;
@@ -434,11 +434,11 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09005F
 			public const int newPrice = 2131296351;
 			
-			// aapt resource value: 0x7F0901E0
-			public const int notifications_view_recycler_view = 2131296736;
-			
 			// aapt resource value: 0x7F0901E1
-			public const int notifications_webcontent_swiperefreshlayout = 2131296737;
+			public const int notifications_view_recycler_view = 2131296737;
+			
+			// aapt resource value: 0x7F0901E2
+			public const int notifications_webcontent_swiperefreshlayout = 2131296738;
 			
 			// aapt resource value: 0x7F0901AE
 			public const int offer_detail_item_description = 2131296686;
@@ -452,44 +452,44 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F0901AD
 			public const int offer_detail_item_title = 2131296685;
 			
-			// aapt resource value: 0x7F0901E9
-			public const int offer_details_brands = 2131296745;
-			
 			// aapt resource value: 0x7F0901EA
-			public const int offer_details_brands_button = 2131296746;
+			public const int offer_details_brands = 2131296746;
+			
+			// aapt resource value: 0x7F0901EB
+			public const int offer_details_brands_button = 2131296747;
+			
+			// aapt resource value: 0x7F0901E9
+			public const int offer_details_brands_layout = 2131296745;
+			
+			// aapt resource value: 0x7F0901E6
+			public const int offer_details_dates = 2131296742;
 			
 			// aapt resource value: 0x7F0901E8
-			public const int offer_details_brands_layout = 2131296744;
-			
-			// aapt resource value: 0x7F0901E5
-			public const int offer_details_dates = 2131296741;
-			
-			// aapt resource value: 0x7F0901E7
-			public const int offer_details_description = 2131296743;
+			public const int offer_details_description = 2131296744;
 			
 			// aapt resource value: 0x7F0901B1
 			public const int offer_details_instruction_text = 2131296689;
 			
-			// aapt resource value: 0x7F0901EB
-			public const int offer_details_instructions = 2131296747;
+			// aapt resource value: 0x7F0901EC
+			public const int offer_details_instructions = 2131296748;
+			
+			// aapt resource value: 0x7F0901EF
+			public const int offer_details_map_button = 2131296751;
 			
 			// aapt resource value: 0x7F0901EE
-			public const int offer_details_map_button = 2131296750;
+			public const int offer_details_merchants = 2131296750;
 			
 			// aapt resource value: 0x7F0901ED
-			public const int offer_details_merchants = 2131296749;
+			public const int offer_details_recycler_view = 2131296749;
 			
-			// aapt resource value: 0x7F0901EC
-			public const int offer_details_recycler_view = 2131296748;
-			
-			// aapt resource value: 0x7F0901E6
-			public const int offer_details_reward = 2131296742;
-			
-			// aapt resource value: 0x7F0901E3
-			public const int offer_details_reward_description = 2131296739;
+			// aapt resource value: 0x7F0901E7
+			public const int offer_details_reward = 2131296743;
 			
 			// aapt resource value: 0x7F0901E4
-			public const int offer_details_title = 2131296740;
+			public const int offer_details_reward_description = 2131296740;
+			
+			// aapt resource value: 0x7F0901E5
+			public const int offer_details_title = 2131296741;
 			
 			// aapt resource value: 0x7F090060
 			public const int offer_header_holder = 2131296352;
@@ -524,62 +524,62 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090064
 			public const int offersHolder = 2131296356;
 			
-			// aapt resource value: 0x7F0901F0
-			public const int offers_authorization = 2131296752;
+			// aapt resource value: 0x7F0901F1
+			public const int offers_authorization = 2131296753;
 			
-			// aapt resource value: 0x7F0901F8
-			public const int offers_bar_code_image = 2131296760;
+			// aapt resource value: 0x7F0901F9
+			public const int offers_bar_code_image = 2131296761;
 			
 			// aapt resource value: 0x7F090065
 			public const int offers_bottom_sheet = 2131296357;
 			
+			// aapt resource value: 0x7F0901FE
+			public const int offers_card_bonuses = 2131296766;
+			
 			// aapt resource value: 0x7F0901FD
-			public const int offers_card_bonuses = 2131296765;
-			
-			// aapt resource value: 0x7F0901FC
-			public const int offers_card_number = 2131296764;
-			
-			// aapt resource value: 0x7F0901F5
-			public const int offers_code_layout = 2131296757;
+			public const int offers_card_number = 2131296765;
 			
 			// aapt resource value: 0x7F0901F6
-			public const int offers_code_message = 2131296758;
-			
-			// aapt resource value: 0x7F0901FE
-			public const int offers_hide_code_button = 2131296766;
-			
-			// aapt resource value: 0x7F0901FB
-			public const int offers_qr_code_error = 2131296763;
-			
-			// aapt resource value: 0x7F0901F9
-			public const int offers_qr_code_image = 2131296761;
-			
-			// aapt resource value: 0x7F0901FA
-			public const int offers_qr_code_loader = 2131296762;
+			public const int offers_code_layout = 2131296758;
 			
 			// aapt resource value: 0x7F0901F7
-			public const int offers_qr_mode_switch = 2131296759;
+			public const int offers_code_message = 2131296759;
 			
 			// aapt resource value: 0x7F0901FF
-			public const int offers_recycler_view = 2131296767;
+			public const int offers_hide_code_button = 2131296767;
 			
-			// aapt resource value: 0x7F0901F4
-			public const int offers_show_code_button = 2131296756;
+			// aapt resource value: 0x7F0901FC
+			public const int offers_qr_code_error = 2131296764;
 			
-			// aapt resource value: 0x7F0901F1
-			public const int offers_sign_in_button = 2131296753;
+			// aapt resource value: 0x7F0901FA
+			public const int offers_qr_code_image = 2131296762;
+			
+			// aapt resource value: 0x7F0901FB
+			public const int offers_qr_code_loader = 2131296763;
+			
+			// aapt resource value: 0x7F0901F8
+			public const int offers_qr_mode_switch = 2131296760;
+			
+			// aapt resource value: 0x7F090200
+			public const int offers_recycler_view = 2131296768;
+			
+			// aapt resource value: 0x7F0901F5
+			public const int offers_show_code_button = 2131296757;
 			
 			// aapt resource value: 0x7F0901F2
-			public const int offers_sign_up_button = 2131296754;
+			public const int offers_sign_in_button = 2131296754;
+			
+			// aapt resource value: 0x7F0901F3
+			public const int offers_sign_up_button = 2131296755;
 			
 			// aapt resource value: 0x7F0901A1
 			public const int offers_tab_layout = 2131296673;
 			
-			// aapt resource value: 0x7F0901F3
-			public const int offers_user_card = 2131296755;
+			// aapt resource value: 0x7F0901F4
+			public const int offers_user_card = 2131296756;
 			
-			// aapt resource value: 0x7F0901EF
-			public const int offers_view_pager = 2131296751;
+			// aapt resource value: 0x7F0901F0
+			public const int offers_view_pager = 2131296752;
 			
 			// aapt resource value: 0x7F090029
 			public const int oldPrice = 2131296297;
@@ -605,20 +605,20 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09019A
 			public const int personal_offer_detail_item_title = 2131296666;
 			
-			// aapt resource value: 0x7F090202
-			public const int personal_offer_details_dates = 2131296770;
-			
 			// aapt resource value: 0x7F090203
-			public const int personal_offer_details_description_button = 2131296771;
-			
-			// aapt resource value: 0x7F090205
-			public const int personal_offer_details_map_button = 2131296773;
+			public const int personal_offer_details_dates = 2131296771;
 			
 			// aapt resource value: 0x7F090204
-			public const int personal_offer_details_merchants = 2131296772;
+			public const int personal_offer_details_description_button = 2131296772;
 			
 			// aapt resource value: 0x7F090206
-			public const int personal_offer_details_recycler_view = 2131296774;
+			public const int personal_offer_details_map_button = 2131296774;
+			
+			// aapt resource value: 0x7F090205
+			public const int personal_offer_details_merchants = 2131296773;
+			
+			// aapt resource value: 0x7F090207
+			public const int personal_offer_details_recycler_view = 2131296775;
 			
 			// aapt resource value: 0x7F090036
 			public const int pop_up_host_layout = 2131296310;
@@ -626,20 +626,20 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090067
 			public const int priceView = 2131296359;
 			
-			// aapt resource value: 0x7F09020B
-			public const int profile_barcode_layout = 2131296779;
-			
-			// aapt resource value: 0x7F090207
-			public const int profile_base_confirm_code_header_textView = 2131296775;
-			
-			// aapt resource value: 0x7F09020A
-			public const int profile_base_confirm_code_repeat_code_button = 2131296778;
-			
-			// aapt resource value: 0x7F090209
-			public const int profile_base_confirm_code_submit_button = 2131296777;
+			// aapt resource value: 0x7F09020C
+			public const int profile_barcode_layout = 2131296780;
 			
 			// aapt resource value: 0x7F090208
-			public const int profile_base_confirm_code_textInput = 2131296776;
+			public const int profile_base_confirm_code_header_textView = 2131296776;
+			
+			// aapt resource value: 0x7F09020B
+			public const int profile_base_confirm_code_repeat_code_button = 2131296779;
+			
+			// aapt resource value: 0x7F09020A
+			public const int profile_base_confirm_code_submit_button = 2131296778;
+			
+			// aapt resource value: 0x7F090209
+			public const int profile_base_confirm_code_textInput = 2131296777;
 			
 			// aapt resource value: 0x7F0901B9
 			public const int profile_card_bonus_expire_balance_title = 2131296697;
@@ -683,8 +683,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090044
 			public const int profile_card_details_nested_scroll_view = 2131296324;
 			
-			// aapt resource value: 0x7F090210
-			public const int profile_card_empty_textView = 2131296784;
+			// aapt resource value: 0x7F090211
+			public const int profile_card_empty_textView = 2131296785;
 			
 			// aapt resource value: 0x7F090045
 			public const int profile_card_logo_image_view = 2131296325;
@@ -695,8 +695,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090046
 			public const int profile_card_nested_scroll_view = 2131296326;
 			
-			// aapt resource value: 0x7F09020F
-			public const int profile_card_recycler_view = 2131296783;
+			// aapt resource value: 0x7F090210
+			public const int profile_card_recycler_view = 2131296784;
 			
 			// aapt resource value: 0x7F090047
 			public const int profile_card_status_recycler_view = 2131296327;
@@ -704,20 +704,20 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090048
 			public const int profile_card_statuses_recycler_view = 2131296328;
 			
-			// aapt resource value: 0x7F09020D
-			public const int profile_card_view_recycler_view = 2131296781;
-			
-			// aapt resource value: 0x7F090211
-			public const int profile_change_password_recycler_view = 2131296785;
-			
-			// aapt resource value: 0x7F090213
-			public const int profile_confirm_throw_link_submit_button = 2131296787;
+			// aapt resource value: 0x7F09020E
+			public const int profile_card_view_recycler_view = 2131296782;
 			
 			// aapt resource value: 0x7F090212
-			public const int profile_contact_recycler_view = 2131296786;
+			public const int profile_change_password_recycler_view = 2131296786;
 			
-			// aapt resource value: 0x7F09020C
-			public const int profile_qrcode_layout = 2131296780;
+			// aapt resource value: 0x7F090214
+			public const int profile_confirm_throw_link_submit_button = 2131296788;
+			
+			// aapt resource value: 0x7F090213
+			public const int profile_contact_recycler_view = 2131296787;
+			
+			// aapt resource value: 0x7F09020D
+			public const int profile_qrcode_layout = 2131296781;
 			
 			// aapt resource value: 0x7F090225
 			public const int profile_reset_password_recycler_view = 2131296805;
@@ -776,14 +776,14 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090218
 			public const int question_header_textView = 2131296792;
 			
-			// aapt resource value: 0x7F090215
-			public const int question_icon_view = 2131296789;
+			// aapt resource value: 0x7F090216
+			public const int question_icon_view = 2131296790;
 			
 			// aapt resource value: 0x7F09021C
 			public const int question_layout_view = 2131296796;
 			
-			// aapt resource value: 0x7F090214
-			public const int question_name_view = 2131296788;
+			// aapt resource value: 0x7F090215
+			public const int question_name_view = 2131296789;
 			
 			// aapt resource value: 0x7F09021D
 			public const int question_textview_view = 2131296797;
@@ -827,8 +827,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090220
 			public const int reset_password_wrong_contact_button = 2131296800;
 			
-			// aapt resource value: 0x7F0901E2
-			public const int rewardText = 2131296738;
+			// aapt resource value: 0x7F0901E3
+			public const int rewardText = 2131296739;
 			
 			// aapt resource value: 0x7F090068
 			public const int searchTextField = 2131296360;
@@ -1055,8 +1055,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09025A
 			public const int support_service_intro_phone_button = 2131296858;
 			
-			// aapt resource value: 0x7F090216
-			public const int switcher = 2131296790;
+			// aapt resource value: 0x7F0901DD
+			public const int switcher = 2131296733;
 			
 			// aapt resource value: 0x7F09006D
 			public const int title = 2131296365;
@@ -1131,11 +1131,20 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F11000C
 			public const int profile_change_password = 2131820556;
 			
+			// aapt resource value: 0x7F110016
+			public const int profile_confirm = 2131820566;
+			
+			// aapt resource value: 0x7F110015
+			public const int profile_confirm_code = 2131820565;
+			
 			// aapt resource value: 0x7F11000B
 			public const int profile_confirm_password = 2131820555;
 			
 			// aapt resource value: 0x7F110007
 			public const int profile_confirmed_by_link = 2131820551;
+			
+			// aapt resource value: 0x7F110014
+			public const int profile_deregistration_reason = 2131820564;
 			
 			// aapt resource value: 0x7F110005
 			public const int profile_email_hint = 2131820549;

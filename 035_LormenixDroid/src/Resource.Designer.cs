@@ -150,6 +150,12 @@ namespace Lormenix.Droid {
 		
 		public class Layout {
 			
+			// aapt resource value: 0x7F0C0154
+			public const int profile_deregistration_confirm_code_view = 2131493204;
+			
+			// aapt resource value: 0x7F0C0155
+			public const int profile_deregistration_reason_view = 2131493205;
+			
 			// aapt resource value: 0x7F0C0149
 			public const int _merge_merchants_tabs = 2131493193;
 			

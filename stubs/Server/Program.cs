@@ -62,6 +62,19 @@ namespace StubServer
 				Dispatch(http, state, "User/Attributes/Common/Values", call => call.User.AttributeValues.TryGetValue(logicalName, out var value) ? value : null));
 			// Stand-in for a social provider's sign-in page: it signs in at once and sends a new account id back as the code.
 			app.MapGet("/social/authorize", (string redirect_uri) => Results.Redirect(redirect_uri + (redirect_uri.Contains('?') ? "&" : "?") + "code=" + Guid.NewGuid().ToString("N")));
+			// The link of the e-mail-change letter (printed with its code): opening it confirms the new address as the code does.
+			app.MapGet("/ConfirmEmail", (string email, string code) =>
+			{
+				lock (state)
+				{
+					var user = state.Users.FirstOrDefault(u => u.PendingEmail == email && u.Codes.GetValueOrDefault("email") == code);
+					if (user == null)
+						return Results.BadRequest("The link has expired");
+					(user.Email, user.PendingEmail) = (email, null);
+					user.Codes.Remove("email");
+					return Results.Text("Your e-mail address is confirmed");
+				}
+			});
 			app.MapGet("/api/Files/{id}", (string id) =>
 			{
 				var file = Directory.EnumerateFiles(Path.Combine(AppContext.BaseDirectory, "Files"))

@@ -159,9 +159,16 @@ namespace StubServer
 					throw ApiError.Fail("This e-mail address is already in use");
 				user.PendingEmail = email;
 				user.Codes["email"] = c.State.SendCode(email, true);
+				Console.WriteLine($"  link: /ConfirmEmail?email={Uri.EscapeDataString(email)}&code={user.Codes["email"]}");
 				return new ConfirmCodeResultModel { CodeLength = c.State.CodeLength };
 			});
-			Map("UserEmail/SendEmailConfirmCode", c => { var user = Pending(c.User, c.User.PendingEmail); user.Codes["email"] = c.State.SendCode(user.PendingEmail, true); return null; });
+			Map("UserEmail/SendEmailConfirmCode", c =>
+			{
+				var user = Pending(c.User, c.User.PendingEmail);
+				user.Codes["email"] = c.State.SendCode(user.PendingEmail, true);
+				Console.WriteLine($"  link: /ConfirmEmail?email={Uri.EscapeDataString(user.PendingEmail)}&code={user.Codes["email"]}");
+				return null;
+			});
 			Map("UserEmail/PostEmailConfirmCode", c =>
 			{
 				var user = Pending(c.User, c.User.PendingEmail);
