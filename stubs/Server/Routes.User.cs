@@ -158,17 +158,10 @@ namespace StubServer
 				if (c.State.Users.Any(u => u != user && u.Email == email && u.State != PersonState.Deregistered))
 					throw ApiError.Fail("This e-mail address is already in use");
 				user.PendingEmail = email;
-				user.Codes["email"] = c.State.SendCode(email, true);
-				Console.WriteLine($"  link: /ConfirmEmail?email={Uri.EscapeDataString(email)}&code={user.Codes["email"]}");
+				EmailCode(c.State, user);
 				return new ConfirmCodeResultModel { CodeLength = c.State.CodeLength };
 			});
-			Map("UserEmail/SendEmailConfirmCode", c =>
-			{
-				var user = Pending(c.User, c.User.PendingEmail);
-				user.Codes["email"] = c.State.SendCode(user.PendingEmail, true);
-				Console.WriteLine($"  link: /ConfirmEmail?email={Uri.EscapeDataString(user.PendingEmail)}&code={user.Codes["email"]}");
-				return null;
-			});
+			Map("UserEmail/SendEmailConfirmCode", c => { EmailCode(c.State, Pending(c.User, c.User.PendingEmail)); return null; });
 			Map("UserEmail/PostEmailConfirmCode", c =>
 			{
 				var user = Pending(c.User, c.User.PendingEmail);
@@ -318,6 +311,13 @@ namespace StubServer
 		}
 
 		static Raw SupportAnswer(IEnumerable<JObject> messages) => new Raw(new JObject { ["result"] = JObject.FromObject(Ok()), ["Data"] = new JArray(messages) });
+
+		// The letter to the new address: its code and a link that confirms it as well (see /ConfirmEmail).
+		static void EmailCode(State s, User u)
+		{
+			u.Codes["email"] = s.SendCode(u.PendingEmail, true);
+			Console.WriteLine($"  link: /ConfirmEmail?email={Uri.EscapeDataString(u.PendingEmail)}&code={u.Codes["email"]}");
+		}
 
 		static User Pending(User user, string value) => value == null ? throw ApiError.Fail("No change is in progress") : user;
 
