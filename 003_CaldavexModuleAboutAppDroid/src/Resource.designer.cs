@@ -14,7 +14,7 @@ namespace Caldavex.Module.AboutApp.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int contentView = 2131296768;
+			public static int contentView = 2131296769;
 			public static int listView = 2131296718;
 			public static int versionText = 2131296717;
 		}

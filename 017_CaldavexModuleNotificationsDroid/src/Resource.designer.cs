@@ -15,8 +15,8 @@ namespace Caldavex.Module.Notifications.Droid
 			}
 
 			public static int base_webview_view = 2131296301;
-			public static int notifications_view_recycler_view = 2131296736;
-			public static int notifications_webcontent_swiperefreshlayout = 2131296737;
+			public static int notifications_view_recycler_view = 2131296737;
+			public static int notifications_webcontent_swiperefreshlayout = 2131296738;
 		}
 
 		public partial class Layout
