@@ -54,15 +54,21 @@ namespace MvvmCross.Views
 		{
 			if (viewModelType != null && bindingMap.TryGetValue(viewModelType, out var viewType))
 				return viewType;
-			throw new KeyNotFoundException($"Could not find view for {viewModelType}");
+			// MvvmCross's name convention for the other views: "XFragment", "XActivity" or "XView" is the view of "XViewModel".
+			var name = viewModelType?.Name.EndsWith("ViewModel") == true ? viewModelType.Name.Substring(0, viewModelType.Name.Length - 9) : null;
+			viewType = name == null ? null : NamedViews.FirstOrDefault(v => !bindingMap.ContainsValue(v) && new[] { "Fragment", "Activity", "View" }.Any(p => v.Name == name + p));
+			return viewType ?? throw new KeyNotFoundException($"Could not find view for {viewModelType}");
 		}
+
+		// The views of the view assemblies, for the name convention.
+		public IEnumerable<Type> NamedViews { get; set; } = Type.EmptyTypes;
 
 		// The views of the assemblies, each with its view model: [MvxViewFor], or the concrete view model its
 		// IMvxView<TViewModel> names.
 		public static IDictionary<Type, Type> FindViews(IEnumerable<Assembly> viewAssemblies)
 		{
 			var found = new Dictionary<Type, Type>();
-			foreach (var view in viewAssemblies.Distinct().SelectMany(a => a.CreatableTypes()).Where(t => typeof(IMvxView).IsAssignableFrom(t)))
+			foreach (var view in Views(viewAssemblies))
 			{
 				var viewModel = view.GetCustomAttribute<MvxViewForAttribute>()?.ViewModel
 					?? view.GetInterfaces().Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IMvxView<>))
@@ -72,6 +78,9 @@ namespace MvvmCross.Views
 			}
 			return found;
 		}
+
+		public static IEnumerable<Type> Views(IEnumerable<Assembly> viewAssemblies) =>
+			viewAssemblies.Distinct().SelectMany(a => a.CreatableTypes()).Where(t => typeof(IMvxView).IsAssignableFrom(t)).ToList();
 	}
 }
 

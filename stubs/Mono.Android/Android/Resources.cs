@@ -58,6 +58,9 @@ namespace Android.Content.Res
 		private static Dictionary<int, (string Kind, string Name)> names;
 		private static Dictionary<(string Kind, string Name), string> values;
 
+		// The values are read again once another part's assembly has loaded (a part's resources come with it).
+		static ResourceTable() => AppDomain.CurrentDomain.AssemblyLoad += (sender, args) => values = null;
+
 		public static string TypeOfKind(string kind) => KindOfType.FirstOrDefault(k => k.Value == kind).Key ?? kind.ToLowerInvariant();
 
 		public static int GetId(string type, string name)

@@ -177,6 +177,7 @@ namespace MvvmCross.Platforms.Android.Core
 			iocProvider.RegisterSingleton<IMvxChildViewModelCache>(new MvxChildViewModelCache());
 			iocProvider.RegisterSingleton<IMvxNavigationSerializer>(() => new MvxNavigationSerializer(iocProvider.Resolve<IMvxJsonConverter>()));
 			container.AddAll(MvxViewsContainer.FindViews(GetViewAssemblies()));
+			container.NamedViews = MvxViewsContainer.Views(GetViewAssemblies());
 		}
 
 		protected override void InitializeBindingBuilder(IMvxIoCProvider iocProvider)
