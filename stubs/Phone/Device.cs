@@ -44,6 +44,8 @@ namespace Phone
 		{
 			Directory.CreateDirectory(dataDir);
 			Environment.SetEnvironmentVariable("LORMENIX_SETTINGS_FILE", Path.Combine(dataDir, "settings.json"));
+			// The app's personal folder (Environment.SpecialFolder.Personal, HOME/Documents here) is in its data, as on Android.
+			Environment.SetEnvironmentVariable("HOME", Directory.CreateDirectory(Path.Combine(dataDir, "Documents")).Parent.FullName);
 			UserDialogs.WaitForAnswer = true;
 			var device = new Device();
 			using (var ready = new ManualResetEventSlim())
@@ -399,6 +401,23 @@ namespace Phone
 			return screen.ToString().TrimEnd();
 		}
 
+		private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Android.Graphics.Bitmap, string> codes = new System.Runtime.CompilerServices.ConditionalWeakTable<Android.Graphics.Bitmap, string>();
+
+		// A bar or QR code the image shows, as a scanner reads it ("QR_CODE: text"); transparent pixels are the background.
+		private static string Code(Android.Graphics.Bitmap bitmap) => bitmap == null ? null : codes.GetValue(bitmap, b =>
+		{
+			var gray = new byte[b.Width * b.Height];
+			for (var y = 0; y < b.Height; y++)
+				for (var x = 0; x < b.Width; x++)
+				{
+					var pixel = b.GetPixel(x, y);
+					gray[y * b.Width + x] = (uint)pixel >> 24 == 0 ? (byte)255 : (byte)(((pixel >> 16 & 0xff) + (pixel >> 8 & 0xff) + (pixel & 0xff)) / 3);
+				}
+			var reader = new ZXing.BarcodeReaderGeneric { Options = { PureBarcode = true, TryHarder = true } };
+			var result = reader.Decode(new ZXing.RGBLuminanceSource(gray, b.Width, b.Height, ZXing.RGBLuminanceSource.BitmapFormat.Gray8));
+			return result == null ? null : result.BarcodeFormat + ": " + result.Text;
+		});
+
 		private static void Render(View view, StringBuilder screen, int depth)
 		{
 			if (!Shown(view))
@@ -422,6 +441,9 @@ namespace Phone
 					return;
 				case ImageButton _:
 					screen.AppendLine($"{prefix}<image>");
+					return;
+				case ImageView image when Code(image.ImageBitmap) is string code:
+					screen.AppendLine($"{prefix}[{code}]");
 					return;
 				case WebView web:
 					screen.AppendLine($"{prefix}web: {(web.Data != null ? Android.Text.Html.FromHtml(web.Data).ToString() : web.Url)}");
