@@ -20,6 +20,13 @@ namespace Caldavex.Core.Helpers
         protected IRepository Repository => lazyRepository.Value;
         public IBarCodeGeneratorContext BarCodeContext { get; private set; }
 
+        // The context and the repository come from IoC (the Android helper derives without a constructor of its own).
+        public BarCodeGeneratorHelper()
+        {
+            BarCodeContext = MvvmCross.Mvx.IoCProvider.Resolve<IBarCodeGeneratorContext>();
+            lazyRepository = new Lazy<IRepository>(() => MvvmCross.Mvx.IoCProvider.Resolve<IRepository>());
+        }
+
         /// <summary>
         /// Returns null after reporting any failure, so callers must handle null.
         /// </summary>
