@@ -200,11 +200,13 @@ namespace StubServer
 			card.Id = id;
 			card.Number = card.BarCode = number;
 			card.Block = false;
-			card.CardOwnerInfo = new UserViewModel { Id = u.Id, PersonUid = u.Uid, FirstName = u.FirstName, LastName = u.LastName };
-			card.CardCategory = new CardCategoryInfo { Title = isVirtual ? "Virtual card" : "Plastic card", LogicalName = isVirtual ? "virtual" : "plastic" };
+			card.CardOwnerInfo = Owner(u);
+			card.CardCategory = new CardCategoryInfo { Title = isVirtual ? "Virtual card" : "Plastic card", LogicalName = isVirtual ? "virtual" : "plastic", Images = new() };
 			card.CardActionAccessInfo = new CardActionAccessInfo { CanBlock = true, CanReplace = !isVirtual };
 			return card;
 		}
+
+		internal static UserViewModel Owner(User u) => new UserViewModel { Id = u.Id, PersonUid = u.Uid, FirstName = u.FirstName, LastName = u.LastName };
 
 		static OfferModel Offer(State s, OfferModel offer)
 		{

@@ -368,15 +368,23 @@ namespace StubServer
 			return new UserIdentifiersInfoResult { Identifiers = ids, SocialIdentifiers = u.Social };
 		}
 
-		static DetailedBalanceInfoViewModel DetailedBalance(State s, User u, DateTimeOffset? date) => new DetailedBalanceInfoViewModel
+		// Points expiring within a week by date, later ones summed by period (as negative amounts).
+		static DetailedBalanceInfoViewModel DetailedBalance(State s, User u, DateTimeOffset? date)
 		{
-			Items = u.Balances.Select(b => new DetailedBalanceItemViewModel
+			var now = date ?? DateTimeOffset.Now;
+			Period? Of(DateTimeOffset? when) => when < now.AddDays(7) ? null : when < now.AddMonths(1) ? Period.FromWeekToMonth : when < now.AddYears(1) ? Period.FromMonthToYear : Period.FromYear;
+			return new DetailedBalanceInfoViewModel
 			{
-				Currency = s.Currency(b.CurrencyId), Amount = b.Amount, NotActivatedAmount = b.NotActivated,
-				AccountIsBlocked = u.Cards.Count > 0 && u.Cards.All(k => k.Block == true),
-				LifeTimesByTime = b.Expiring.Where(e => e.Date >= (date ?? DateTimeOffset.Now)).OrderBy(e => e.Date).ToList()
-			}).ToList()
-		};
+				Items = u.Balances.Select(b => new DetailedBalanceItemViewModel
+				{
+					Currency = s.Currency(b.CurrencyId), Amount = b.Amount, NotActivatedAmount = b.NotActivated,
+					AccountIsBlocked = u.Cards.Count > 0 && u.Cards.All(k => k.Block == true),
+					LifeTimesByTime = b.Expiring.Where(e => e.Date >= now && Of(e.Date) == null).OrderBy(e => e.Date).ToList(),
+					LifeTimesByPeriod = b.Expiring.Where(e => e.Date >= now && Of(e.Date) != null).GroupBy(e => Of(e.Date))
+						.Select(g => new DetailedBalanceLifeTimeByPeriodViewModel { Period = g.Key, ActivationAmount = 0, ExpirationAmount = -g.Sum(e => e.Amount ?? 0) }).OrderBy(p => p.Period).ToList()
+				}).ToList()
+			};
+		}
 
 		// Answered questions that carry a logical name, as attribute values of their type.
 		static List<AttributePartnerValueModel> Attributes(State s, User u) => State.Questions(s.Questionnaire)

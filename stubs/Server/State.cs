@@ -39,7 +39,7 @@ namespace StubServer
 			{
 				user.Id = state.NextId();
 				user.Subscriptions ??= Clone(state.Subscriptions);
-				user.Cards.ForEach(card => card.Id ??= state.NextId());
+				user.Cards.ForEach(card => (card.Id, card.CardOwnerInfo) = (card.Id ?? state.NextId(), card.CardOwnerInfo ?? Server.Owner(user)));
 				user.Notifications.ForEach(n => n.Id ??= state.NextId());
 			}
 			return state;
