@@ -1116,8 +1116,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F11000F
 			public const int profile_add_card = 2131820559;
 			
-			// aapt resource value: 0x7F110011
-			public const int profile_attach_card = 2131820561;
+			// aapt resource value: 0x7F110012
+			public const int profile_attach_card = 2131820562;
 			
 			// aapt resource value: 0x7F110008
 			public const int profile_cancel = 2131820552;
@@ -1152,14 +1152,17 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F110009
 			public const int profile_old_password = 2131820553;
 			
+			// aapt resource value: 0x7F110011
+			public const int profile_password = 2131820561;
+			
 			// aapt resource value: 0x7F110004
 			public const int profile_phone_hint = 2131820548;
 			
-			// aapt resource value: 0x7F110012
-			public const int profile_scan_card = 2131820562;
-			
 			// aapt resource value: 0x7F110013
-			public const int profile_virtual_card = 2131820563;
+			public const int profile_scan_card = 2131820563;
+			
+			// aapt resource value: 0x7F110014
+			public const int profile_virtual_card = 2131820564;
 			
 			private String() {
 			}
