@@ -28,7 +28,7 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("== MainActivity: My card", screen);
             Assert.Contains("\"7000 0000 0000 0001\"", screen);
             Assert.Contains("[CODE_128: 7000000000000001]", screen);
-            Assert.Contains("\"1 250.00\"", screen);
+            Assert.Contains("\"1 250.00\"", app.Do("wait 1 250.00"));
 
             app.Do("tap #card_type_selector_button");
             Assert.Contains("[QR_CODE: 7000000000000001:", app.Do("wait QR_CODE"));
@@ -36,6 +36,24 @@ namespace Lormenix.Tests.Phone
             Anna(app).Balances[0].Amount = 2000;
             app.Do("refresh #profile_card_view_recycler_view");
             Assert.Contains("\"2 000.00\"", app.Do("wait 2 000.00"));
+        }
+
+        [Fact]
+        public void MyCard_ExpandsTheExpiringPoints_AndShowsTheCodeFullScreen()
+        {
+            using var app = PhoneApp.SignedIn();
+            app.Do("drawer");
+            app.Do("tap My card");
+            var screen = app.Do("tap #profile_card_view_recycler_view[0]#profile_card_bonus_view_arrow_image");
+            Assert.Contains("#profile_card_bonus_expire_table_period \"In over a year\"", screen);
+            Assert.Contains("#profile_card_bonus_expire_table_withdraw \"-200.00\"", screen);
+
+            screen = app.Do("tap #profile_barcode_layout");
+            Assert.Contains("[dialog]", screen);
+            // The dialog's code is drawn off the UI thread.
+            for (var i = 0; i < 50 && !screen.Contains("  [CODE_128: 7000000000000001]"); i++)
+                screen = app.Do("screen");
+            Assert.Contains("  [CODE_128: 7000000000000001]", screen);
         }
 
         [Fact]
@@ -48,9 +66,10 @@ namespace Lormenix.Tests.Phone
             app.Do("wait Issue a virtual card");
 
             app.Do("tap Issue a virtual card");
+            app.Do("wait CODE_128: 7770");
             var number = Anna(app).Cards.Single().Number;
-            Assert.StartsWith("7770", number);
-            Assert.Contains($"[CODE_128: {number}]", app.Do("wait CODE_128"));
+            Assert.Contains($"[CODE_128: {number}]", app.Screen);
+            Assert.Contains($"\"{number.Substring(0, 4)} {number.Substring(4, 4)} {number.Substring(8, 4)} {number.Substring(12)}\"", app.Screen);
             Assert.DoesNotContain("<Issue a virtual card>", app.Screen);
             Assert.DoesNotContain("[alert]", app.Screen);
         }
@@ -71,7 +90,8 @@ namespace Lormenix.Tests.Phone
             app.Do("menu Add a card");
             app.Do("scan 7000000000000103");
             app.Do("tap Scan the card");
-            var screen = app.Do("tap Attach the card");
+            app.Do("tap Attach the card");
+            var screen = app.Do("wait 7000 0000 0000 0103");
             Assert.Contains("#profile_card_recycler_view list (2 items)", screen);
             Assert.Contains("\"7000 0000 0000 0103\"", screen);
             Assert.Contains(Anna(app).Cards, c => c.Number == "7000000000000103");
@@ -85,6 +105,7 @@ namespace Lormenix.Tests.Phone
             app.Do("dialog Block");
             app.Do("type Password Passw0rd1");
             app.Do("tap Block");
+            app.Do("wait == MainActivity: My cards");
             Assert.True(Anna(app).Cards[0].Block == true);
 
             Assert.Contains("<Unblock>", app.Do("tap Actions"));
@@ -103,7 +124,8 @@ namespace Lormenix.Tests.Phone
             app.Do("dialog Replace");
             app.Do("type \"Card number\" 7000000000000101");
             app.Do("type Password Passw0rd1");
-            var screen = app.Do("tap Replace");
+            app.Do("tap Replace");
+            var screen = app.Do("wait 7000 0000 0000 0101");
             Assert.Contains("#profile_card_recycler_view list (1 items)", screen);
             Assert.Contains("\"7000 0000 0000 0101\"", screen);
             Assert.Equal(1850.0, Anna(app).Cards.Single().Accumulated.Amount.Value);
@@ -115,10 +137,12 @@ namespace Lormenix.Tests.Phone
             using var app = MyCards();
             app.Do("tap Actions");
             app.Do("dialog Block");
-            Assert.Contains("[alert] Error: Fill in this field.", app.Do("tap Block"));
+            app.Do("tap Block");
+            Assert.Contains("[alert] Error: Fill in this field.", app.Do("wait [alert]"));
             app.Do("dialog Ok");
             app.Do("type Password wrong");
-            Assert.Contains("[alert] Error: Incorrect password", app.Do("tap Block"));
+            app.Do("tap Block");
+            Assert.Contains("[alert] Error: Incorrect password", app.Do("wait [alert]"));
             app.Do("dialog Ok");
             app.Do("back");
 
@@ -126,13 +150,15 @@ namespace Lormenix.Tests.Phone
             app.Do("dialog Replace");
             app.Do("type \"Card number\" 7000000000000102");
             app.Do("type Password Passw0rd1");
-            Assert.Contains("[alert] Error: Enter the card password.", app.Do("tap Replace"));
+            app.Do("tap Replace");
+            Assert.Contains("[alert] Error: Enter the card password.", app.Do("wait [alert]"));
             app.Do("dialog Ok");
             app.Do("back");
 
             app.Do("menu Add a card");
             app.Do("type \"Card number\" 123");
-            Assert.Contains("[alert] Error: Enter a valid card number.", app.Do("tap Attach the card"));
+            app.Do("tap Attach the card");
+            Assert.Contains("[alert] Error: Enter a valid card number.", app.Do("wait [alert]"));
             Assert.False(Anna(app).Cards[0].Block == true);
             Assert.Single(Anna(app).Cards);
         }
