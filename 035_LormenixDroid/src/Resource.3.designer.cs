@@ -1116,8 +1116,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F11000F
 			public const int profile_add_card = 2131820559;
 			
-			// aapt resource value: 0x7F110011
-			public const int profile_attach_card = 2131820561;
+			// aapt resource value: 0x7F110012
+			public const int profile_attach_card = 2131820562;
 			
 			// aapt resource value: 0x7F110008
 			public const int profile_cancel = 2131820552;
@@ -1131,11 +1131,11 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F11000C
 			public const int profile_change_password = 2131820556;
 			
-			// aapt resource value: 0x7F110016
-			public const int profile_confirm = 2131820566;
+			// aapt resource value: 0x7F110017
+			public const int profile_confirm = 2131820567;
 			
-			// aapt resource value: 0x7F110015
-			public const int profile_confirm_code = 2131820565;
+			// aapt resource value: 0x7F110016
+			public const int profile_confirm_code = 2131820566;
 			
 			// aapt resource value: 0x7F11000B
 			public const int profile_confirm_password = 2131820555;
@@ -1143,8 +1143,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F110007
 			public const int profile_confirmed_by_link = 2131820551;
 			
-			// aapt resource value: 0x7F110014
-			public const int profile_deregistration_reason = 2131820564;
+			// aapt resource value: 0x7F110015
+			public const int profile_deregistration_reason = 2131820565;
 			
 			// aapt resource value: 0x7F110005
 			public const int profile_email_hint = 2131820549;
@@ -1161,14 +1161,17 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F110009
 			public const int profile_old_password = 2131820553;
 			
+			// aapt resource value: 0x7F110011
+			public const int profile_password = 2131820561;
+			
 			// aapt resource value: 0x7F110004
 			public const int profile_phone_hint = 2131820548;
 			
-			// aapt resource value: 0x7F110012
-			public const int profile_scan_card = 2131820562;
-			
 			// aapt resource value: 0x7F110013
-			public const int profile_virtual_card = 2131820563;
+			public const int profile_scan_card = 2131820563;
+			
+			// aapt resource value: 0x7F110014
+			public const int profile_virtual_card = 2131820564;
 			
 			private String() {
 			}

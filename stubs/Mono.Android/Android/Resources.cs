@@ -59,6 +59,9 @@ namespace Android.Content.Res
 		private static Dictionary<(string Kind, string Name), string> values;
 		private static int valuesOfAssemblies;
 
+		// The values are read again once another part's assembly has loaded (a part's resources come with it).
+		static ResourceTable() => AppDomain.CurrentDomain.AssemblyLoad += (sender, args) => values = null;
+
 		public static string TypeOfKind(string kind) => KindOfType.FirstOrDefault(k => k.Value == kind).Key ?? kind.ToLowerInvariant();
 
 		public static int GetId(string type, string name)
