@@ -213,7 +213,7 @@ namespace Caldavex.Module.Offers.ViewModels
                 }
             });
 
-            await NavigateToCommand(isVirtualCardEmissionAllowed ? "SignUpTypeCardViewModel" : "SignUpViewModel", new BundleNavParams());
+            await NavigateToCommand(isVirtualCardEmissionAllowed ? "SignUpTypeCardViewModel" : "SignUpViewModel");
         }
 
         protected virtual string GetActiveBonuses(BalanceShortInfo balance)
