@@ -57,6 +57,7 @@ namespace Android.Content.Res
 
 		private static Dictionary<int, (string Kind, string Name)> names;
 		private static Dictionary<(string Kind, string Name), string> values;
+		private static int valuesFrom;
 
 		public static string TypeOfKind(string kind) => KindOfType.FirstOrDefault(k => k.Value == kind).Key ?? kind.ToLowerInvariant();
 
@@ -119,10 +120,13 @@ namespace Android.Content.Res
 		}
 
 		// values/*.xml: <string>, <color>, <dimen>, <bool>, <integer>, <item type=...>, <style> (its parent and items).
+		// Read again when more assemblies have loaded since (a part's values join with its assembly).
 		public static string GetValue(string kind, string name)
 		{
-			if (values == null)
+			var loaded = AppDomain.CurrentDomain.GetAssemblies().Length;
+			if (values == null || loaded != valuesFrom)
 			{
+				valuesFrom = loaded;
 				var all = new Dictionary<(string, string), string>();
 				foreach (var document in Files("values"))
 					foreach (var element in document.Root.Elements())
