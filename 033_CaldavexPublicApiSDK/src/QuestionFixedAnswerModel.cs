@@ -15,6 +15,6 @@ namespace Caldavex.PublicApi.SDK
         public bool? IsCustom { get; set; } = false;
 
         [JsonIgnore]
-        public bool? IsSelected { get; set; }
+        public bool? IsSelected { get; set; } = false;
     }
 }
