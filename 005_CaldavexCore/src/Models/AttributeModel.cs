@@ -1,4 +1,5 @@
 using Caldavex.PublicApi.SDK;
+using Newtonsoft.Json;
 
 namespace Caldavex.Core.Models
 {
@@ -9,6 +10,14 @@ namespace Caldavex.Core.Models
         {
             Info = model.Info;
             Value = model.Value;
+        }
+
+        // The stored user is read back through this one.
+        [JsonConstructor]
+        public AttributeModel(AttributePartnerInfoModel info, object value)
+        {
+            Info = info;
+            Value = value;
         }
 
         public AttributePartnerInfoModel Info { get; }
