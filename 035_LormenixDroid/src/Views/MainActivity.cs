@@ -11,7 +11,7 @@ namespace Lormenix.Droid.Views
     /// <summary>
     /// The main screen: the modules' screens show in its content frame, the side menu in its drawer.
     /// </summary>
-    [Activity(Theme = "@style/AppTheme.Primary.NoActionBar", ScreenOrientation = ScreenOrientation.Portrait, LaunchMode = LaunchMode.SingleTop)]
+    [Activity(Theme = "@style/AppTheme.Primary.NoActionBar", ScreenOrientation = ScreenOrientation.Portrait, LaunchMode = LaunchMode.SingleTask)]
     public class MainActivity : BaseMenuFragmentHostActivity<MainMenuFragmentHostViewModel>
     {
         protected override int ViewId => Resource.Layout.main_activity;

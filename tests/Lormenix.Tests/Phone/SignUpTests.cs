@@ -23,6 +23,7 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("\"7000 0000 0000 0101\"", app.Do("dialog Ok"));
             var user = app.Server.Users.Single(u => u.Phone == "79990000003");
             Assert.Equal((PersonState.Registered, "Passw0rd3", "Ann", 1990), (user.State, user.Password, user.FirstName, user.BirthDay?.Year));
+            Assert.DoesNotContain("SignUpActivity", app.Do("back"));
             app.Restart();
             Assert.Contains("== MainActivity: My card", app.Do("wait 7000 0000 0000 0101"));
         }
