@@ -29,7 +29,7 @@ namespace Lormenix.Tests.Phone
         }
 
         [Fact]
-        public void SignUpFromSignIn_KeepsThePhone_AndShowsTheOfferAndThePrivacyPolicyFromTheFileStorage()
+        public void SignUpFromSignIn_KeepsThePhone_AndOpensTheOfferAndThePrivacyPolicyInTheViewer()
         {
             using var app = PhoneApp.Guest();
             app.Do("tap #offers_sign_in_button");
