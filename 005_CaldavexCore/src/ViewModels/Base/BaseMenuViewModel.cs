@@ -382,7 +382,7 @@ namespace Caldavex.Core.ViewModels.Base
         public void ShowMenuItemSync(Type viewModelType)
         {
             var bundle = NavigationHelper.CreateRequestedByPresentationBundle(GetType());
-            NavigationService.Navigate(viewModelType, bundle);
+            NavigationService.Navigate(viewModelType, presentationBundle: bundle);
         }
 
         public async Task<bool> ShowMenuItem<TViewModel>() where TViewModel : IBaseViewModel
@@ -402,7 +402,7 @@ namespace Caldavex.Core.ViewModels.Base
                 SideMenuHelper.ToggleMenu();
                 return false;
             }
-            return await NavigationService.Navigate(viewModelType, bundle);
+            return await NavigationService.Navigate(viewModelType, presentationBundle: bundle);
         }
 
         public void ShowMenuItem<TViewModel, TParameter>(TParameter parameter)
