@@ -116,6 +116,12 @@ namespace Phone
 				case "pick":
 					OnUi(() =>
 					{
+						// Another app that gives an answer (the gallery, a file picker) hands back the file picked.
+						if (ActivityThread.OtherApp is { RequestCode: >= 0 })
+						{
+							App(() => ActivityThread.ReturnFromOtherApp(Result.Ok, new Android.Content.Intent().SetData(Android.Net.Uri.Parse("file://" + Path.GetFullPath(rest)))));
+							return;
+						}
 						var dialog = ActivityThread.Dialogs.LastOrDefault() ?? throw new PhoneException("No picker on the screen");
 						if (!App(() => dialog.Enter(rest)))
 							throw new PhoneException($"The picker refuses {rest}");
@@ -335,6 +341,11 @@ namespace Phone
 
 		private static void Back()
 		{
+			if (ActivityThread.OtherApp != null)
+			{
+				App(() => ActivityThread.ReturnFromOtherApp(Result.Canceled, null));
+				return;
+			}
 			var dialog = ActivityThread.Dialogs.LastOrDefault();
 			if (dialog != null)
 			{
@@ -375,6 +386,8 @@ namespace Phone
 		private static string Render()
 		{
 			var screen = new StringBuilder();
+			if (ActivityThread.OtherApp is { } other)
+				return $"== another app: {other.Intent} ==";
 			var activity = ActivityThread.Top;
 			if (activity == null)
 				return "(no app on the screen)";
@@ -391,6 +404,8 @@ namespace Phone
 			lock (UserDialogs.Shown)
 				foreach (var shown in UserDialogs.Shown.Where(d => d.IsOpen))
 					screen.AppendLine($"[{shown.Kind.ToLowerInvariant()}] {string.Join(": ", new[] { shown.Title, shown.Message }.Where(t => !string.IsNullOrEmpty(t)))}{(shown.Options.Count > 0 ? " " + string.Join(" ", shown.Options.Select(o => $"<{o}>")) : string.Empty)}");
+			foreach (var intent in ActivityThread.TakeStarted())
+				screen.AppendLine($"[started] {intent}");
 			foreach (var toast in ActivityThread.TakeToasts())
 				screen.AppendLine($"[toast] {toast}");
 			lock (NotificationManager.Instance.Posted)
@@ -428,7 +443,7 @@ namespace Phone
 					return;
 				case NavigationView navigation:
 					foreach (var item in ((Android.Views.MenuBuilder)navigation.Menu).Items.Where(i => i.IsVisible))
-						screen.AppendLine($"{prefix}- {item.Title}");
+						screen.AppendLine($"{prefix}- {item.Title}{(item.ActionView is TextView badge && badge.Text.Length > 0 ? $" ({badge.Text})" : string.Empty)}");
 					break;
 				case TabLayout tabs:
 					screen.AppendLine(prefix + string.Join(" ", tabs.Tabs.Select(t => t.IsSelected ? $"|{t.Text}|" : t.Text)));

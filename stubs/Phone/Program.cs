@@ -3,11 +3,11 @@
 //   tap <target>            tap a view: #id, #id[n] (item n of a list), #id[n]#child, or the text it shows
 //   type <target> <text>    type into a field (its text is replaced)
 //   action <target>         the keyboard's action key (done, next) in a field
-//   back | home             the back button | the app bar's home (up) button
+//   back | home             the back button (it also leaves another app the app started) | the app bar's home (up) button
 //   menu [<title>]          open the options menu | pick one of its items
 //   drawer                  swipe the side drawer open
 //   dialog <button>         press a button of the dialog on top (its text)
-//   pick <value>            answer the picker on top: yyyy-MM-dd or HH:mm
+//   pick <value>            answer the picker on top: yyyy-MM-dd or HH:mm, or the file another app (the gallery) hands back
 //   scan <text>             what the camera will see at the next scan (empty: the user cancels)
 //   push <key=value> ...    a push message arrives
 //   sms <text>              an SMS arrives

@@ -100,6 +100,19 @@ namespace Android.App
 		public static Activity Top => activities.LastOrDefault(a => !a.IsFinishing);
 		public static IReadOnlyList<Dialog> Dialogs => dialogs;
 
+		private static readonly List<Intent> started = new List<Intent>();
+
+		// The intents the phone's own apps took since the host last took them.
+		public static IReadOnlyList<Intent> TakeStarted()
+		{
+			lock (toasts)
+			{
+				var taken = started.ToList();
+				started.Clear();
+				return taken;
+			}
+		}
+
 		// Toasts shown since the host last took them.
 		public static IReadOnlyList<string> TakeToasts()
 		{
@@ -136,8 +149,12 @@ namespace Android.App
 			activities.Clear();
 			dialogs.Clear();
 			receivers.Clear();
+			OtherApp = null;
 			lock (toasts)
+			{
 				toasts.Clear();
+				started.Clear();
+			}
 			lock (NotificationManager.Instance.Posted)
 				NotificationManager.Instance.Posted.Clear();
 			Application = null;
@@ -196,9 +213,45 @@ namespace Android.App
 		public static void StartActivity(Context from, Intent intent, int requestCode)
 		{
 			var type = intent.Component?.Type;
+			// The phone's own apps (dialer, mail, browser, gallery) take an implicit intent; one asked for an answer stays on
+			// top of the app until it gives one.
+			if (type == null && intent.Component == null && intent.Package == null && intent.Action != null && intent.Action != Intent.ActionMain)
+			{
+				if (requestCode < 0)
+				{
+					lock (toasts)
+						started.Add(intent);
+					return;
+				}
+				Post(() =>
+				{
+					Pause(Top);
+					Top?.OnStop();
+					OtherApp = (intent, from as Activity, requestCode);
+				});
+				return;
+			}
 			if (type == null)
 				throw new ActivityNotFoundException($"No Activity found to handle Intent {{ {intent} }}");
 			Post(() => Launch(from as Activity, type, intent, requestCode));
+		}
+
+		// The phone's app on top of this one: the intent it was started with, and who waits for its answer.
+		public static (Intent Intent, Activity Caller, int RequestCode)? OtherApp { get; private set; }
+
+		// The other app ends (the user goes back, or it answers): the app comes back with the result.
+		public static void ReturnFromOtherApp(Result result, Intent data)
+		{
+			var (_, caller, requestCode) = OtherApp ?? throw new InvalidOperationException("No other app is on the screen");
+			OtherApp = null;
+			if (caller != null && requestCode >= 0 && !caller.IsDestroyed)
+				caller.OnActivityResult(requestCode, result, data);
+			var top = Top;
+			if (top == null)
+				return;
+			top.OnRestart();
+			top.OnStart();
+			Resume(top);
 		}
 
 		private static void Launch(Activity caller, Type type, Intent intent, int requestCode)

@@ -171,7 +171,18 @@ namespace Android.Graphics
 		internal static Bitmap Read(Stream stream)
 		{
 			var reader = new BinaryReader(stream);
-			var bitmap = new Bitmap(reader.ReadInt32(), reader.ReadInt32(), Config.Argb8888);
+			var head = reader.ReadBytes(8);
+			if (head.Length < 8)
+				throw new EndOfStreamException();
+			// A PNG (a photo from the phone's gallery): its size from its header, its pixels blank.
+			if (head[0] == 0x89 && head[1] == 'P' && head[2] == 'N' && head[3] == 'G')
+			{
+				var header = reader.ReadBytes(16);
+				if (header.Length < 16)
+					throw new EndOfStreamException();
+				return new Bitmap(header[8] << 24 | header[9] << 16 | header[10] << 8 | header[11], header[12] << 24 | header[13] << 16 | header[14] << 8 | header[15], Config.Argb8888);
+			}
+			var bitmap = new Bitmap(BitConverter.ToInt32(head, 0), BitConverter.ToInt32(head, 4), Config.Argb8888);
 			for (var i = 0; i < bitmap.pixels.Length; i++)
 				bitmap.pixels[i] = reader.ReadInt32();
 			return bitmap;
@@ -193,7 +204,7 @@ namespace Android.Graphics
 		}
 	}
 
-	// Decodes what Bitmap.Compress wrote; other bytes decode to nothing, as Android gives null for data it can't read.
+	// Decodes what Bitmap.Compress wrote, and a PNG's size; other bytes decode to nothing, as Android gives null for data it can't read.
 	public static class BitmapFactory
 	{
 		public class Options : Java.Lang.Object
