@@ -46,6 +46,15 @@ namespace AndroidX.AppCompat.App
 		{
 			actionBarMade = true;
 			actionBar = toolbar == null ? null : new ActionBar(toolbar);
+			if (actionBar != null && Title != null)
+				actionBar.Title = Title;
+		}
+
+		protected override void OnTitleChanged(Java.Lang.ICharSequence title, Android.Graphics.Color color)
+		{
+			base.OnTitleChanged(title, color);
+			if (actionBarMade && actionBar != null)
+				actionBar.Title = title?.ToString();
 		}
 
 		public bool SupportRequestWindowFeature(int featureId) => true;

@@ -120,7 +120,23 @@ namespace Android.App
 		public IWindowManager WindowManager { get; } = new WindowManager();
 		public LayoutInflater LayoutInflater => LayoutInflater.From(this);
 		public virtual MenuInflater MenuInflater => new MenuInflater(this);
-		public string Title { get; set; }
+		private string title;
+
+		// Setting the title tells the activity, whose action bar shows it.
+		public string Title
+		{
+			get => title;
+			set
+			{
+				title = value;
+				OnTitleChanged(value == null ? null : new Java.Lang.String(value), Android.Graphics.Color.Black);
+			}
+		}
+
+		protected virtual void OnTitleChanged(Java.Lang.ICharSequence title, Android.Graphics.Color color)
+		{
+		}
+
 		public bool IsFinishing { get; internal set; }
 		public bool IsDestroyed { get; internal set; }
 		public View CurrentFocus => Window.CurrentFocus;

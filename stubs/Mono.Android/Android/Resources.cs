@@ -58,6 +58,9 @@ namespace Android.Content.Res
 		private static Dictionary<int, (string Kind, string Name)> names;
 		private static Dictionary<(string Kind, string Name), string> values;
 
+		// A part loaded later (a module's Android part) brings its values too.
+		static ResourceTable() => AppDomain.CurrentDomain.AssemblyLoad += (s, e) => values = null;
+
 		public static string TypeOfKind(string kind) => KindOfType.FirstOrDefault(k => k.Value == kind).Key ?? kind.ToLowerInvariant();
 
 		public static int GetId(string type, string name)
