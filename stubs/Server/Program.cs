@@ -48,7 +48,8 @@ namespace StubServer
 
 		static WebApplication Build(string[] args)
 		{
-			var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
+			// No watching of its settings files: many servers at once run out of the system's file watchers.
+			var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args.Append("--hostBuilder:reloadConfigOnChange=false").ToArray(), ContentRootPath = AppContext.BaseDirectory });
 			builder.Logging.SetMinimumLevel(LogLevel.Warning);
 			if (string.IsNullOrEmpty(builder.Configuration["urls"]))
 				builder.WebHost.UseUrls("http://127.0.0.1:5080");
@@ -62,6 +63,12 @@ namespace StubServer
 				Dispatch(http, state, "User/Attributes/Common/Values", call => call.User.AttributeValues.TryGetValue(logicalName, out var value) ? value : null));
 			// Stand-in for a social provider's sign-in page: it signs in at once and sends a new account id back as the code.
 			app.MapGet("/social/authorize", (string redirect_uri) => Results.Redirect(redirect_uri + (redirect_uri.Contains('?') ? "&" : "?") + "code=" + Guid.NewGuid().ToString("N")));
+			// The support desk's side of the chat: its answer to a member.
+			app.MapPost("/desk/support/{login}", async (HttpContext http, string login) =>
+			{
+				state.AnswerSupport(login, await new StreamReader(http.Request.Body).ReadToEndAsync());
+				return Results.NoContent();
+			});
 			app.MapGet("/api/Files/{id}", (string id) =>
 			{
 				var file = Directory.EnumerateFiles(Path.Combine(AppContext.BaseDirectory, "Files"))

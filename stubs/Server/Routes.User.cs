@@ -275,28 +275,33 @@ namespace StubServer
 				var user = c.User;
 				var body = c.Json as JObject ?? throw ApiError.Invalid("body", "A message is required");
 				var added = new List<JObject>();
-				JObject Add(string type, JObject fields)
-				{
-					fields.AddFirst(new JProperty("$type", $"Caldavex.Support.Contract.Models.{type}, Caldavex.Core"));
-					fields["Id"] = Guid.NewGuid().ToString();
-					fields["DateTime"] = DateTimeOffset.Now;
-					fields["UserLogin"] = user.Phone ?? user.Login;
-					fields["Closed"] = false;
-					var owned = new JObject { ["IsUserMessage"] = true, ["Message"] = fields };
-					user.Support.Add(owned);
-					added.Add(owned);
-					return owned;
-				}
-
 				if (body["Attachments"] is JArray attachments && attachments.Count > 0)
-					foreach (var item in attachments)
-						Add("SupportMessageAttachment", new JObject { ["FileName"] = item["FileName"], ["FileLenght"] = (Convert.FromBase64String(item.Value<string>("Content") ?? "").Length).ToString(CultureInfo.InvariantCulture) });
+				{
+					var sizes = attachments.Select(item => Convert.FromBase64String(item.Value<string>("Content") ?? "").Length).ToList();
+					if (sizes.Any(size => size > c.State.MaxAttachmentBytes))
+						throw ApiError.Invalid("Attachments", $"A file may be at most {c.State.MaxAttachmentBytes} bytes");
+					for (var i = 0; i < attachments.Count; i++)
+						added.Add(SupportMessage(user, true, "SupportMessageAttachment", new JObject { ["FileName"] = attachments[i]["FileName"], ["FileLenght"] = sizes[i].ToString(CultureInfo.InvariantCulture) }));
+				}
 				else if (!string.IsNullOrWhiteSpace(body.Value<string>("Message")))
-					Add("SupportMessageComment", new JObject { ["Message"] = body["Message"] });
+					added.Add(SupportMessage(user, true, "SupportMessageComment", new JObject { ["Message"] = body["Message"] }));
 				else
 					throw ApiError.Invalid("Message", "The message is empty");
 				return SupportAnswer(added);
 			});
+		}
+
+		// A message of the member's support chat, from the member or from the support desk.
+		internal static JObject SupportMessage(User user, bool fromUser, string type, JObject fields)
+		{
+			fields.AddFirst(new JProperty("$type", $"Caldavex.Support.Contract.Models.{type}, Caldavex.Core"));
+			fields["Id"] = Guid.NewGuid().ToString();
+			fields["DateTime"] = DateTimeOffset.Now;
+			fields["UserLogin"] = fromUser ? user.Phone ?? user.Login : "support";
+			fields["Closed"] = false;
+			var owned = new JObject { ["IsUserMessage"] = fromUser, ["Message"] = fields };
+			user.Support.Add(owned);
+			return owned;
 		}
 
 		// A provider with its relative addresses (this server's) made absolute.

@@ -10,6 +10,7 @@ namespace StubServer
 	public sealed class State
 	{
 		public int TokenLifetimeSeconds = 3600, CodeLength = 4, TwoFactorCodeLength = 6, MaxCards = 3, MaxVirtualCards = 1, QrLifetimeSeconds = 60;
+		public int MaxAttachmentBytes = 5 * 1024 * 1024;
 		public string VirtualCardPrefix = "7770";
 		public List<CurrencyInfoModel> Currencies = new();
 		public List<BrandModel> Brands = new();
@@ -46,6 +47,13 @@ namespace StubServer
 		}
 
 		public int NextId() => ++nextId;
+
+		// The support desk answers a member's chat.
+		public void AnswerSupport(string login, string text)
+		{
+			lock (this)
+				Server.SupportMessage(Find(login) ?? throw new ArgumentException("No member " + login), false, "SupportMessageComment", new JObject { ["Message"] = text });
+		}
 
 		public static T Clone<T>(T value) => JsonConvert.DeserializeObject<T>(JsonConvert.SerializeObject(value, Server.Json), Server.Json);
 
