@@ -14,9 +14,9 @@ namespace Caldavex.Module.SupportService.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int support_service_chat_recycler_view = 2131296850;
-			public static int support_service_chat_view_empty_textView = 2131296852;
-			public static int support_service_chat_view_loader = 2131296851;
+			public static int support_service_chat_recycler_view = 2131296851;
+			public static int support_service_chat_view_empty_textView = 2131296853;
+			public static int support_service_chat_view_loader = 2131296852;
 		}
 
 		public partial class Layout
