@@ -224,14 +224,14 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F0901D6
 			public const int basket_details_view_loader = 2131296726;
 			
-			// aapt resource value: 0x7F09025D
-			public const int basket_item_more_copy = 2131296861;
+			// aapt resource value: 0x7F09025E
+			public const int basket_item_more_copy = 2131296862;
+			
+			// aapt resource value: 0x7F090260
+			public const int basket_item_more_delete = 2131296864;
 			
 			// aapt resource value: 0x7F09025F
-			public const int basket_item_more_delete = 2131296863;
-			
-			// aapt resource value: 0x7F09025E
-			public const int basket_item_more_rename = 2131296862;
+			public const int basket_item_more_rename = 2131296863;
 			
 			// aapt resource value: 0x7F0901DC
 			public const int baskets_empty_textview = 2131296732;
@@ -248,8 +248,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F0901DB
 			public const int baskets_loader_progressbar = 2131296731;
 			
-			// aapt resource value: 0x7F090260
-			public const int baskets_menu_add_item = 2131296864;
+			// aapt resource value: 0x7F090261
+			public const int baskets_menu_add_item = 2131296865;
 			
 			// aapt resource value: 0x7F0901DA
 			public const int baskets_recycler_view = 2131296730;
@@ -275,8 +275,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090040
 			public const int card_imageView = 2131296320;
 			
-			// aapt resource value: 0x7F09020E
-			public const int card_type_selector_button = 2131296782;
+			// aapt resource value: 0x7F09020F
+			public const int card_type_selector_button = 2131296783;
 			
 			// aapt resource value: 0x7F090027
 			public const int choose_products_recycler_view = 2131296295;
@@ -287,8 +287,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090007
 			public const int contentContainer = 2131296263;
 			
-			// aapt resource value: 0x7F090200
-			public const int contentView = 2131296768;
+			// aapt resource value: 0x7F090201
+			public const int contentView = 2131296769;
 			
 			// aapt resource value: 0x7F090050
 			public const int content_frame = 2131296336;
@@ -302,8 +302,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090052
 			public const int detail_bottom_sheet = 2131296338;
 			
-			// aapt resource value: 0x7F090201
-			public const int detail_description_text = 2131296769;
+			// aapt resource value: 0x7F090202
+			public const int detail_description_text = 2131296770;
 			
 			// aapt resource value: 0x7F090053
 			public const int detailsHolder = 2131296339;
@@ -317,8 +317,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090001
 			public const int fragment_container = 2131296257;
 			
-			// aapt resource value: 0x7F090228
-			public const int fragment_content = 2131296808;
+			// aapt resource value: 0x7F090229
+			public const int fragment_content = 2131296809;
 			
 			// aapt resource value: 0x7F09001C
 			public const int framelayout_home_fragments = 2131296284;
@@ -370,6 +370,9 @@ namespace Lormenix.Droid {
 			
 			// aapt resource value: 0x7F090057
 			public const int menuButton = 2131296343;
+			
+			// aapt resource value: 0x7F0901E0
+			public const int menu_language_button = 2131296736;
 			
 			// aapt resource value: 0x7F090058
 			public const int merchant_container = 2131296344;
@@ -434,11 +437,11 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09005F
 			public const int newPrice = 2131296351;
 			
-			// aapt resource value: 0x7F0901E0
-			public const int notifications_view_recycler_view = 2131296736;
-			
 			// aapt resource value: 0x7F0901E1
-			public const int notifications_webcontent_swiperefreshlayout = 2131296737;
+			public const int notifications_view_recycler_view = 2131296737;
+			
+			// aapt resource value: 0x7F0901E2
+			public const int notifications_webcontent_swiperefreshlayout = 2131296738;
 			
 			// aapt resource value: 0x7F0901AE
 			public const int offer_detail_item_description = 2131296686;
@@ -452,44 +455,44 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F0901AD
 			public const int offer_detail_item_title = 2131296685;
 			
-			// aapt resource value: 0x7F0901E9
-			public const int offer_details_brands = 2131296745;
-			
 			// aapt resource value: 0x7F0901EA
-			public const int offer_details_brands_button = 2131296746;
+			public const int offer_details_brands = 2131296746;
+			
+			// aapt resource value: 0x7F0901EB
+			public const int offer_details_brands_button = 2131296747;
+			
+			// aapt resource value: 0x7F0901E9
+			public const int offer_details_brands_layout = 2131296745;
+			
+			// aapt resource value: 0x7F0901E6
+			public const int offer_details_dates = 2131296742;
 			
 			// aapt resource value: 0x7F0901E8
-			public const int offer_details_brands_layout = 2131296744;
-			
-			// aapt resource value: 0x7F0901E5
-			public const int offer_details_dates = 2131296741;
-			
-			// aapt resource value: 0x7F0901E7
-			public const int offer_details_description = 2131296743;
+			public const int offer_details_description = 2131296744;
 			
 			// aapt resource value: 0x7F0901B1
 			public const int offer_details_instruction_text = 2131296689;
 			
-			// aapt resource value: 0x7F0901EB
-			public const int offer_details_instructions = 2131296747;
+			// aapt resource value: 0x7F0901EC
+			public const int offer_details_instructions = 2131296748;
+			
+			// aapt resource value: 0x7F0901EF
+			public const int offer_details_map_button = 2131296751;
 			
 			// aapt resource value: 0x7F0901EE
-			public const int offer_details_map_button = 2131296750;
+			public const int offer_details_merchants = 2131296750;
 			
 			// aapt resource value: 0x7F0901ED
-			public const int offer_details_merchants = 2131296749;
+			public const int offer_details_recycler_view = 2131296749;
 			
-			// aapt resource value: 0x7F0901EC
-			public const int offer_details_recycler_view = 2131296748;
-			
-			// aapt resource value: 0x7F0901E6
-			public const int offer_details_reward = 2131296742;
-			
-			// aapt resource value: 0x7F0901E3
-			public const int offer_details_reward_description = 2131296739;
+			// aapt resource value: 0x7F0901E7
+			public const int offer_details_reward = 2131296743;
 			
 			// aapt resource value: 0x7F0901E4
-			public const int offer_details_title = 2131296740;
+			public const int offer_details_reward_description = 2131296740;
+			
+			// aapt resource value: 0x7F0901E5
+			public const int offer_details_title = 2131296741;
 			
 			// aapt resource value: 0x7F090060
 			public const int offer_header_holder = 2131296352;
@@ -524,62 +527,62 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090064
 			public const int offersHolder = 2131296356;
 			
-			// aapt resource value: 0x7F0901F0
-			public const int offers_authorization = 2131296752;
+			// aapt resource value: 0x7F0901F1
+			public const int offers_authorization = 2131296753;
 			
-			// aapt resource value: 0x7F0901F8
-			public const int offers_bar_code_image = 2131296760;
+			// aapt resource value: 0x7F0901F9
+			public const int offers_bar_code_image = 2131296761;
 			
 			// aapt resource value: 0x7F090065
 			public const int offers_bottom_sheet = 2131296357;
 			
+			// aapt resource value: 0x7F0901FE
+			public const int offers_card_bonuses = 2131296766;
+			
 			// aapt resource value: 0x7F0901FD
-			public const int offers_card_bonuses = 2131296765;
-			
-			// aapt resource value: 0x7F0901FC
-			public const int offers_card_number = 2131296764;
-			
-			// aapt resource value: 0x7F0901F5
-			public const int offers_code_layout = 2131296757;
+			public const int offers_card_number = 2131296765;
 			
 			// aapt resource value: 0x7F0901F6
-			public const int offers_code_message = 2131296758;
-			
-			// aapt resource value: 0x7F0901FE
-			public const int offers_hide_code_button = 2131296766;
-			
-			// aapt resource value: 0x7F0901FB
-			public const int offers_qr_code_error = 2131296763;
-			
-			// aapt resource value: 0x7F0901F9
-			public const int offers_qr_code_image = 2131296761;
-			
-			// aapt resource value: 0x7F0901FA
-			public const int offers_qr_code_loader = 2131296762;
+			public const int offers_code_layout = 2131296758;
 			
 			// aapt resource value: 0x7F0901F7
-			public const int offers_qr_mode_switch = 2131296759;
+			public const int offers_code_message = 2131296759;
 			
 			// aapt resource value: 0x7F0901FF
-			public const int offers_recycler_view = 2131296767;
+			public const int offers_hide_code_button = 2131296767;
 			
-			// aapt resource value: 0x7F0901F4
-			public const int offers_show_code_button = 2131296756;
+			// aapt resource value: 0x7F0901FC
+			public const int offers_qr_code_error = 2131296764;
 			
-			// aapt resource value: 0x7F0901F1
-			public const int offers_sign_in_button = 2131296753;
+			// aapt resource value: 0x7F0901FA
+			public const int offers_qr_code_image = 2131296762;
+			
+			// aapt resource value: 0x7F0901FB
+			public const int offers_qr_code_loader = 2131296763;
+			
+			// aapt resource value: 0x7F0901F8
+			public const int offers_qr_mode_switch = 2131296760;
+			
+			// aapt resource value: 0x7F090200
+			public const int offers_recycler_view = 2131296768;
+			
+			// aapt resource value: 0x7F0901F5
+			public const int offers_show_code_button = 2131296757;
 			
 			// aapt resource value: 0x7F0901F2
-			public const int offers_sign_up_button = 2131296754;
+			public const int offers_sign_in_button = 2131296754;
+			
+			// aapt resource value: 0x7F0901F3
+			public const int offers_sign_up_button = 2131296755;
 			
 			// aapt resource value: 0x7F0901A1
 			public const int offers_tab_layout = 2131296673;
 			
-			// aapt resource value: 0x7F0901F3
-			public const int offers_user_card = 2131296755;
+			// aapt resource value: 0x7F0901F4
+			public const int offers_user_card = 2131296756;
 			
-			// aapt resource value: 0x7F0901EF
-			public const int offers_view_pager = 2131296751;
+			// aapt resource value: 0x7F0901F0
+			public const int offers_view_pager = 2131296752;
 			
 			// aapt resource value: 0x7F090029
 			public const int oldPrice = 2131296297;
@@ -605,20 +608,20 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09019A
 			public const int personal_offer_detail_item_title = 2131296666;
 			
-			// aapt resource value: 0x7F090202
-			public const int personal_offer_details_dates = 2131296770;
-			
 			// aapt resource value: 0x7F090203
-			public const int personal_offer_details_description_button = 2131296771;
-			
-			// aapt resource value: 0x7F090205
-			public const int personal_offer_details_map_button = 2131296773;
+			public const int personal_offer_details_dates = 2131296771;
 			
 			// aapt resource value: 0x7F090204
-			public const int personal_offer_details_merchants = 2131296772;
+			public const int personal_offer_details_description_button = 2131296772;
 			
 			// aapt resource value: 0x7F090206
-			public const int personal_offer_details_recycler_view = 2131296774;
+			public const int personal_offer_details_map_button = 2131296774;
+			
+			// aapt resource value: 0x7F090205
+			public const int personal_offer_details_merchants = 2131296773;
+			
+			// aapt resource value: 0x7F090207
+			public const int personal_offer_details_recycler_view = 2131296775;
 			
 			// aapt resource value: 0x7F090036
 			public const int pop_up_host_layout = 2131296310;
@@ -626,20 +629,20 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090067
 			public const int priceView = 2131296359;
 			
-			// aapt resource value: 0x7F09020B
-			public const int profile_barcode_layout = 2131296779;
-			
-			// aapt resource value: 0x7F090207
-			public const int profile_base_confirm_code_header_textView = 2131296775;
-			
-			// aapt resource value: 0x7F09020A
-			public const int profile_base_confirm_code_repeat_code_button = 2131296778;
-			
-			// aapt resource value: 0x7F090209
-			public const int profile_base_confirm_code_submit_button = 2131296777;
+			// aapt resource value: 0x7F09020C
+			public const int profile_barcode_layout = 2131296780;
 			
 			// aapt resource value: 0x7F090208
-			public const int profile_base_confirm_code_textInput = 2131296776;
+			public const int profile_base_confirm_code_header_textView = 2131296776;
+			
+			// aapt resource value: 0x7F09020B
+			public const int profile_base_confirm_code_repeat_code_button = 2131296779;
+			
+			// aapt resource value: 0x7F09020A
+			public const int profile_base_confirm_code_submit_button = 2131296778;
+			
+			// aapt resource value: 0x7F090209
+			public const int profile_base_confirm_code_textInput = 2131296777;
 			
 			// aapt resource value: 0x7F0901B9
 			public const int profile_card_bonus_expire_balance_title = 2131296697;
@@ -683,20 +686,20 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090044
 			public const int profile_card_details_nested_scroll_view = 2131296324;
 			
-			// aapt resource value: 0x7F090210
-			public const int profile_card_empty_textView = 2131296784;
+			// aapt resource value: 0x7F090211
+			public const int profile_card_empty_textView = 2131296785;
 			
 			// aapt resource value: 0x7F090045
 			public const int profile_card_logo_image_view = 2131296325;
 			
-			// aapt resource value: 0x7F090261
-			public const int profile_card_menu_add_card = 2131296865;
+			// aapt resource value: 0x7F090262
+			public const int profile_card_menu_add_card = 2131296866;
 			
 			// aapt resource value: 0x7F090046
 			public const int profile_card_nested_scroll_view = 2131296326;
 			
-			// aapt resource value: 0x7F09020F
-			public const int profile_card_recycler_view = 2131296783;
+			// aapt resource value: 0x7F090210
+			public const int profile_card_recycler_view = 2131296784;
 			
 			// aapt resource value: 0x7F090047
 			public const int profile_card_status_recycler_view = 2131296327;
@@ -704,23 +707,23 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090048
 			public const int profile_card_statuses_recycler_view = 2131296328;
 			
-			// aapt resource value: 0x7F09020D
-			public const int profile_card_view_recycler_view = 2131296781;
-			
-			// aapt resource value: 0x7F090211
-			public const int profile_change_password_recycler_view = 2131296785;
-			
-			// aapt resource value: 0x7F090213
-			public const int profile_confirm_throw_link_submit_button = 2131296787;
+			// aapt resource value: 0x7F09020E
+			public const int profile_card_view_recycler_view = 2131296782;
 			
 			// aapt resource value: 0x7F090212
-			public const int profile_contact_recycler_view = 2131296786;
+			public const int profile_change_password_recycler_view = 2131296786;
 			
-			// aapt resource value: 0x7F09020C
-			public const int profile_qrcode_layout = 2131296780;
+			// aapt resource value: 0x7F090214
+			public const int profile_confirm_throw_link_submit_button = 2131296788;
 			
-			// aapt resource value: 0x7F090225
-			public const int profile_reset_password_recycler_view = 2131296805;
+			// aapt resource value: 0x7F090213
+			public const int profile_contact_recycler_view = 2131296787;
+			
+			// aapt resource value: 0x7F09020D
+			public const int profile_qrcode_layout = 2131296781;
+			
+			// aapt resource value: 0x7F090226
+			public const int profile_reset_password_recycler_view = 2131296806;
 			
 			// aapt resource value: 0x7F090049
 			public const int profile_status_chart_view = 2131296329;
@@ -764,71 +767,71 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09019F
 			public const int qr_bar_code_constrain_layout = 2131296671;
 			
-			// aapt resource value: 0x7F09021A
-			public const int question_checkbox_view = 2131296794;
-			
-			// aapt resource value: 0x7F090219
-			public const int question_editable_view = 2131296793;
-			
 			// aapt resource value: 0x7F09021B
-			public const int question_edittext_view = 2131296795;
+			public const int question_checkbox_view = 2131296795;
 			
-			// aapt resource value: 0x7F090218
-			public const int question_header_textView = 2131296792;
-			
-			// aapt resource value: 0x7F090215
-			public const int question_icon_view = 2131296789;
+			// aapt resource value: 0x7F09021A
+			public const int question_editable_view = 2131296794;
 			
 			// aapt resource value: 0x7F09021C
-			public const int question_layout_view = 2131296796;
+			public const int question_edittext_view = 2131296796;
 			
-			// aapt resource value: 0x7F090214
-			public const int question_name_view = 2131296788;
+			// aapt resource value: 0x7F090219
+			public const int question_header_textView = 2131296793;
+			
+			// aapt resource value: 0x7F090216
+			public const int question_icon_view = 2131296790;
 			
 			// aapt resource value: 0x7F09021D
-			public const int question_textview_view = 2131296797;
+			public const int question_layout_view = 2131296797;
 			
-			// aapt resource value: 0x7F090221
-			public const int reset_password_code_edit_text = 2131296801;
-			
-			// aapt resource value: 0x7F090224
-			public const int reset_password_confirm_password_edit_text = 2131296804;
+			// aapt resource value: 0x7F090215
+			public const int question_name_view = 2131296789;
 			
 			// aapt resource value: 0x7F09021E
-			public const int reset_password_confirm_text_view = 2131296798;
+			public const int question_textview_view = 2131296798;
+			
+			// aapt resource value: 0x7F090222
+			public const int reset_password_code_edit_text = 2131296802;
+			
+			// aapt resource value: 0x7F090225
+			public const int reset_password_confirm_password_edit_text = 2131296805;
 			
 			// aapt resource value: 0x7F09021F
-			public const int reset_password_contact_text_view = 2131296799;
+			public const int reset_password_confirm_text_view = 2131296799;
+			
+			// aapt resource value: 0x7F090220
+			public const int reset_password_contact_text_view = 2131296800;
 			
 			// aapt resource value: 0x7F0901C2
 			public const int reset_password_demand_check_box = 2131296706;
 			
-			// aapt resource value: 0x7F090227
-			public const int reset_password_fragment_host_frame_layout = 2131296807;
+			// aapt resource value: 0x7F090228
+			public const int reset_password_fragment_host_frame_layout = 2131296808;
+			
+			// aapt resource value: 0x7F090224
+			public const int reset_password_new_password_edit_text = 2131296804;
 			
 			// aapt resource value: 0x7F090223
-			public const int reset_password_new_password_edit_text = 2131296803;
+			public const int reset_password_repeat_code_button = 2131296803;
 			
-			// aapt resource value: 0x7F090222
-			public const int reset_password_repeat_code_button = 2131296802;
+			// aapt resource value: 0x7F09022C
+			public const int reset_password_search_button = 2131296812;
 			
 			// aapt resource value: 0x7F09022B
-			public const int reset_password_search_button = 2131296811;
+			public const int reset_password_search_phone_edit_text = 2131296811;
 			
 			// aapt resource value: 0x7F09022A
-			public const int reset_password_search_phone_edit_text = 2131296810;
+			public const int reset_password_search_prefix_button = 2131296810;
 			
-			// aapt resource value: 0x7F090229
-			public const int reset_password_search_prefix_button = 2131296809;
+			// aapt resource value: 0x7F090227
+			public const int reset_password_submit_button = 2131296807;
 			
-			// aapt resource value: 0x7F090226
-			public const int reset_password_submit_button = 2131296806;
+			// aapt resource value: 0x7F090221
+			public const int reset_password_wrong_contact_button = 2131296801;
 			
-			// aapt resource value: 0x7F090220
-			public const int reset_password_wrong_contact_button = 2131296800;
-			
-			// aapt resource value: 0x7F0901E2
-			public const int rewardText = 2131296738;
+			// aapt resource value: 0x7F0901E3
+			public const int rewardText = 2131296739;
 			
 			// aapt resource value: 0x7F090068
 			public const int searchTextField = 2131296360;
@@ -857,95 +860,95 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09006C
 			public const int showOffersButton = 2131296364;
 			
-			// aapt resource value: 0x7F090234
-			public const int signin_cancel_button = 2131296820;
+			// aapt resource value: 0x7F090235
+			public const int signin_cancel_button = 2131296821;
 			
 			// aapt resource value: 0x7F090002
 			public const int signin_confirm_code_back_button = 2131296258;
 			
-			// aapt resource value: 0x7F09022C
-			public const int signin_confirm_code_contact = 2131296812;
+			// aapt resource value: 0x7F09022D
+			public const int signin_confirm_code_contact = 2131296813;
 			
 			// aapt resource value: 0x7F090003
 			public const int signin_confirm_code_pin_input = 2131296259;
 			
-			// aapt resource value: 0x7F09022E
-			public const int signin_confirm_code_repeat_button = 2131296814;
+			// aapt resource value: 0x7F09022F
+			public const int signin_confirm_code_repeat_button = 2131296815;
 			
-			// aapt resource value: 0x7F09022D
-			public const int signin_confirm_code_submit_button = 2131296813;
+			// aapt resource value: 0x7F09022E
+			public const int signin_confirm_code_submit_button = 2131296814;
 			
 			// aapt resource value: 0x7F090004
 			public const int signin_password_textView = 2131296260;
 			
+			// aapt resource value: 0x7F090231
+			public const int signin_phone_editText = 2131296817;
+			
 			// aapt resource value: 0x7F090230
-			public const int signin_phone_editText = 2131296816;
-			
-			// aapt resource value: 0x7F09022F
-			public const int signin_phone_prefix = 2131296815;
-			
-			// aapt resource value: 0x7F090232
-			public const int signin_reset_password_button = 2131296818;
+			public const int signin_phone_prefix = 2131296816;
 			
 			// aapt resource value: 0x7F090233
-			public const int signin_signup_button = 2131296819;
+			public const int signin_reset_password_button = 2131296819;
+			
+			// aapt resource value: 0x7F090234
+			public const int signin_signup_button = 2131296820;
 			
 			// aapt resource value: 0x7F090005
 			public const int signin_social_recyclerView = 2131296261;
 			
-			// aapt resource value: 0x7F090231
-			public const int signin_submit_button = 2131296817;
-			
-			// aapt resource value: 0x7F09024B
-			public const int signup_accept_offer_checkBox = 2131296843;
-			
-			// aapt resource value: 0x7F09024D
-			public const int signup_accept_privacy_checkBox = 2131296845;
-			
-			// aapt resource value: 0x7F09024F
-			public const int signup_accept_subscription_checkBox = 2131296847;
-			
-			// aapt resource value: 0x7F090239
-			public const int signup_assign_card_cancel_button = 2131296825;
-			
-			// aapt resource value: 0x7F090237
-			public const int signup_assign_card_submit_button = 2131296823;
-			
-			// aapt resource value: 0x7F090251
-			public const int signup_cancel_button = 2131296849;
-			
-			// aapt resource value: 0x7F090235
-			public const int signup_card_number_editText = 2131296821;
-			
-			// aapt resource value: 0x7F09023A
-			public const int signup_confirm_code_contact = 2131296826;
-			
-			// aapt resource value: 0x7F09023B
-			public const int signup_confirm_code_editText = 2131296827;
-			
-			// aapt resource value: 0x7F09023D
-			public const int signup_confirm_code_repeat_button = 2131296829;
-			
-			// aapt resource value: 0x7F09023C
-			public const int signup_confirm_code_submit_button = 2131296828;
-			
-			// aapt resource value: 0x7F09023E
-			public const int signup_confirm_code_wrong_contact_button = 2131296830;
-			
-			// aapt resource value: 0x7F090240
-			public const int signup_confirm_password_editText = 2131296832;
-			
-			// aapt resource value: 0x7F090243
-			public const int signup_new_password_cancel_button = 2131296835;
-			
-			// aapt resource value: 0x7F09023F
-			public const int signup_new_password_editText = 2131296831;
-			
-			// aapt resource value: 0x7F090242
-			public const int signup_new_password_submit_button = 2131296834;
+			// aapt resource value: 0x7F090232
+			public const int signin_submit_button = 2131296818;
 			
 			// aapt resource value: 0x7F09024C
-			public const int signup_offer_button = 2131296844;
+			public const int signup_accept_offer_checkBox = 2131296844;
+			
+			// aapt resource value: 0x7F09024E
+			public const int signup_accept_privacy_checkBox = 2131296846;
+			
+			// aapt resource value: 0x7F090250
+			public const int signup_accept_subscription_checkBox = 2131296848;
+			
+			// aapt resource value: 0x7F09023A
+			public const int signup_assign_card_cancel_button = 2131296826;
+			
+			// aapt resource value: 0x7F090238
+			public const int signup_assign_card_submit_button = 2131296824;
+			
+			// aapt resource value: 0x7F090252
+			public const int signup_cancel_button = 2131296850;
+			
+			// aapt resource value: 0x7F090236
+			public const int signup_card_number_editText = 2131296822;
+			
+			// aapt resource value: 0x7F09023B
+			public const int signup_confirm_code_contact = 2131296827;
+			
+			// aapt resource value: 0x7F09023C
+			public const int signup_confirm_code_editText = 2131296828;
+			
+			// aapt resource value: 0x7F09023E
+			public const int signup_confirm_code_repeat_button = 2131296830;
+			
+			// aapt resource value: 0x7F09023D
+			public const int signup_confirm_code_submit_button = 2131296829;
+			
+			// aapt resource value: 0x7F09023F
+			public const int signup_confirm_code_wrong_contact_button = 2131296831;
+			
+			// aapt resource value: 0x7F090241
+			public const int signup_confirm_password_editText = 2131296833;
+			
+			// aapt resource value: 0x7F090244
+			public const int signup_new_password_cancel_button = 2131296836;
+			
+			// aapt resource value: 0x7F090240
+			public const int signup_new_password_editText = 2131296832;
+			
+			// aapt resource value: 0x7F090243
+			public const int signup_new_password_submit_button = 2131296835;
+			
+			// aapt resource value: 0x7F09024D
+			public const int signup_offer_button = 2131296845;
 			
 			// aapt resource value: 0x7F090006
 			public const int signup_offer_content = 2131296262;
@@ -953,41 +956,41 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F0901C3
 			public const int signup_password_rule_checkBox = 2131296707;
 			
-			// aapt resource value: 0x7F090241
-			public const int signup_password_rules_recyclerView = 2131296833;
-			
-			// aapt resource value: 0x7F090248
-			public const int signup_phone_editText = 2131296840;
+			// aapt resource value: 0x7F090242
+			public const int signup_password_rules_recyclerView = 2131296834;
 			
 			// aapt resource value: 0x7F090249
-			public const int signup_phone_error = 2131296841;
-			
-			// aapt resource value: 0x7F090247
-			public const int signup_phone_prefix = 2131296839;
-			
-			// aapt resource value: 0x7F09024E
-			public const int signup_privacy_button = 2131296846;
+			public const int signup_phone_editText = 2131296841;
 			
 			// aapt resource value: 0x7F09024A
-			public const int signup_referrer_editText = 2131296842;
+			public const int signup_phone_error = 2131296842;
 			
-			// aapt resource value: 0x7F090236
-			public const int signup_scan_card_button = 2131296822;
+			// aapt resource value: 0x7F090248
+			public const int signup_phone_prefix = 2131296840;
 			
-			// aapt resource value: 0x7F090250
-			public const int signup_submit_button = 2131296848;
+			// aapt resource value: 0x7F09024F
+			public const int signup_privacy_button = 2131296847;
+			
+			// aapt resource value: 0x7F09024B
+			public const int signup_referrer_editText = 2131296843;
+			
+			// aapt resource value: 0x7F090237
+			public const int signup_scan_card_button = 2131296823;
+			
+			// aapt resource value: 0x7F090251
+			public const int signup_submit_button = 2131296849;
+			
+			// aapt resource value: 0x7F090247
+			public const int signup_type_card_cancel_button = 2131296839;
 			
 			// aapt resource value: 0x7F090246
-			public const int signup_type_card_cancel_button = 2131296838;
+			public const int signup_type_card_physical_button = 2131296838;
 			
 			// aapt resource value: 0x7F090245
-			public const int signup_type_card_physical_button = 2131296837;
+			public const int signup_type_card_virtual_button = 2131296837;
 			
-			// aapt resource value: 0x7F090244
-			public const int signup_type_card_virtual_button = 2131296836;
-			
-			// aapt resource value: 0x7F090238
-			public const int signup_virtual_card_button = 2131296824;
+			// aapt resource value: 0x7F090239
+			public const int signup_virtual_card_button = 2131296825;
 			
 			// aapt resource value: 0x7F0901C4
 			public const int social_item_text = 2131296708;
@@ -998,11 +1001,11 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09004C
 			public const int status_achieved_image_view = 2131296332;
 			
-			// aapt resource value: 0x7F090255
-			public const int support_service_chat_attach_button = 2131296853;
+			// aapt resource value: 0x7F090256
+			public const int support_service_chat_attach_button = 2131296854;
 			
-			// aapt resource value: 0x7F090258
-			public const int support_service_chat_call_button = 2131296856;
+			// aapt resource value: 0x7F090259
+			public const int support_service_chat_call_button = 2131296857;
 			
 			// aapt resource value: 0x7F0901C8
 			public const int support_service_chat_message_cancel_button = 2131296712;
@@ -1010,8 +1013,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F0901CB
 			public const int support_service_chat_message_date_text_view = 2131296715;
 			
-			// aapt resource value: 0x7F090256
-			public const int support_service_chat_message_edit_text = 2131296854;
+			// aapt resource value: 0x7F090257
+			public const int support_service_chat_message_edit_text = 2131296855;
 			
 			// aapt resource value: 0x7F0901C5
 			public const int support_service_chat_message_error_layout = 2131296709;
@@ -1031,32 +1034,32 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F0901C9
 			public const int support_service_chat_message_text_view = 2131296713;
 			
-			// aapt resource value: 0x7F090252
-			public const int support_service_chat_recycler_view = 2131296850;
+			// aapt resource value: 0x7F090253
+			public const int support_service_chat_recycler_view = 2131296851;
 			
-			// aapt resource value: 0x7F090257
-			public const int support_service_chat_send_button = 2131296855;
+			// aapt resource value: 0x7F090258
+			public const int support_service_chat_send_button = 2131296856;
+			
+			// aapt resource value: 0x7F090255
+			public const int support_service_chat_view_empty_textView = 2131296853;
 			
 			// aapt resource value: 0x7F090254
-			public const int support_service_chat_view_empty_textView = 2131296852;
+			public const int support_service_chat_view_loader = 2131296852;
 			
-			// aapt resource value: 0x7F090253
-			public const int support_service_chat_view_loader = 2131296851;
+			// aapt resource value: 0x7F09025D
+			public const int support_service_intro_chat_button = 2131296861;
 			
 			// aapt resource value: 0x7F09025C
-			public const int support_service_intro_chat_button = 2131296860;
-			
-			// aapt resource value: 0x7F09025B
-			public const int support_service_intro_email_button = 2131296859;
-			
-			// aapt resource value: 0x7F090259
-			public const int support_service_intro_empty_text_view = 2131296857;
+			public const int support_service_intro_email_button = 2131296860;
 			
 			// aapt resource value: 0x7F09025A
-			public const int support_service_intro_phone_button = 2131296858;
+			public const int support_service_intro_empty_text_view = 2131296858;
 			
-			// aapt resource value: 0x7F090216
-			public const int switcher = 2131296790;
+			// aapt resource value: 0x7F09025B
+			public const int support_service_intro_phone_button = 2131296859;
+			
+			// aapt resource value: 0x7F090217
+			public const int switcher = 2131296791;
 			
 			// aapt resource value: 0x7F09006D
 			public const int title = 2131296365;
@@ -1082,8 +1085,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09003E
 			public const int update_title_textview = 2131296318;
 			
-			// aapt resource value: 0x7F090217
-			public const int value = 2131296791;
+			// aapt resource value: 0x7F090218
+			public const int value = 2131296792;
 			
 			// aapt resource value: 0x7F0901CD
 			public const int versionText = 2131296717;

@@ -18,7 +18,7 @@ namespace Caldavex.Core.Droid.Views
     /// NoHistory keeps the splash out of the back stack, and SingleTask stops a second launch from
     /// stacking another copy.
     /// </summary>
-    [Activity(MainLauncher = true, Theme = "@style/AppTheme.Primary.NoActionBar", ScreenOrientation = ScreenOrientation.Portrait, NoHistory = true, LaunchMode = LaunchMode.SingleTask)]
+    [Activity(Theme = "@style/AppTheme.Primary.NoActionBar", ScreenOrientation = ScreenOrientation.Portrait, NoHistory = true, LaunchMode = LaunchMode.SingleTask)]
     [MvxViewFor(typeof(SplashscreenViewModel))]
     public class SplashscreenActivity : BaseActivity<SplashscreenViewModel>
     {
