@@ -37,7 +37,8 @@ namespace Lormenix.Tests.Phone
             app.Do("drawer");
             Assert.Contains("\"7000 0000 0000 0001\"", app.Do("tap My card"));
             app.Do("drawer");
-            Assert.Contains("\"Your favourite goods\"", app.Do("tap Personal offers"));
+            app.Do("tap Personal offers");
+            Assert.Contains("== MainActivity: Personal offers", app.Do("wait Your favourite goods"));
             app.Do("drawer");
             Assert.Contains("#notifications_view_recycler_view", app.Do("tap Notifications"));
         }

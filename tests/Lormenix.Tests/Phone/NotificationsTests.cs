@@ -16,7 +16,8 @@ namespace Lormenix.Tests.Phone
             using var app = PhoneApp.SignedIn();
             Assert.Contains("- Notifications (1)", app.Do("drawer"));
 
-            var list = app.Do("tap Notifications");
+            app.Do("tap Notifications");
+            var list = app.Do("wait Welcome!");
             Assert.Contains("list (2 items)", list);
             Assert.Contains("\"Double points\"", list);
             Assert.Contains("\"Welcome!\"", list);
@@ -69,7 +70,9 @@ namespace Lormenix.Tests.Phone
             using var app = PhoneApp.SignedIn();
             app.Do("push title=News message=Read_them additionalInfo={\"navigationTarget\":\"NotificationsViewModel\"}");
             app.Do("notification");
-            Assert.Contains("list (2 items)", app.Do("wait == MainActivity: Notifications"));
+            var list = app.Do("wait Welcome!");
+            Assert.Contains("== MainActivity: Notifications", list);
+            Assert.Contains("list (2 items)", list);
 
             app.Do("push title=Old message=Gone ref=999999");
             app.Do("notification");

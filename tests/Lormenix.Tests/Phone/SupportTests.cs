@@ -34,7 +34,7 @@ namespace Lormenix.Tests.Phone
             var sent = app.Do("tap #support_service_chat_send_button");
             Assert.Contains("\"Where are my points?\"", sent);
             Assert.Contains("#support_service_chat_message_edit_text []", sent);
-            Assert.Contains("Where are my points?", Messages(app).Single());
+            Assert.Contains("Where are my points?", Messages(app, 1).Single());
 
             app.Server.AnswerSupport(Member, "They will arrive tomorrow.");
             var answered = WaitFor(app, "They will arrive tomorrow.");
@@ -49,7 +49,8 @@ namespace Lormenix.Tests.Phone
             app.Server.MaxAttachmentBytes = 100;
             Assert.Contains("== another app: android.intent.action.CHOOSER android.intent.extra.TITLE=Choose a photo, android.intent.extra.INTENT=android.intent.action.GET_CONTENT image/*", app.Do("tap #support_service_chat_attach_button"));
 
-            var failed = app.Do("pick " + Photo(app));
+            app.Do("pick " + Photo(app));
+            var failed = app.Do("wait <Send again>");
             Assert.Contains("#support_service_chat_message_send_again_button <Send again>", failed);
             Assert.Contains("\"img_", failed);
             Assert.Contains("A file may be at most 100 bytes", app.Do("tap #support_service_chat_message_error_text_view"));
@@ -59,7 +60,7 @@ namespace Lormenix.Tests.Phone
             app.Server.MaxAttachmentBytes = 5 * 1024 * 1024;
             var sent = app.Do("tap #support_service_chat_message_send_again_button");
             Assert.DoesNotContain("<Send again>", sent);
-            Assert.Contains("SupportMessageAttachment", Messages(app).Single());
+            Assert.Contains("SupportMessageAttachment", Messages(app, 1).Single());
         }
 
         // Nothing goes out when the user leaves the gallery, or drops a photo that failed.
@@ -73,6 +74,7 @@ namespace Lormenix.Tests.Phone
             app.Server.MaxAttachmentBytes = 100;
             app.Do("tap #support_service_chat_attach_button");
             app.Do("pick " + Photo(app));
+            app.Do("wait <Send again>");
             var cancelled = app.Do("tap #support_service_chat_message_cancel_button");
             Assert.Contains("list (0 items)", cancelled);
             Assert.Empty(Messages(app));
@@ -87,8 +89,17 @@ namespace Lormenix.Tests.Phone
             return app;
         }
 
-        private static string[] Messages(PhoneApp app) =>
-            app.Server.Users.Single(u => u.Phone == Member).Support.Select(m => m.ToString()).ToArray();
+        // The member's chat on the back end, once it holds at least the given number of messages (5 s at most).
+        private static string[] Messages(PhoneApp app, int atLeast = 0)
+        {
+            for (var i = 0; ; i++)
+            {
+                var messages = app.Server.Users.Single(u => u.Phone == Member).Support.Select(m => m.ToString()).ToArray();
+                if (messages.Length >= atLeast || i == 50)
+                    return messages;
+                System.Threading.Thread.Sleep(100);
+            }
+        }
 
         // The chat asks for new messages every 15 s.
         private static string WaitFor(PhoneApp app, string text)
