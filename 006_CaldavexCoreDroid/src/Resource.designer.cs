@@ -83,14 +83,14 @@ namespace Caldavex.Core.Droid
 			public static int intro_list_viewpager = 2131296308;
 			public static int intro_next_button = 2131296309;
 			public static int pop_up_host_layout = 2131296310;
-			public static int question_checkbox_view = 2131296794;
-			public static int question_editable_view = 2131296793;
-			public static int question_edittext_view = 2131296795;
-			public static int question_header_textView = 2131296792;
-			public static int question_icon_view = 2131296790;
-			public static int question_layout_view = 2131296796;
-			public static int question_name_view = 2131296789;
-			public static int question_textview_view = 2131296797;
+			public static int question_checkbox_view = 2131296795;
+			public static int question_editable_view = 2131296794;
+			public static int question_edittext_view = 2131296796;
+			public static int question_header_textView = 2131296793;
+			public static int question_icon_view = 2131296791;
+			public static int question_layout_view = 2131296797;
+			public static int question_name_view = 2131296790;
+			public static int question_textview_view = 2131296798;
 			public static int social_webView = 2131296311;
 			public static int switcher = 2131296733;
 			public static int update_accept_button = 2131296312;
@@ -100,7 +100,7 @@ namespace Caldavex.Core.Droid
 			public static int update_reject_button = 2131296316;
 			public static int update_text_textview = 2131296317;
 			public static int update_title_textview = 2131296318;
-			public static int value = 2131296791;
+			public static int value = 2131296792;
 		}
 
 		public partial class Layout

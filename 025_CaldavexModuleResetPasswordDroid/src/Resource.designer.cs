@@ -14,9 +14,9 @@ namespace Caldavex.Module.ResetPassword.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int fragment_content = 2131296808;
-			public static int profile_reset_password_recycler_view = 2131296805;
-			public static int reset_password_fragment_host_frame_layout = 2131296807;
+			public static int fragment_content = 2131296809;
+			public static int profile_reset_password_recycler_view = 2131296806;
+			public static int reset_password_fragment_host_frame_layout = 2131296808;
 		}
 
 		public partial class Layout

@@ -26,14 +26,14 @@ namespace Caldavex.Module.ShoppingList.Droid
 			public static int basket_details_item_weight_type_button = 2131296680;
 			public static int basket_details_recycler_view = 2131296725;
 			public static int basket_details_view_loader = 2131296726;
-			public static int basket_item_more_copy = 2131296861;
-			public static int basket_item_more_delete = 2131296863;
-			public static int basket_item_more_rename = 2131296862;
+			public static int basket_item_more_copy = 2131296862;
+			public static int basket_item_more_delete = 2131296864;
+			public static int basket_item_more_rename = 2131296863;
 			public static int baskets_empty_textview = 2131296732;
 			public static int baskets_item_more_button = 2131296684;
 			public static int baskets_item_title_edit_text = 2131296682;
 			public static int baskets_loader_progressbar = 2131296731;
-			public static int baskets_menu_add_item = 2131296864;
+			public static int baskets_menu_add_item = 2131296865;
 			public static int baskets_recycler_view = 2131296730;
 		}
 

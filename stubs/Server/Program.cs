@@ -76,6 +76,12 @@ namespace StubServer
 					return Results.Text("Your e-mail address is confirmed");
 				}
 			});
+			// The support desk's side of the chat: its answer to a member.
+			app.MapPost("/desk/support/{login}", async (HttpContext http, string login) =>
+			{
+				state.AnswerSupport(login, await new StreamReader(http.Request.Body).ReadToEndAsync());
+				return Results.NoContent();
+			});
 			app.MapGet("/api/Files/{id}", (string id) =>
 			{
 				var file = Directory.EnumerateFiles(Path.Combine(AppContext.BaseDirectory, "Files"))

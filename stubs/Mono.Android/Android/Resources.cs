@@ -59,6 +59,9 @@ namespace Android.Content.Res
 		private static Dictionary<(string Kind, string Name), string> values;
 		private static int valuesOfAssemblies;
 
+		// A part loaded later (a module's Android part) brings its values too.
+		static ResourceTable() => AppDomain.CurrentDomain.AssemblyLoad += (s, e) => values = null;
+
 		public static string TypeOfKind(string kind) => KindOfType.FirstOrDefault(k => k.Value == kind).Key ?? kind.ToLowerInvariant();
 
 		public static int GetId(string type, string name)
