@@ -28,7 +28,8 @@ namespace Android.App
 		// The app assembly's AndroidManifest.xml (embedded) and its [Activity(MainLauncher = true)].
 		public static AppManifest Read(Assembly app)
 		{
-			var manifest = new AppManifest();
+			// The packaged assemblies load first, so that resource values (the label's too) come from all of them.
+			var manifest = new AppManifest { Launcher = Packaged(app).SelectMany(SafeTypes).FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true) };
 			using (var stream = app.GetManifestResourceNames().Where(n => n.EndsWith("AndroidManifest.xml")).Select(app.GetManifestResourceStream).FirstOrDefault())
 			{
 				if (stream != null)
@@ -42,7 +43,6 @@ namespace Android.App
 					manifest.Theme = ((string)application?.Attribute(Android + "theme"))?.Replace("@style/", "");
 				}
 			}
-			manifest.Launcher = Packaged(app).SelectMany(SafeTypes).FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
 			return manifest;
 		}
 
