@@ -105,6 +105,8 @@ namespace Lormenix.Droid
             ioc.LazyConstructAndRegisterSingleton<IShareContentHelper, ShareContentHelper>();
             ioc.RegisterType<IBarCodeScannerContext, BarCodeScannerContext>();
             ioc.RegisterType<IDroidBarCodeGeneratorHelper, DroidBarCodeGeneratorHelper>();
+            // The offer's stores are pinned with the first merchants module's view models, whose module the app doesn't load.
+            ioc.LazyConstructAndRegisterSingleton<Caldavex.Module.Merchants.Configs.MerchantsConfigurator, Caldavex.Module.Merchants.Configs.MerchantsConfigurator>();
         }
 
         protected override void InitializeApp(IMvxApplication app)
