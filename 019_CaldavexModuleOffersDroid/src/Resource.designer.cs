@@ -25,16 +25,16 @@ namespace Caldavex.Module.Offers.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int base_fragment_host_frame_layout = 2131296300;
-			public static int choose_products_recycler_view = 2131296295;
-			public static int finish_products_recycler_view = 2131296296;
-			public static int offers_recycler_view = 2131296767;
-			public static int offers_tab_layout = 2131296673;
-			public static int offers_view_pager = 2131296751;
-			public static int oldPrice = 2131296297;
-			public static int personal_goods_recycler_view = 2131296298;
-			public static int rewardText = 2131296738;
-			public static int selected_products_recycler_view = 2131296299;
+			public static int base_fragment_host_frame_layout = 2131296295;
+			public static int choose_products_recycler_view = 2131296296;
+			public static int finish_products_recycler_view = 2131296297;
+			public static int offers_recycler_view = 2131296298;
+			public static int offers_tab_layout = 2131296299;
+			public static int offers_view_pager = 2131296300;
+			public static int oldPrice = 2131296301;
+			public static int personal_goods_recycler_view = 2131296302;
+			public static int rewardText = 2131296303;
+			public static int selected_products_recycler_view = 2131296304;
 		}
 
 		public partial class Layout

@@ -150,6 +150,9 @@ namespace Lormenix.Droid {
 		
 		public class Layout {
 			
+			// aapt resource value: 0x7F0C0154
+			public const int _template_goods_recycler_item = 2131493204;
+			
 			// aapt resource value: 0x7F0C0149
 			public const int _merge_merchants_tabs = 2131493193;
 			

@@ -103,7 +103,10 @@ namespace Phone
 						return OnUi(() => string.Join(Environment.NewLine, ActivityThread.Top.OptionsMenu.Items.Where(i => i.IsVisible).Select(i => "- " + i.Title)));
 					OnUi(() =>
 					{
-						var item = ActivityThread.Top.OptionsMenu.Items.FirstOrDefault(i => i.IsVisible && i.Title == rest) ?? throw new PhoneException($"No menu item {rest}");
+						// An item showing only its icon is picked by its place: "[n]".
+						var visible = ActivityThread.Top.OptionsMenu.Items.Where(i => i.IsVisible).ToList();
+						var place = rest.StartsWith("[") && rest.EndsWith("]") && int.TryParse(rest.Trim('[', ']'), out var n) ? n : -1;
+						var item = (place >= 0 ? visible.ElementAtOrDefault(place) : visible.FirstOrDefault(i => i.Title == rest)) ?? throw new PhoneException($"No menu item {rest}");
 						App(() => ActivityThread.Top.DispatchOptionsItemSelected(item));
 					});
 					break;

@@ -4,7 +4,7 @@
 //   type <target> <text>    type into a field (its text is replaced)
 //   action <target>         the keyboard's action key (done, next) in a field
 //   back | home             the back button | the app bar's home (up) button
-//   menu [<title>]          open the options menu | pick one of its items
+//   menu [<title>|[n]]      open the options menu | pick one of its items (by its title, or the n-th shown)
 //   drawer                  swipe the side drawer open
 //   dialog <button>         press a button of the dialog on top (its text)
 //   pick <value>            answer the picker on top: yyyy-MM-dd or HH:mm

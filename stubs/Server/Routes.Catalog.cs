@@ -142,7 +142,8 @@ namespace StubServer
 				return c.User.PersonalGoods.Where(p => ids.Count == 0 || ids.Contains(p.Key))
 					.Select(p => new PersonalOfferAttributeValueModel { AttributeId = p.Key, GoodsIds = p.Value.ToList() }).ToList();
 			});
-			// Choosing goods of a personal offer: within its fill dates, at most MaxGoodsCount of the offer's own goods.
+			// Choosing goods of a personal offer: within its fill dates, at most MaxGoodsCount of the offer's own goods; goods once
+			// chosen stay chosen (the app locks them and sends only the new ones).
 			Map("UserAttributes/SetPersonalOfferAttribute", c =>
 			{
 				var user = c.User;
@@ -152,7 +153,7 @@ namespace StubServer
 				var now = DateTimeOffset.Now;
 				if (now < attribute.StartFillDate || now > attribute.EndFillDate)
 					throw ApiError.Fail("Goods can no longer be chosen for this offer");
-				var goods = (c.Body<PersonalOfferAttributeValueModel>().GoodsIds ?? new List<int>()).Distinct().ToList();
+				var goods = (user.PersonalGoods.GetValueOrDefault(id.Value) ?? new List<int>()).Concat(c.Body<PersonalOfferAttributeValueModel>().GoodsIds ?? new List<int>()).Distinct().ToList();
 				if (goods.Count > attribute.MaxGoodsCount)
 					throw ApiError.Invalid("goodsIds", $"Choose at most {attribute.MaxGoodsCount} goods");
 				if (!goods.All(g => entry.Details.OfType<GoodsDetailItem>().Any(d => d.GoodsId == g)))
@@ -211,6 +212,9 @@ namespace StubServer
 			var brands = s.Brands.Where(b => b.Id == offer.BrandId || offer.BrandIds?.Contains(b.Id ?? Guid.Empty) == true);
 			offer.Brands = brands.Select(b => new BrandShortModel { Id = b.Id, Name = b.Name, Images = b.Images }).ToList();
 			offer.MerchantsCount = s.MerchantsOf(offer).Count;
+			// Goods of a personal offer can be chosen within its fill dates.
+			if (offer is PersonalOfferModel { Attribute: { } fill } personal)
+				personal.CanSelectGoods = DateTimeOffset.Now >= fill.StartFillDate && DateTimeOffset.Now <= fill.EndFillDate;
 			return offer;
 		}
 
