@@ -14,7 +14,7 @@ namespace Caldavex.Module.ClientSettings.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int belsazo_toolbar = 2131296302;
+			public static int belsazo_toolbar = 2131296306;
 			public static int contentContainer = 2131296263;
 			public static int log_text_view = 2131296264;
 			public static int logs_recyclerView = 2131296265;

@@ -14,7 +14,7 @@ namespace Caldavex.Module.Coupons.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int coupons_view_recycler_view = 2131296319;
+			public static int coupons_view_recycler_view = 2131296323;
 		}
 
 		public partial class Layout

@@ -39,13 +39,13 @@ namespace Caldavex.Module.Merchants.Droid
 			public static int buttonsContainer = 2131296269;
 			public static int imageButton = 2131296270;
 			public static int merchants_detail_description = 2131296271;
-			public static int merchants_header_text_view = 2131296346;
+			public static int merchants_header_text_view = 2131296350;
 			public static int merchants_indicator = 2131296272;
-			public static int merchants_list_recycler = 2131296347;
+			public static int merchants_list_recycler = 2131296351;
 			public static int merchants_list_tabs = 2131296273;
 			public static int merchants_list_viewpager = 2131296274;
-			public static int merchants_location_text_view = 2131296348;
-			public static int merchants_map = 2131296349;
+			public static int merchants_location_text_view = 2131296352;
+			public static int merchants_map = 2131296353;
 			public static int merchants_map_overlay = 2131296275;
 			public static int merchants_map_overlay_layout = 2131296276;
 			public static int merchants_map_overlay_layout_with_stocks = 2131296277;
@@ -53,7 +53,7 @@ namespace Caldavex.Module.Merchants.Droid
 			public static int merchants_search_button = 2131296279;
 			public static int merchants_stocks_map_list_recycler = 2131296280;
 			public static int merchants_textview_information = 2131296281;
-			public static int merchants_time_text_view = 2131296350;
+			public static int merchants_time_text_view = 2131296354;
 			public static int merchants_viewpager_filter_floating_action_button = 2131296282;
 			public static int merchants_viewpager_filters = 2131296283;
 			public static int search_text = 2131296268;

@@ -14,9 +14,9 @@ namespace Caldavex.Module.Notifications.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int base_webview_view = 2131296301;
-			public static int notifications_view_recycler_view = 2131296738;
-			public static int notifications_webcontent_swiperefreshlayout = 2131296739;
+			public static int base_webview_view = 2131296305;
+			public static int notifications_view_recycler_view = 2131296750;
+			public static int notifications_webcontent_swiperefreshlayout = 2131296751;
 		}
 
 		public partial class Layout

@@ -14,7 +14,7 @@ namespace Caldavex.Module.SignIn.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int base_fragment_host_frame_layout = 2131296300;
+			public static int base_fragment_host_frame_layout = 2131296295;
 			public static int fragment_container = 2131296257;
 			public static int signin_confirm_code_back_button = 2131296258;
 			public static int signin_confirm_code_pin_input = 2131296259;

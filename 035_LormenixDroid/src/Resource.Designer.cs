@@ -150,6 +150,9 @@ namespace Lormenix.Droid {
 		
 		public class Layout {
 			
+			// aapt resource value: 0x7F0C0156
+			public const int _template_goods_recycler_item = 2131493206;
+			
 			// aapt resource value: 0x7F0C0154
 			public const int profile_deregistration_confirm_code_view = 2131493204;
 			

@@ -14,7 +14,7 @@ namespace Caldavex.Module.SignUp.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int base_fragment_host_frame_layout = 2131296300;
+			public static int base_fragment_host_frame_layout = 2131296295;
 			public static int fragment_container = 2131296257;
 			public static int signup_offer_content = 2131296262;
 		}
