@@ -63,8 +63,17 @@ namespace Acr.UserDialogs
 			Console.WriteLine($"[{Kind}] {string.Join(": ", new[] { Title, Message }.Where(t => t != null))}{(Options.Count == 0 ? "" : " [" + string.Join(" | ", Options) + "]")}");
 		}
 
-		public void Hide() => IsOpen = false;
-		public void Dispose() => IsOpen = false;
+		// The progress display is one for the app (AndHUD.Shared on Android): hiding any loading dialog dismisses it.
+		public void Hide()
+		{
+			IsOpen = false;
+			if (Kind == "Loading")
+				lock (UserDialogs.Shown)
+					foreach (var dialog in UserDialogs.Shown.Where(d => d.Kind == "Loading"))
+						dialog.IsOpen = false;
+		}
+
+		public void Dispose() => Hide();
 	}
 
 	public static class UserDialogs

@@ -170,7 +170,8 @@ namespace Phone
 					OnUi(() =>
 					{
 						var map = Views(ActivityThread.Top.Window.DecorView).OfType<MapView>().FirstOrDefault() ?? throw new PhoneException("No map here");
-						App(() => map.Map.TapMarker(rest));
+						var marker = map.Map.Markers.FirstOrDefault(m => MarkerName(m) == rest) ?? throw new PhoneException($"No marker {rest} on the map");
+						App(() => map.Map.TapMarker(marker));
 					});
 					break;
 				case "wait":
@@ -275,6 +276,10 @@ namespace Phone
 						yield return view;
 		}
 
+		// A marker shows its title, else where it stands.
+		private static string MarkerName(Android.Gms.Maps.Model.Marker marker) =>
+			marker.Title ?? FormattableString.Invariant($"{marker.Position.Latitude:0.#####},{marker.Position.Longitude:0.#####}");
+
 		private static bool Shown(View view) => view.Visibility == ViewStates.Visible && !BottomSheetBehavior.IsHidden(view);
 
 		private static string IdName(int id)
@@ -308,7 +313,7 @@ namespace Phone
 		}
 
 		// The touch goes to the view, else to the nearest parent that takes clicks; a menu item or tab shown by that
-		// name is picked.
+		// name is picked; a text field takes the focus.
 		private static void Tap(string target)
 		{
 			var text = target.Trim('"');
@@ -327,7 +332,14 @@ namespace Phone
 					return;
 				}
 			}
-			for (var view = Find(target); view != null; view = view.Parent as View)
+			var touched = Find(target);
+			// A touch on a text field focuses it.
+			if (touched is EditText field && field.Enabled && App(() => field.RequestFocus()))
+			{
+				App(() => field.PerformClick());
+				return;
+			}
+			for (var view = touched; view != null; view = view.Parent as View)
 				if (App(() => view.PerformClick()))
 					return;
 			throw new PhoneException($"Tapping {target} does nothing");
@@ -391,6 +403,8 @@ namespace Phone
 			lock (UserDialogs.Shown)
 				foreach (var shown in UserDialogs.Shown.Where(d => d.IsOpen))
 					screen.AppendLine($"[{shown.Kind.ToLowerInvariant()}] {string.Join(": ", new[] { shown.Title, shown.Message }.Where(t => !string.IsNullOrEmpty(t)))}{(shown.Options.Count > 0 ? " " + string.Join(" ", shown.Options.Select(o => $"<{o}>")) : string.Empty)}");
+			foreach (var intent in ActivityThread.TakeStarted())
+				screen.AppendLine($"[started] {intent.Action} {intent.Data}");
 			foreach (var toast in ActivityThread.TakeToasts())
 				screen.AppendLine($"[toast] {toast}");
 			lock (NotificationManager.Instance.Posted)
@@ -426,6 +440,15 @@ namespace Phone
 				case WebView web:
 					screen.AppendLine($"{prefix}web: {(web.Data != null ? Android.Text.Html.FromHtml(web.Data).ToString() : web.Url)}");
 					return;
+				case MapView map:
+					screen.AppendLine($"{prefix}map: {string.Join(" ", map.Map.Markers.Select(m => $"({MarkerName(m)})"))}");
+					if (map.Map.InfoWindow.Marker != null)
+					{
+						screen.AppendLine($"{prefix}  [info window] {map.Map.InfoWindow.Marker.Title} {map.Map.InfoWindow.Marker.Snippet}".TrimEnd());
+						if (map.Map.InfoWindow.View != null)
+							Render(map.Map.InfoWindow.View, screen, depth + 2);
+					}
+					break;
 				case NavigationView navigation:
 					foreach (var item in ((Android.Views.MenuBuilder)navigation.Menu).Items.Where(i => i.IsVisible))
 						screen.AppendLine($"{prefix}- {item.Title}");

@@ -14,7 +14,7 @@
 //   notification            open the newest notification
 //   scroll <target>         scroll a list to its end
 //   refresh <target>        pull a list down to refresh
-//   marker <title>          tap a map marker
+//   marker <title>          tap a map marker (its title, else where it stands as the screen shows it)
 //   wait <text>             wait until the screen shows the text (10 s)
 //   screen                  print the screen again
 //   quit                    the app's process ends

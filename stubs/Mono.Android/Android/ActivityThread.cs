@@ -100,6 +100,19 @@ namespace Android.App
 		public static Activity Top => activities.LastOrDefault(a => !a.IsFinishing);
 		public static IReadOnlyList<Dialog> Dialogs => dialogs;
 
+		private static readonly List<Intent> started = new List<Intent>();
+
+		// The intents the phone's own apps took since the host last took them.
+		public static IReadOnlyList<Intent> TakeStarted()
+		{
+			lock (toasts)
+			{
+				var taken = started.ToList();
+				started.Clear();
+				return taken;
+			}
+		}
+
 		// Toasts shown since the host last took them.
 		public static IReadOnlyList<string> TakeToasts()
 		{
@@ -137,7 +150,10 @@ namespace Android.App
 			dialogs.Clear();
 			receivers.Clear();
 			lock (toasts)
+			{
 				toasts.Clear();
+				started.Clear();
+			}
 			lock (NotificationManager.Instance.Posted)
 				NotificationManager.Instance.Posted.Clear();
 			Application = null;
@@ -196,6 +212,13 @@ namespace Android.App
 		public static void StartActivity(Context from, Intent intent, int requestCode)
 		{
 			var type = intent.Component?.Type;
+			// The phone's own dialer takes a dial intent.
+			if (type == null && intent.Action == Intent.ActionDial && intent.Data?.Scheme == "tel")
+			{
+				lock (toasts)
+					started.Add(intent);
+				return;
+			}
 			if (type == null)
 				throw new ActivityNotFoundException($"No Activity found to handle Intent {{ {intent} }}");
 			Post(() => Launch(from as Activity, type, intent, requestCode));

@@ -456,7 +456,8 @@ namespace Android.Content.PM
 		public Intent GetLaunchIntentForPackage(string packageName) =>
 			packageName == ActivityThread.PackageName ? new Intent(Intent.ActionMain) { Component = new ComponentName(null, ActivityThread.Manifest.Launcher) } : null;
 
-		public bool HasSystemFeature(string name) => false;
+		// The phone has telephony (though no SIM card).
+		public bool HasSystemFeature(string name) => name == FeatureTelephony;
 
 		public class NameNotFoundException : Java.Lang.Exception
 		{

@@ -344,6 +344,15 @@ namespace Android.Views
 
 		public virtual View Inflate(int resource, ViewGroup root, bool attachToRoot)
 		{
+			// The platform's own item layouts (simple_list_item_1 and its kind): one text view, android:id/text1.
+			if (resource >> 24 == 0x01)
+			{
+				var item = new Android.Widget.TextView(Context) { Id = Android.Resource.Id.Text1 };
+				if (root == null || !attachToRoot)
+					return item;
+				root.AddView(item);
+				return root;
+			}
 			var layout = ResourceTable.File(resource, "Layout").Root;
 			if (layout.Name.LocalName == "merge")
 			{

@@ -382,7 +382,8 @@ namespace Caldavex.Core.ViewModels.Base
         public void ShowMenuItemSync(Type viewModelType)
         {
             var bundle = NavigationHelper.CreateRequestedByPresentationBundle(GetType());
-            NavigationService.Navigate(viewModelType, bundle);
+            // Named: passed by position, the bundle would go as the view model's parameter.
+            NavigationService.Navigate(viewModelType, presentationBundle: bundle);
         }
 
         public async Task<bool> ShowMenuItem<TViewModel>() where TViewModel : IBaseViewModel
@@ -402,7 +403,8 @@ namespace Caldavex.Core.ViewModels.Base
                 SideMenuHelper.ToggleMenu();
                 return false;
             }
-            return await NavigationService.Navigate(viewModelType, bundle);
+            // Named: passed by position, the bundle would go as the view model's parameter.
+            return await NavigationService.Navigate(viewModelType, presentationBundle: bundle);
         }
 
         public void ShowMenuItem<TViewModel, TParameter>(TParameter parameter)
