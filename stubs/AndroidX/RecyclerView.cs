@@ -1,5 +1,5 @@
 // Stand-in for AndroidX.RecyclerView (not served here): the list makes and binds a holder for every item of its
-// adapter when the adapter is set and whenever its data changes; there is no scrolling of its own.
+// adapter when the adapter is set and at the next layout after its data changes; there is no scrolling of its own.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,6 +45,7 @@ namespace AndroidX.RecyclerView.Widget
 			observer = new Observer(this);
 		}
 
+		internal ItemTouchHelper TouchHelper { get; set; }
 		public bool HasFixedSize { get; set; }
 		public bool NestedScrollingEnabled { get; set; }
 		public int ScrollState { get; private set; }
@@ -138,6 +139,26 @@ namespace AndroidX.RecyclerView.Widget
 				linear.LastVisible = holders.Count - 1;
 		}
 
+		private bool populatePending;
+
+		// A data change reaches the items at the next layout, after what is queued on the UI thread, as on the phone.
+		private void RequestPopulate()
+		{
+			if (Android.OS.Looper.MainLooper == null)
+			{
+				Populate();
+				return;
+			}
+			if (populatePending)
+				return;
+			populatePending = true;
+			new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() =>
+			{
+				populatePending = false;
+				Populate();
+			});
+		}
+
 		private sealed class Observer : AdapterDataObserver
 		{
 			private readonly RecyclerView owner;
@@ -147,11 +168,11 @@ namespace AndroidX.RecyclerView.Widget
 				this.owner = owner;
 			}
 
-			public override void OnChanged() => owner.Populate();
-			public override void OnItemRangeChanged(int positionStart, int itemCount) => owner.Populate();
-			public override void OnItemRangeInserted(int positionStart, int itemCount) => owner.Populate();
-			public override void OnItemRangeRemoved(int positionStart, int itemCount) => owner.Populate();
-			public override void OnItemRangeMoved(int fromPosition, int toPosition, int itemCount) => owner.Populate();
+			public override void OnChanged() => owner.RequestPopulate();
+			public override void OnItemRangeChanged(int positionStart, int itemCount) => owner.RequestPopulate();
+			public override void OnItemRangeInserted(int positionStart, int itemCount) => owner.RequestPopulate();
+			public override void OnItemRangeRemoved(int positionStart, int itemCount) => owner.RequestPopulate();
+			public override void OnItemRangeMoved(int fromPosition, int toPosition, int itemCount) => owner.RequestPopulate();
 		}
 
 		public abstract class Adapter : Java.Lang.Object
@@ -403,6 +424,18 @@ namespace AndroidX.RecyclerView.Widget
 
 		public void AttachToRecyclerView(RecyclerView recyclerView)
 		{
+			if (recyclerView != null)
+				recyclerView.TouchHelper = this;
+		}
+
+		// The item's row swiped towards Start or End: the callback hears of it when it lets the row go that way.
+		internal bool Swipe(RecyclerView recyclerView, View itemView, int direction)
+		{
+			var holder = recyclerView.GetChildViewHolder(itemView);
+			if (holder == null || !TouchCallback.IsItemViewSwipeEnabled || (TouchCallback.GetMovementFlags(recyclerView, holder) & direction) == 0)
+				return false;
+			TouchCallback.OnSwiped(holder, direction);
+			return true;
 		}
 
 		public abstract class Callback : Java.Lang.Object

@@ -157,6 +157,19 @@ namespace Phone
 						App(() => list.ScrollBy(list.GetAdapter()?.ItemCount - 1 ?? 0));
 					});
 					break;
+				case "swipe":
+				{
+					var (target, way) = SplitTarget(rest);
+					OnUi(() =>
+					{
+						var item = Find(target);
+						var list = item.Parent as RecyclerView ?? throw new PhoneException($"{target} is no item of a list");
+						var direction = way == "left" ? ItemTouchHelper.Start : ItemTouchHelper.End;
+						if (list.TouchHelper == null || !App(() => list.TouchHelper.Swipe(list, item, direction)))
+							throw new PhoneException($"{target} can't be swiped");
+					});
+					break;
+				}
 				case "refresh":
 					OnUi(() =>
 					{
@@ -313,7 +326,7 @@ namespace Phone
 		}
 
 		// The touch goes to the view, else to the nearest parent that takes clicks; a menu item or tab shown by that
-		// name is picked; a text field takes the focus.
+		// name is picked, so is an item of a field's drop-down; a text field takes the focus.
 		private static void Tap(string target)
 		{
 			var text = target.Trim('"');
@@ -323,6 +336,12 @@ namespace Phone
 				if (navigation.Item != null)
 				{
 					App(() => ((NavigationView)navigation.View).Select(navigation.Item));
+					return;
+				}
+				var completing = Views(Window).OfType<AutoCompleteTextView>().FirstOrDefault(f => f.DropDownItems.Contains(text));
+				if (completing != null)
+				{
+					App(() => completing.PickDropDownItem(text));
 					return;
 				}
 				var tab = Views(Window).OfType<TabLayout>().SelectMany(t => t.Tabs).FirstOrDefault(t => t.Text == text);
@@ -401,8 +420,13 @@ namespace Phone
 					screen.AppendLine("  " + string.Join(" ", dialog.Buttons.Select(b => $"<{b.Text}>")));
 			}
 			lock (UserDialogs.Shown)
-				foreach (var shown in UserDialogs.Shown.Where(d => d.IsOpen))
+				foreach (var shown in UserDialogs.Shown.Where(d => d.IsOpen).ToList())
+				{
 					screen.AppendLine($"[{shown.Kind.ToLowerInvariant()}] {string.Join(": ", new[] { shown.Title, shown.Message }.Where(t => !string.IsNullOrEmpty(t)))}{(shown.Options.Count > 0 ? " " + string.Join(" ", shown.Options.Select(o => $"<{o}>")) : string.Empty)}");
+					// A toast without an action goes by once seen, as a toast fades.
+					if (shown.Kind == "Toast" && shown.Options.Count == 0)
+						shown.Hide();
+				}
 			foreach (var intent in ActivityThread.TakeStarted())
 				screen.AppendLine($"[started] {intent.Action} {intent.Data}");
 			foreach (var toast in ActivityThread.TakeToasts())
@@ -423,6 +447,9 @@ namespace Phone
 			{
 				case EditText field:
 					screen.AppendLine($"{prefix}[{field.Text}]{(string.IsNullOrEmpty(field.Hint) ? string.Empty : " (" + field.Hint + ")")}{(string.IsNullOrEmpty(field.Error) ? string.Empty : " ! " + field.Error)}{(field.Enabled ? string.Empty : " (disabled)")}");
+					if (field is AutoCompleteTextView completing)
+						foreach (var item in completing.DropDownItems)
+							screen.AppendLine($"{new string(' ', depth * 2)}  ~ {item}");
 					return;
 				case CompoundButton check:
 					screen.AppendLine($"{prefix}[{(check.Checked ? "x" : " ")}] {check.Text}");

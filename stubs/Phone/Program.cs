@@ -13,6 +13,7 @@
 //   sms <text>              an SMS arrives
 //   notification            open the newest notification
 //   scroll <target>         scroll a list to its end
+//   swipe <target> [left]   swipe a list's item (#list[n]) to the right, or to the left
 //   refresh <target>        pull a list down to refresh
 //   marker <title>          tap a map marker (its title, else where it stands as the screen shows it)
 //   wait <text>             wait until the screen shows the text (10 s)

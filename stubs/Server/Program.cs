@@ -72,6 +72,7 @@ namespace StubServer
 					".png" => "image/png",
 					".jpg" => "image/jpeg",
 					".html" => "text/html",
+					".txt" => "text/plain",
 					_ => "application/octet-stream"
 				});
 			});

@@ -374,10 +374,33 @@ namespace Android.Widget
 		{
 		}
 
+		private bool picking;
+
 		public IListAdapter Adapter { get; set; }
 		public int Threshold { get; set; } = 2;
 
 		public void SetAdapter(IListAdapter adapter) => Adapter = adapter;
+
+		// The drop-down: the adapter's items that start with the typed text (or have a word that does), once the text
+		// reaches the threshold in the focused field.
+		internal IReadOnlyList<string> DropDownItems { get; private set; } = new string[0];
+
+		protected override void OnTextChanged(Java.Lang.ICharSequence text, int start, int lengthBefore, int lengthAfter)
+		{
+			base.OnTextChanged(text, start, lengthBefore, lengthAfter);
+			var typed = text?.ToString() ?? string.Empty;
+			DropDownItems = picking || Adapter == null || typed.Length < Threshold || !IsFocused ? new string[0]
+				: Enumerable.Range(0, Adapter.Count).Select(i => Adapter.GetItem(i)?.ToString() ?? string.Empty)
+					.Where(item => item.Split(' ').Any(word => word.StartsWith(typed, StringComparison.CurrentCultureIgnoreCase))).ToList();
+		}
+
+		// An item of the drop-down picked: it goes into the field and the drop-down closes.
+		internal void PickDropDownItem(string item)
+		{
+			picking = true;
+			Text = item;
+			picking = false;
+		}
 	}
 
 	public class Button : TextView
