@@ -1,0 +1,76 @@
+using System;
+using System.Linq;
+using Xunit;
+
+namespace Lormenix.Tests.Phone
+{
+    [Collection(OnThePhone.Name)]
+    public class PurchaseHistoryTests
+    {
+        // The seeded user's history, moved to end five days ago (within the screen's default range of a year).
+        private static PhoneApp SignedInWithRecentHistory()
+        {
+            var app = PhoneApp.SignedIn();
+            var history = app.Server.Users.Single(u => u.Phone == "79990000001").History;
+            var shift = DateTimeOffset.Now.AddDays(-5) - history.Max(h => h.DateTime.Value);
+            history.ForEach(h => h.DateTime += shift);
+            app.Do("drawer");
+            app.Do("tap Purchase history");
+            app.Do("wait Coffee Corner Kitay-Gorod");
+            return app;
+        }
+
+        [Fact]
+        public void History_ListsThePurchases_ExpandsAReceipt_AndTotalsThePoints()
+        {
+            using var app = SignedInWithRecentHistory();
+            Assert.Contains("#purchase_history_recycler_view list (3 items)", app.Screen);
+            Assert.Contains("\"Birthday bonus\"", app.Screen);
+            Assert.Contains("\"1620 points\"", app.Screen);
+
+            Assert.Contains("\"1. Cappuccino 300 ml - 2 pcs\"", app.Do("tap Receipt"));
+            var totals = app.Do("tap #purchase_history_bonuses_card_view");
+            Assert.Contains("\"424\"", totals);
+            Assert.Contains("\"100\"", totals);
+        }
+
+        [Fact]
+        public void DateFilter_KeepsFromBeforeToAndToBeforeToday_IgnoresACancel_AndResets()
+        {
+            using var app = PhoneApp.SignedIn();
+            app.Do("drawer");
+            app.Do("tap Purchase history");
+            app.Do("tap #purchase_history_date_from");
+            app.Do("pick 2025-01-01");
+            app.Do("wait #purchase_history_recycler_view list (3 items)");
+
+            app.Do("tap #purchase_history_date_to");
+            Assert.Contains("refuses", app.Refused("pick " + DateTime.Today.AddDays(1).ToString("yyyy-MM-dd")));
+            Assert.Contains("refuses", app.Refused("pick 2024-12-31"));
+            app.Do("pick 2025-04-01");
+            var screen = app.Do("wait #purchase_history_recycler_view list (1 items)");
+            Assert.Contains("\"Green Grocer on Tverskaya, Tverskaya St 10\"", screen);
+
+            app.Do("tap #purchase_history_date_from");
+            Assert.Contains("refuses", app.Refused("pick 2025-04-02"));
+            Assert.Contains("<from 01.01.2025>", app.Do("dialog Cancel"));
+
+            screen = app.Do("tap Reset");
+            Assert.Contains($"<from {DateTime.Today.AddMonths(-12):dd.MM.yyyy}>", screen);
+            Assert.Contains($"<to {DateTime.Today:dd.MM.yyyy}>", screen);
+        }
+
+        [Fact]
+        public void APurchasesStore_OpensOnTheMap()
+        {
+            using var app = SignedInWithRecentHistory();
+            app.Do("tap On the map");
+            var screen = app.Do("wait #title");
+            Assert.Contains("#merchants_map map: (55.7575,37.6353)" + Environment.NewLine, screen);
+            Assert.Contains("#title \"Coffee Corner Kitay-Gorod\"", screen);
+
+            app.Do("back");
+            app.Do("wait #purchase_history_recycler_view list (3 items)");
+        }
+    }
+}

@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using Caldavex.PublicApi.SDK;
+using Xunit;
+
+namespace Lormenix.Tests.Phone
+{
+    [Collection(OnThePhone.Name)]
+    public class StoresTests
+    {
+        private static PhoneApp OnTheStores()
+        {
+            var app = PhoneApp.Guest();
+            app.Do("drawer");
+            app.Do("tap Stores");
+            app.Do("wait Green Grocer on Tverskaya");
+            return app;
+        }
+
+        [Fact]
+        public void Stores_ShowTheirMarkersAndList_AndATextSearchNarrowsBoth()
+        {
+            using var app = OnTheStores();
+            Assert.Contains("#merchants_map map: (59.9358,30.3259) (55.7575,37.6353) (55.7496,37.5913) (55.7652,37.605)", app.Screen);
+            Assert.Contains("\"Green Grocer on Arbat, Moscow, Arbat St 25\"", app.Screen);
+
+            var screen = app.Do("type #searchTextField coffee");
+            Assert.Contains("#merchants_map map: (55.7575,37.6353)\n", screen.Replace("\r", ""));
+            Assert.Contains("#merchants_list_recycler list (2 items)", screen);
+            Assert.Contains("\"Coffee Corner Kitay-Gorod, Moscow, Maroseyka St 2\"", screen);
+
+            Assert.Contains("\"Nothing found\"", app.Do("type #searchTextField coffee books"));
+        }
+
+        [Fact]
+        public void SearchScopes_OfferTheCitiesAndBrands_AndAPickedOneNarrowsTheStores()
+        {
+            using var app = OnTheStores();
+            app.Do("tap #searchTextField");
+            Assert.Contains("\"Saint Petersburg\"", app.Do("tap Cities"));
+            var screen = app.Do("tap Saint Petersburg");
+            Assert.Contains("#searchTextField [Saint Petersburg]", screen);
+            Assert.Contains("#merchants_list_recycler list (2 items)", screen);
+            Assert.Contains("\"Book Nook Nevsky, Saint Petersburg, Nevsky Ave 28\"", screen);
+
+            app.Do("tap Cancel");
+            app.Do("tap #searchTextField");
+            app.Do("tap Brands");
+            screen = app.Do("tap Green Grocer");
+            Assert.Contains("#merchants_list_recycler list (3 items)", screen);
+            Assert.DoesNotContain("Coffee Corner", screen);
+        }
+
+        [Fact]
+        public void OpenNow_LeavesOnlyTheStoresOpenAtThisHour()
+        {
+            using var app = PhoneApp.Guest();
+            var everyDay = new List<OpeningHours> { new OpeningHours { From = "00:00", To = "00:00" } };
+            foreach (var merchant in app.Server.Merchants)
+                merchant.ScheduleModel = merchant.Title == "Book Nook Nevsky"
+                    ? new ScheduleModel { Mon = everyDay, Tue = everyDay, Wed = everyDay, Thu = everyDay, Fri = everyDay, Sat = everyDay, Sun = everyDay }
+                    : null;
+            app.Do("drawer");
+            app.Do("tap Stores");
+            Assert.Contains("#merchants_list_recycler list (7 items)", app.Do("wait Green Grocer on Tverskaya"));
+
+            var screen = app.Do("tap Open now");
+            Assert.Contains("#merchants_list_recycler list (2 items)", screen);
+            Assert.Contains("\"Book Nook Nevsky, Saint Petersburg, Nevsky Ave 28\"", screen);
+        }
+
+        [Fact]
+        public void AStoresMarker_ShowsItsDetailsAndOffers_AndAnOfferOpensItsDetails()
+        {
+            using var app = OnTheStores();
+            var screen = app.Do("marker 55.7575,37.6353");
+            Assert.Contains("#title \"Coffee Corner Kitay-Gorod\"", screen);
+            Assert.Contains("\"Mon-Fri: 07:30 - 23:00; Sat-Sun: 09:00 - 23:00\"", screen);
+            Assert.Contains("#descriptionLabel \"Coffee and pastries\"", screen);
+            app.Do("wait #offersCollectionView list (1 items)");
+
+            app.Do("tap #offersCollectionView[0]");
+            screen = app.Do("wait #offer_details_title");
+            Assert.Contains("#offer_details_title \"Cappuccino for less\"", screen);
+            Assert.DoesNotContain("[loading]", screen);
+        }
+
+        [Fact]
+        public void CallingAStore_StartsThePhonesDialerOnItsNumber()
+        {
+            using var app = OnTheStores();
+            app.Do("marker 55.7652,37.605");
+            Assert.Contains("[started] android.intent.action.DIAL tel:+7 495 000-00-01", app.Do("tap +7 495 000-00-01"));
+        }
+    }
+}
