@@ -24,9 +24,9 @@ namespace Lormenix.Tests.Phone
         public void History_ListsThePurchases_ExpandsAReceipt_AndTotalsThePoints()
         {
             using var app = SignedInWithRecentHistory();
-            Assert.Contains("#purchase_history_recycler_view list (3 items)", app.Screen);
-            Assert.Contains("\"Birthday bonus\"", app.Screen);
-            Assert.Contains("\"1620 points\"", app.Screen);
+            var screen = app.Do("wait \"1620 points\"");
+            Assert.Contains("#purchase_history_recycler_view list (3 items)", screen);
+            Assert.Contains("\"Birthday bonus\"", screen);
 
             Assert.Contains("\"1. Cappuccino 300 ml - 2 pcs\"", app.Do("tap Receipt"));
             var totals = app.Do("tap #purchase_history_bonuses_card_view");
@@ -65,9 +65,8 @@ namespace Lormenix.Tests.Phone
         {
             using var app = SignedInWithRecentHistory();
             app.Do("tap On the map");
-            var screen = app.Do("wait #title");
+            var screen = app.Do("wait #title \"Coffee Corner Kitay-Gorod\"");
             Assert.Contains("#merchants_map map: (55.7575,37.6353)" + Environment.NewLine, screen);
-            Assert.Contains("#title \"Coffee Corner Kitay-Gorod\"", screen);
 
             app.Do("back");
             app.Do("wait #purchase_history_recycler_view list (3 items)");
