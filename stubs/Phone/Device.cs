@@ -168,6 +168,19 @@ namespace Phone
 						App(() => list.ScrollBy(list.GetAdapter()?.ItemCount - 1 ?? 0));
 					});
 					break;
+				case "swipe":
+				{
+					var (target, way) = SplitTarget(rest);
+					OnUi(() =>
+					{
+						var item = Find(target);
+						var list = item.Parent as RecyclerView ?? throw new PhoneException($"{target} is no item of a list");
+						var direction = way == "left" ? ItemTouchHelper.Start : ItemTouchHelper.End;
+						if (list.TouchHelper == null || !App(() => list.TouchHelper.Swipe(list, item, direction)))
+							throw new PhoneException($"{target} can't be swiped");
+					});
+					break;
+				}
 				case "refresh":
 					OnUi(() =>
 					{
@@ -181,7 +194,8 @@ namespace Phone
 					OnUi(() =>
 					{
 						var map = Views(ActivityThread.Top.Window.DecorView).OfType<MapView>().FirstOrDefault() ?? throw new PhoneException("No map here");
-						App(() => map.Map.TapMarker(rest));
+						var marker = map.Map.Markers.FirstOrDefault(m => MarkerName(m) == rest) ?? throw new PhoneException($"No marker {rest} on the map");
+						App(() => map.Map.TapMarker(marker));
 					});
 					break;
 				case "wait":
@@ -286,6 +300,10 @@ namespace Phone
 						yield return view;
 		}
 
+		// A marker shows its title, else where it stands.
+		private static string MarkerName(Android.Gms.Maps.Model.Marker marker) =>
+			marker.Title ?? FormattableString.Invariant($"{marker.Position.Latitude:0.#####},{marker.Position.Longitude:0.#####}");
+
 		private static bool Shown(View view) => view.Visibility == ViewStates.Visible && !BottomSheetBehavior.IsHidden(view);
 
 		private static string IdName(int id)
@@ -319,7 +337,7 @@ namespace Phone
 		}
 
 		// The touch goes to the view, else to the nearest parent that takes clicks; a menu item or tab shown by that
-		// name is picked.
+		// name is picked, so is an item of a field's drop-down; a text field takes the focus.
 		private static void Tap(string target)
 		{
 			var text = target.Trim('"');
@@ -331,6 +349,12 @@ namespace Phone
 					App(() => ((NavigationView)navigation.View).Select(navigation.Item));
 					return;
 				}
+				var completing = Views(Window).OfType<AutoCompleteTextView>().FirstOrDefault(f => f.DropDownItems.Contains(text));
+				if (completing != null)
+				{
+					App(() => completing.PickDropDownItem(text));
+					return;
+				}
 				var tab = Views(Window).OfType<TabLayout>().SelectMany(t => t.Tabs).FirstOrDefault(t => t.Text == text);
 				if (tab != null)
 				{
@@ -338,7 +362,14 @@ namespace Phone
 					return;
 				}
 			}
-			for (var view = Find(target); view != null; view = view.Parent as View)
+			var touched = Find(target);
+			// A touch on a text field focuses it.
+			if (touched is EditText field && field.Enabled && App(() => field.RequestFocus()))
+			{
+				App(() => field.PerformClick());
+				return;
+			}
+			for (var view = touched; view != null; view = view.Parent as View)
 				if (App(() => view.PerformClick()))
 					return;
 			throw new PhoneException($"Tapping {target} does nothing");
@@ -407,8 +438,13 @@ namespace Phone
 					screen.AppendLine("  " + string.Join(" ", dialog.Buttons.Select(b => $"<{b.Text}>")));
 			}
 			lock (UserDialogs.Shown)
-				foreach (var shown in UserDialogs.Shown.Where(d => d.IsOpen))
+				foreach (var shown in UserDialogs.Shown.Where(d => d.IsOpen).ToList())
+				{
 					screen.AppendLine($"[{shown.Kind.ToLowerInvariant()}] {string.Join(": ", new[] { shown.Title, shown.Message }.Where(t => !string.IsNullOrEmpty(t)))}{(shown.Options.Count > 0 ? " " + string.Join(" ", shown.Options.Select(o => $"<{o}>")) : string.Empty)}");
+					// A toast without an action goes by once seen, as a toast fades.
+					if (shown.Kind == "Toast" && shown.Options.Count == 0)
+						shown.Hide();
+				}
 			foreach (var intent in ActivityThread.TakeStarted())
 				screen.AppendLine($"[started] {intent}");
 			foreach (var toast in ActivityThread.TakeToasts())
@@ -446,6 +482,9 @@ namespace Phone
 			{
 				case EditText field:
 					screen.AppendLine($"{prefix}[{field.Text}]{(string.IsNullOrEmpty(field.Hint) ? string.Empty : " (" + field.Hint + ")")}{(string.IsNullOrEmpty(field.Error) ? string.Empty : " ! " + field.Error)}{(field.Enabled ? string.Empty : " (disabled)")}");
+					if (field is AutoCompleteTextView completing)
+						foreach (var item in completing.DropDownItems)
+							screen.AppendLine($"{new string(' ', depth * 2)}  ~ {item}");
 					return;
 				case CompoundButton check:
 					screen.AppendLine($"{prefix}[{(check.Checked ? "x" : " ")}] {check.Text}");
@@ -466,6 +505,15 @@ namespace Phone
 				case WebView web:
 					screen.AppendLine($"{prefix}web: {(web.Data != null ? Android.Text.Html.FromHtml(web.Data).ToString() : web.Url)}");
 					return;
+				case MapView map:
+					screen.AppendLine($"{prefix}map: {string.Join(" ", map.Map.Markers.Select(m => $"({MarkerName(m)})"))}");
+					if (map.Map.InfoWindow.Marker != null)
+					{
+						screen.AppendLine($"{prefix}  [info window] {map.Map.InfoWindow.Marker.Title} {map.Map.InfoWindow.Marker.Snippet}".TrimEnd());
+						if (map.Map.InfoWindow.View != null)
+							Render(map.Map.InfoWindow.View, screen, depth + 2);
+					}
+					break;
 				case NavigationView navigation:
 					foreach (var item in ((Android.Views.MenuBuilder)navigation.Menu).Items.Where(i => i.IsVisible))
 						screen.AppendLine($"{prefix}- {item.Title}{(item.ActionView is TextView badge && badge.Text.Length > 0 ? $" ({badge.Text})" : string.Empty)}");

@@ -92,6 +92,7 @@ namespace StubServer
 					".png" => "image/png",
 					".jpg" => "image/jpeg",
 					".html" => "text/html",
+					".txt" => "text/plain",
 					_ => "application/octet-stream"
 				});
 			});
