@@ -1,10 +1,13 @@
-// Stand-in for Realm .NET (not served here): one in-memory store shared by every Realm.GetInstance(), upserts keyed by [PrimaryKey].
+// Stand-in for Realm .NET (not served here): one store shared by every Realm.GetInstance(), upserts keyed by [PrimaryKey],
+// kept as Realm keeps its default file (default.realm in the app's personal folder), written at each commit.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using Newtonsoft.Json;
 
 namespace Realms
 {
@@ -41,19 +44,37 @@ namespace Realms
 		}
 
 		// The Realm that manages this object; null until it is added.
+		[JsonIgnore]
 		public Realm Realm { get; internal set; }
 	}
 
 	public sealed class Realm : IDisposable
 	{
-		static readonly Realm shared = new Realm();
+		static readonly JsonSerializerSettings fileFormat = new JsonSerializerSettings
+		{
+			TypeNameHandling = TypeNameHandling.All,
+			PreserveReferencesHandling = PreserveReferencesHandling.Objects
+		};
+		static readonly Lazy<Realm> shared = new Lazy<Realm>(Open);
 		static readonly ConcurrentDictionary<Type, (PropertyInfo Key, PropertyInfo[] Links)> shapes = new ConcurrentDictionary<Type, (PropertyInfo, PropertyInfo[])>();
 		internal readonly object Gate = new object();
 		readonly List<RealmObject> objects = new List<RealmObject>();
 
 		Realm() { }
 
-		public static Realm GetInstance() => shared;
+		public static Realm GetInstance() => shared.Value;
+
+		static string FilePath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "default.realm");
+
+		static Realm Open()
+		{
+			var realm = new Realm();
+			if (File.Exists(FilePath))
+				realm.objects.AddRange(JsonConvert.DeserializeObject<List<RealmObject>>(File.ReadAllText(FilePath), fileFormat));
+			foreach (var obj in realm.objects)
+				obj.Realm = realm;
+			return realm;
+		}
 
 		public Transaction BeginWrite()
 		{
@@ -152,6 +173,8 @@ namespace Realms
 		{
 			var seen = new HashSet<RealmObject>();
 			foreach (var obj in objects.ToList()) Manage(obj, true, seen);
+			Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
+			File.WriteAllText(FilePath, JsonConvert.SerializeObject(objects, fileFormat));
 		}
 
 		internal void Rollback(List<RealmObject> before)

@@ -271,16 +271,24 @@ namespace Android.App
 				(intent.Flags.HasFlag(ActivityFlags.ClearTop) && intent.Flags.HasFlag(ActivityFlags.SingleTop)));
 			if (existing != null && (reuse || intent.Flags.HasFlag(ActivityFlags.ClearTop)))
 			{
-				foreach (var above in activities.Skip(activities.IndexOf(existing) + 1).ToList())
-					Destroy(above);
+				var cleared = activities.Skip(activities.IndexOf(existing) + 1).ToList();
 				if (reuse)
 				{
-					Pause(top == existing ? existing : null);
+					// As on Android, the activities cleared above it end once it is back on top.
+					Pause(top);
+					cleared.ForEach(above => above.IsFinishing = true);
 					existing.Intent = intent;
 					existing.OnNewIntent(intent);
+					if (existing != top)
+					{
+						existing.OnRestart();
+						existing.OnStart();
+					}
 					Resume(existing);
+					cleared.ForEach(Destroy);
 					return;
 				}
+				cleared.ForEach(Destroy);
 				Destroy(existing);
 				top = Top;
 			}

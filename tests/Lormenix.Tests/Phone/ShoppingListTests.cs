@@ -14,7 +14,7 @@ namespace Lormenix.Tests.Phone
         }
 
         [Fact]
-        public void Lists_AreMadeRenamedCopiedAndDeleted_AndOneOpens()
+        public void Lists_AreMadeRenamedCopiedAndDeleted_AndOneOpens_KeptAfterARestart()
         {
             using var app = PhoneApp.Guest();
             OpenTheLists(app);
@@ -34,6 +34,11 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("#baskets_recycler_view list (1 items)", app.Do("dialog Delete"));
 
             Assert.Contains("== MainActivity: Weekend (home) ==", app.Do("tap #baskets_recycler_view[0]"));
+
+            app.Restart();
+            app.Do("wait == MainActivity");
+            OpenTheLists(app);
+            Assert.Contains("[Weekend]", app.Screen);
         }
 
         [Fact]
