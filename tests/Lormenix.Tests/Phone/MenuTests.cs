@@ -43,22 +43,24 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("#notifications_view_recycler_view", app.Do("tap Notifications"));
         }
 
-        // C3: the app ships English texts; the choice is kept over a restart.
+        // C3: the app ships English and Russian texts; choosing Russian shows the app in Russian, and the choice is kept over a restart.
         [Fact]
-        public void ChangeLanguage_FromTheMenu_OffersTheLanguages_AndKeepsTheChoice()
+        public void ChangeLanguage_FromTheMenu_OffersTheLanguages_AndShowsTheAppInIt()
         {
             using var app = PhoneApp.Guest();
             app.Do("drawer");
             Assert.Contains("[actionsheet] Language: Choose the app language <Russian> <English> <Cancel>", app.Do("tap #menu_language_button"));
 
-            app.Do("dialog English");
-            Assert.Contains("#menu_language_button <EN>", app.Do("drawer"));
+            app.Do("dialog Russian");
+            var menu = app.Do("drawer");
+            Assert.Contains("#menu_language_button <RU>", menu);
+            Assert.Contains("- Списки покупок", menu);
 
             app.Restart();
             app.Do("wait #offers_recycler_view");
-            var menu = app.Do("drawer");
-            Assert.Contains("#menu_language_button <EN>", menu);
-            Assert.Contains("- Shopping lists", menu);
+            menu = app.Do("drawer");
+            Assert.Contains("#menu_language_button <RU>", menu);
+            Assert.Contains("- Списки покупок", menu);
         }
     }
 }
