@@ -473,7 +473,7 @@ namespace StubServer
 			// The person's own fields follow the answers of the same name.
 			string Named(string name) => questions.Values.Where(q => q.Value<string>("logicalName") == name).Select(q => u.Answers.GetValueOrDefault(q.Value<int>("id"))?.Value).FirstOrDefault();
 			(u.FirstName, u.LastName) = (Named("FirstName"), Named("LastName"));
-			u.BirthDay = DateTimeOffset.TryParse(Named("BirthDate"), CultureInfo.InvariantCulture, DateTimeStyles.None, out var birthDay) ? birthDay : null;
+			u.BirthDay = DateTimeOffset.TryParse(Named("BirthDay"), CultureInfo.InvariantCulture, DateTimeStyles.None, out var birthDay) ? birthDay : null;
 			return new QuestionsErrorsModel { Errors = errors };
 		}
 

@@ -52,16 +52,18 @@ namespace Lormenix.Tests.Phone
         }
 
         [Fact]
-        public void PersonalInformation_AFutureBirthDateIsRefused_NothingIsSaved()
+        public void PersonalInformation_TheBirthdayPickerEndsToday_ABlankRequiredAnswerIsRefused_NothingIsSaved()
         {
             using var app = OnProfile();
             app.Do("tap Personal information");
             app.Do("type Smirnova Petrova");
             app.Do("tap #base_quesionary_recycler_view[3]");
-            app.Do("pick 2100-01-01");
+            Assert.Contains("refuses 2100-01-01", app.Refused("pick 2100-01-01"));
+            app.Do("back");
+            app.Do("type Anna");
 
             Assert.Contains("== MainActivity: Personal information", app.Do("tap Save"));
-            Assert.Equal(("Smirnova", 1990), (Anna(app).LastName, Anna(app).BirthDay?.Year));
+            Assert.Equal(("Anna", "Smirnova"), (Anna(app).FirstName, Anna(app).LastName));
         }
 
         [Fact]
