@@ -19,7 +19,7 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("\"Privacy policy\"", screen);
         }
 
-        // AB2: the document comes from the back end's file storage and opens in the PDF viewer.
+        // The document comes from the back end's file storage and opens in the PDF viewer.
         [Fact]
         public void AboutApp_Documents_OpenTheFileStoragesDocument()
         {

@@ -9,7 +9,7 @@ namespace Lormenix.Tests.Phone
     {
         private const string Member = "79990000001";
 
-        // NT1: the list marks the unread one; the side menu counts it.
+        // The list marks the unread one; the side menu counts it.
         [Fact]
         public void Notifications_ListMarksTheUnread_AndTheMenuCountsIt()
         {
@@ -24,7 +24,7 @@ namespace Lormenix.Tests.Phone
             Assert.Single(list.Split('\n'), l => l.Contains("\"New\""));
         }
 
-        // NT2: opening a notification reads it; deleting it takes it off the list and the back end.
+        // Opening a notification reads it; deleting it takes it off the list and the back end.
         [Fact]
         public void NotificationDetails_OpeningReadsIt_DeleteRemovesIt()
         {

@@ -9,7 +9,7 @@ namespace Lormenix.Tests.Phone
     {
         private const string Tomatoes = "#goods_item_check [x] Tomatoes, 1 kg";
 
-        // OF1: the guest's home pages the offers five at a time; pulling it down starts again from the first page.
+        // The guest's home pages the offers five at a time; pulling it down starts again from the first page.
         [Fact]
         public void Guest_ScrollsTheOffersToTheNextPage_AndRefreshesThem()
         {
@@ -23,7 +23,7 @@ namespace Lormenix.Tests.Phone
             Assert.DoesNotContain("Birthday week", app.Do("wait #offers_recycler_view list (5 items)"));
         }
 
-        // OF5: an offer's description, dates, instructions and rules; a rule's "More" opens its reward. The app hides brands.
+        // An offer's description, dates, instructions and rules; a rule's "More" opens its reward. The app hides brands.
         [Fact]
         public void OfferDetails_ShowTheOffer_AndMoreOpensTheReward()
         {
@@ -39,7 +39,7 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("#rewardText \"x2\"", reward);
         }
 
-        // OF7: an offer with stores opens the stores screen; one without stores stays where it is.
+        // An offer with stores opens the stores screen; one without stores stays where it is.
         [Fact]
         public void OfferDetails_StoresOnTheMap_OpenTheStoresOnlyWhereTheOfferHasStores()
         {
@@ -55,7 +55,7 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("#offer_label \"Double points on vegetables\"", stores);
         }
 
-        // OF2, OF6: the side menu's personal offers, an offer's stores count and its full description. OF3: the app's
+        // The side menu's personal offers, an offer's stores count and its full description. The app's
         // settings (Offers.yaml, OffersCardEnable: false) keep the card's code off the offers.
         [Fact]
         public void PersonalOffers_ShowTheUsersOffer_WithItsFullDescription()
@@ -81,7 +81,7 @@ namespace Lormenix.Tests.Phone
             Assert.DoesNotContain("Choose your goods", menu);
         }
 
-        // OF9, OF12, OF10: the goods offer the user has chosen from opens the chosen goods; its menu shows the terms.
+        // The goods offer the user has chosen from opens the chosen goods; its menu shows the terms.
         [Fact]
         public void PersonalGoods_OpenTheChosenGoods_AndTheirTerms()
         {
@@ -98,7 +98,7 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("Choose two goods and get 15% off them.", terms);
         }
 
-        // OF11: more goods chosen and confirmed are saved beside the ones chosen before, and shown.
+        // More goods chosen and confirmed are saved beside the ones chosen before, and shown.
         [Fact]
         public void ChooseProducts_ConfirmedChoice_IsSavedAndShown()
         {
@@ -113,7 +113,7 @@ namespace Lormenix.Tests.Phone
             Assert.Equal(new[] { 9001, 9002 }, User(app).PersonalGoods[501]);
         }
 
-        // OF10, OF11 from nothing chosen: the terms lead to the goods; Next needs a checked item; no more than the
+        // From nothing chosen: the terms lead to the goods; Next needs a checked item; no more than the
         // offer's count can be checked; declining the confirmation saves nothing.
         [Fact]
         public void ChooseProducts_NeedOneChecked_AtMostTheOffersCount_AndAConfirmation()

@@ -10,7 +10,7 @@ namespace Lormenix.Tests.Phone
     {
         private const string Member = "79990000001";
 
-        // SS1: each way to contact support starts the phone's app for it.
+        // Each way to contact support starts the phone's app for it.
         [Fact]
         public void ContactSupport_Calls_EMails_AndOpensTheChat()
         {
@@ -25,7 +25,7 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("== ChatSupportServiceActivity: Support chat", app.Do("tap #support_service_intro_chat_button"));
         }
 
-        // SS2: the message reaches the back end, and the desk's answer comes with the chat's polling.
+        // The message reaches the back end, and the desk's answer comes with the chat's polling.
         [Fact]
         public void Chat_SendsAMessage_AndShowsTheDesksAnswer()
         {
@@ -41,7 +41,7 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("#support_service_chat_message_login_text_view \"Support\"", answered);
         }
 
-        // SS2: a photo the back end refuses stays with a retry; once it takes it, the retry sends it.
+        // A photo the back end refuses stays with a retry; once it takes it, the retry sends it.
         [Fact]
         public void Chat_PhotoOverTheLimit_FailsThenGoesOnRetry()
         {
