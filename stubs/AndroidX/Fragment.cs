@@ -556,8 +556,12 @@ namespace AndroidX.Fragment.App
 				switch (op.Kind)
 				{
 					case "add":
-					case "replace":
 						RemoveFragment(op.Fragment, false);
+						break;
+					case "replace":
+						// The container shows again exactly what the replace took out, whatever came into it since.
+						foreach (var shown in added.Where(f => f.ContainerId == op.ContainerId).ToList())
+							RemoveFragment(shown, false);
 						foreach (var old in op.Removed)
 							AddFragment(old, old.ContainerId, old.Tag);
 						break;
@@ -582,6 +586,7 @@ namespace AndroidX.Fragment.App
 			fragment.InBackStack = false;
 			added.Add(fragment);
 			fragment.MoveTo(state, () => Container(containerId));
+			InvalidateMenu(fragment);
 		}
 
 		private void RemoveFragment(Fragment fragment, bool keepForBackStack)
@@ -593,9 +598,17 @@ namespace AndroidX.Fragment.App
 			fragment.MoveTo(keepForBackStack ? Math.Min(fragment.State, Fragment.Created) : Fragment.Initializing, () => null);
 			if (!keepForBackStack)
 				fragment.ParentFragmentManager = null;
+			InvalidateMenu(fragment);
 		}
 
-		private static void SetHidden(Fragment fragment, bool hidden)
+		// A fragment with an options menu came, went, showed or hid: the host builds its menu anew, as Android does.
+		private void InvalidateMenu(Fragment fragment)
+		{
+			if (fragment.HasOptionsMenu)
+				Host?.InvalidateOptionsMenu();
+		}
+
+		private void SetHidden(Fragment fragment, bool hidden)
 		{
 			if (fragment.IsHidden == hidden)
 				return;
@@ -603,6 +616,7 @@ namespace AndroidX.Fragment.App
 			if (fragment.View != null)
 				fragment.View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
 			fragment.OnHiddenChanged(hidden);
+			InvalidateMenu(fragment);
 		}
 
 		private ViewGroup Container(int containerId)

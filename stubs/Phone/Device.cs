@@ -137,7 +137,8 @@ namespace Phone
 					return "(the camera will see: " + (rest.Length == 0 ? "nothing" : rest) + ")";
 				case "push":
 				{
-					var data = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=', 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : string.Empty);
+					// A value with spaces is quoted: title="Weekend sale".
+					var data = System.Text.RegularExpressions.Regex.Matches(rest, "([^\\s=]+)=?(\"[^\"]*\"|\\S*)").ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Value.Trim('"'));
 					if (!Firebase.Messaging.FirebaseMessagingService.Deliver(new Firebase.Messaging.RemoteMessage(data)))
 						throw new PhoneException("The app takes no pushes");
 					break;
@@ -268,14 +269,16 @@ namespace Phone
 				Thread.Sleep(20);
 		}
 
+		// A quoted text is one target, alone or within a view ("#list[1] \"Amount\"").
 		private static (string Target, string Text) SplitTarget(string rest)
 		{
-			if (rest.StartsWith("\""))
+			var space = rest.IndexOf(' ');
+			var quote = rest.StartsWith("#") && space > 0 && rest.Substring(space + 1).StartsWith("\"") ? space + 1 : rest.StartsWith("\"") ? 0 : -1;
+			if (quote >= 0)
 			{
-				var end = rest.IndexOf('"', 1);
+				var end = rest.IndexOf('"', quote + 1);
 				return (rest.Substring(0, end + 1), rest.Substring(end + 1).Trim());
 			}
-			var space = rest.IndexOf(' ');
 			return space < 0 ? (rest, string.Empty) : (rest.Substring(0, space), rest.Substring(space + 1));
 		}
 
@@ -312,14 +315,17 @@ namespace Phone
 			return kind == "Id" ? name : id == 0 || id == -1 ? null : id.ToString();
 		}
 
-		// "#id", "#id[n]" (item n of a list), chained ("#list[2]#title"), or a text the view shows.
+		// "#id", "#id[n]" (item n of a list), chained ("#list[2]#title"), a text the view shows, or such a text within a view
+		// ("#list[2] Actions").
 		private static View Find(string target)
 		{
-			if (!target.StartsWith("#"))
+			var space = target.IndexOf(' ');
+			var inView = target.StartsWith("#") && space > 0;
+			if (!target.StartsWith("#") || inView)
 			{
-				var text = target.Trim('"');
-				return Views(Window).FirstOrDefault(v => v is TextView t && (t.Text == text || (t.Text.Length == 0 && t.Hint == text)) || v.ContentDescription == text)
-					?? throw new PhoneException($"Nothing on the screen shows {text}");
+				var text = (inView ? target.Substring(space + 1) : target).Trim('"');
+				return Views(inView ? Find(target.Substring(0, space)) : Window).FirstOrDefault(v => v is TextView t && (t.Text == text || (t.Text.Length == 0 && t.Hint == text)) || v.ContentDescription == text)
+					?? throw new PhoneException($"Nothing on the screen shows {text}{(inView ? " in " + target.Substring(0, space) : string.Empty)}");
 			}
 			var root = Window;
 			foreach (var step in target.Substring(1).Split('#'))
@@ -481,6 +487,9 @@ namespace Phone
 			switch (view)
 			{
 				case EditText field:
+					// A field with no id and no hint shows the target that reaches it: its place in its parent ("#layout[0]").
+					if (id == null && string.IsNullOrEmpty(field.Hint) && field.Parent is ViewGroup parent && IdName(parent.Id) is string place)
+						prefix += $"#{place}[{parent.IndexOfChild(field)}] ";
 					screen.AppendLine($"{prefix}[{field.Text}]{(string.IsNullOrEmpty(field.Hint) ? string.Empty : " (" + field.Hint + ")")}{(string.IsNullOrEmpty(field.Error) ? string.Empty : " ! " + field.Error)}{(field.Enabled ? string.Empty : " (disabled)")}");
 					if (field is AutoCompleteTextView completing)
 						foreach (var item in completing.DropDownItems)
@@ -501,6 +510,10 @@ namespace Phone
 					return;
 				case ImageView image when Code(image.ImageBitmap) is string code:
 					screen.AppendLine($"{prefix}[{code}]");
+					return;
+				// An icon that takes taps shows by its id.
+				case ImageView _ when id != null && view.HasOnClickListeners:
+					screen.AppendLine($"{prefix}<image>");
 					return;
 				case WebView web:
 					screen.AppendLine($"{prefix}web: {(web.Data != null ? Android.Text.Html.FromHtml(web.Data).ToString() : web.Url)}");

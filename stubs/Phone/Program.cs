@@ -1,6 +1,9 @@
 // Stand-in for the phone (no Android device here): starts the app installed with it, prints its screen, and takes the
 // user's input one command a line on standard input, printing the screen after each and a line "--" (or "-- error: ...").
-//   tap <target>            tap a view: #id, #id[n] (item n of a list), #id[n]#child, or the text it shows
+// The screen shows a view with the target that reaches it: #id, or for a field with no id and no hint its place in its
+// parent (#layout[0]); an icon that takes taps shows as <image>.
+//   tap <target>            tap a view: #id, #id[n] (item n of a list), #id[n]#child, the text it shows, or a text within a
+//                           view: #id[n] <text> (quoted where more follows: type #list[1] "Amount" 2)
 //   type <target> <text>    type into a field (its text is replaced)
 //   action <target>         the keyboard's action key (done, next) in a field
 //   back | home             the back button (it also leaves another app the app started) | the app bar's home (up) button
@@ -9,7 +12,7 @@
 //   dialog <button>         press a button of the dialog on top (its text)
 //   pick <value>            answer the picker on top: yyyy-MM-dd or HH:mm, or the file another app (the gallery) hands back
 //   scan <text>             what the camera will see at the next scan (empty: the user cancels)
-//   push <key=value> ...    a push message arrives
+//   push <key=value> ...    a push message arrives (a value with spaces in quotes: title="Weekend sale")
 //   sms <text>              an SMS arrives
 //   notification            open the newest notification
 //   scroll <target>         scroll a list to its end

@@ -237,8 +237,10 @@ namespace Android.Content
 
 		public string GetStringExtra(string name) => Extras?.GetString(name);
 
-		// The activity that would take the intent: its own component, or null when no app on the phone handles it.
-		public ComponentName ResolveActivity(PackageManager packageManager) => Component;
+		// The activity that would take the intent: its own component, the phone's browser or map app for a web or geo address
+		// to view, or null when no app on the phone handles it.
+		public ComponentName ResolveActivity(PackageManager packageManager) =>
+			Component ?? (Action == ActionView && new[] { "http", "https", "geo" }.Contains(Data?.Scheme) ? new ComponentName(Data.Scheme == "geo" ? "maps" : "browser", null) : null);
 
 		public static Intent CreateChooser(Intent target, string title) =>
 			new Intent(ActionChooser).PutExtra(ExtraTitle, title).PutExtra(ExtraIntent, target.ToString());

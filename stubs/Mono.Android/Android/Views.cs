@@ -191,6 +191,7 @@ namespace Android.Views
 		private IOnTouchListener touchListener;
 
 		public void SetOnClickListener(IOnClickListener listener) => clickListener = listener;
+		public bool HasOnClickListeners => Click != null || clickListener != null;
 		public void SetOnTouchListener(IOnTouchListener listener) => touchListener = listener;
 		public void SetOnFocusChangeListener(IOnFocusChangeListener listener) => OnFocusChangeListener = listener;
 
@@ -199,7 +200,7 @@ namespace Android.Views
 		{
 			if (!Enabled)
 				return false;
-			var handled = Click != null || clickListener != null;
+			var handled = HasOnClickListeners;
 			Click?.Invoke(this, EventArgs.Empty);
 			clickListener?.OnClick(this);
 			return handled;

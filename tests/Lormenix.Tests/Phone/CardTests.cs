@@ -95,6 +95,9 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("#profile_card_recycler_view list (2 items)", screen);
             Assert.Contains("\"7000 0000 0000 0103\"", screen);
             Assert.Contains(Anna(app).Cards, c => c.Number == "7000000000000103");
+            // The second card's own actions are for it.
+            app.Do("tap #profile_card_recycler_view[1] Actions");
+            Assert.Contains("\"7000 0000 0000 0103\"", app.Do("dialog Block"));
         }
 
         [Fact]

@@ -53,7 +53,7 @@ namespace Lormenix.Tests.Phone
         {
             using var app = PhoneApp.SignedIn();
             var id = Notification(app, "Double points").Id;
-            Assert.Contains("[notification] Hurry: Soon", app.Do($"push title=Hurry message=Soon ref={id}"));
+            Assert.Contains("[notification] Hurry up: Soon", app.Do($"push title=\"Hurry up\" message=Soon ref={id}"));
             Assert.Contains("- Notifications (2)", app.Do("drawer"));
 
             app.Do("notification");

@@ -98,7 +98,7 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("Choose two goods and get 15% off them.", terms);
         }
 
-        // More goods chosen and confirmed are saved beside the ones chosen before, and shown.
+        // More goods chosen and confirmed are saved beside the ones chosen before, and shown, with the chosen goods' menu.
         [Fact]
         public void ChooseProducts_ConfirmedChoice_IsSavedAndShown()
         {
@@ -111,6 +111,7 @@ namespace Lormenix.Tests.Phone
 
             Assert.Contains("#finish_products_recycler_view list (2 items)", app.Do("dialog Confirm"));
             Assert.Equal(new[] { 9001, 9002 }, User(app).PersonalGoods[501]);
+            Assert.Contains("<Terms of the offer>", app.Do("menu [0]"));
         }
 
         // From nothing chosen: the terms lead to the goods; Next needs a checked item; no more than the

@@ -73,7 +73,9 @@ namespace Lormenix.Tests.Phone
             app.Do("tap Contacts");
             app.Do("tap Change phone");
             app.Do("type Phone 9990000009");
-            Assert.Contains("We sent a code to +79990000009", app.Do("tap Get the code"));
+            var sent = app.Do("tap Get the code");
+            Assert.Contains("We sent a code to +79990000009", sent);
+            Assert.Contains("#profile_base_confirm_code_textInput[0] []", sent);
 
             app.Do("type #profile_base_confirm_code_textInput[0] " + app.Server.Sent["79990000009"]);
             Assert.Contains("== MainActivity: Contacts", app.Screen);

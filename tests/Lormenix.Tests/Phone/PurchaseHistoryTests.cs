@@ -28,7 +28,7 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("#purchase_history_recycler_view list (3 items)", screen);
             Assert.Contains("\"Birthday bonus\"", screen);
 
-            Assert.Contains("\"1. Cappuccino 300 ml - 2 pcs\"", app.Do("tap Receipt"));
+            Assert.Contains("\"1. Tomatoes - 2 kg\"", app.Do("tap #purchase_history_recycler_view[2] Receipt"));
             var totals = app.Do("tap #purchase_history_bonuses_card_view");
             Assert.Contains("\"424\"", totals);
             Assert.Contains("\"100\"", totals);

@@ -119,6 +119,13 @@ namespace Lormenix.Tests.Phone
 
             OpenTheLists(app);
             Assert.Contains("#basket_details_item_product_text_view \"Cappuccino for less\"", app.Do("tap #baskets_recycler_view[0]"));
+
+            // The offers from the side menu take the list's place; back shows the lists alone.
+            app.Do("drawer");
+            app.Do("tap Offers");
+            var lists = app.Do("back");
+            Assert.Contains("#baskets_recycler_view list (1 items)", lists);
+            Assert.DoesNotContain("#offers_recycler_view", lists);
         }
     }
 }

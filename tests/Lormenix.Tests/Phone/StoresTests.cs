@@ -76,6 +76,7 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("#title \"Coffee Corner Kitay-Gorod\"", screen);
             Assert.Contains("\"Mon-Fri: 07:30 - 23:00; Sat-Sun: 09:00 - 23:00\"", screen);
             Assert.Contains("#descriptionLabel \"Coffee and pastries\"", screen);
+            Assert.Contains("#closeButton <image>", screen);
             app.Do("wait #offersCollectionView list (1 items)");
 
             app.Do("tap #offersCollectionView[0]");
@@ -85,11 +86,12 @@ namespace Lormenix.Tests.Phone
         }
 
         [Fact]
-        public void CallingAStore_StartsThePhonesDialerOnItsNumber()
+        public void CallingAStore_AndItsRoute_StartThePhonesApps()
         {
             using var app = OnTheStores();
             app.Do("marker 55.7652,37.605");
             Assert.Contains("[started] android.intent.action.DIAL tel:+7 495 000-00-01", app.Do("tap +7 495 000-00-01"));
+            Assert.Contains("[started] android.intent.action.VIEW http://maps.google.com/maps?daddr=55.7652,37.605", app.Do("tap Route"));
         }
     }
 }
