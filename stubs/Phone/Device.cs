@@ -504,7 +504,7 @@ namespace Phone
 					return;
 				case WebView web:
 					screen.AppendLine($"{prefix}web: {(web.Data != null ? Android.Text.Html.FromHtml(web.Data).ToString() : web.Url)}");
-					return;
+					break;
 				case MapView map:
 					screen.AppendLine($"{prefix}map: {string.Join(" ", map.Map.Markers.Select(m => $"({MarkerName(m)})"))}");
 					if (map.Map.InfoWindow.Marker != null)

@@ -61,8 +61,18 @@ namespace StubServer
 			app.MapMethods("/v1.2/{area}/{action}", new[] { "GET", "POST" }, (HttpContext http, string area, string action) => Dispatch(http, state, area + "/" + action));
 			app.MapGet("/v1.2/User/Attributes/Common/Values/{logicalName}", (HttpContext http, string logicalName) =>
 				Dispatch(http, state, "User/Attributes/Common/Values", call => call.User.AttributeValues.TryGetValue(logicalName, out var value) ? value : null));
-			// Stand-in for a social provider's sign-in page: it signs in at once and sends a new account id back as the code.
-			app.MapGet("/social/authorize", (string redirect_uri) => Results.Redirect(redirect_uri + (redirect_uri.Contains('?') ? "&" : "?") + "code=" + Guid.NewGuid().ToString("N")));
+			// Stand-in for a social provider's sign-in page: the phone's user is signed in there, so it sends their account id
+			// of that provider back as the code at once (the same person each time).
+			app.MapGet("/social/authorize", (string provider, string redirect_uri) => Results.Redirect(redirect_uri + (redirect_uri.Contains('?') ? "&" : "?") + "code=" + provider + "-1"));
+			// Stand-in for the captcha service's page (no real challenge): its one link ends at recaptcha://token=<token>,
+			// a token that a sign-in then takes once.
+			app.MapGet("/v1.2/recaptcha/{**method}", () =>
+			{
+				var token = Guid.NewGuid().ToString("N");
+				lock (state)
+					state.Captchas.Add(token);
+				return Results.Content($"<html><body><script>function execute() {{}}</script><a href=\"recaptcha://token={token}\">I am not a robot</a></body></html>", "text/html");
+			});
 			// The link of the e-mail-change letter (printed with its code): opening it confirms the new address as the code does.
 			app.MapGet("/ConfirmEmail", (string email, string code) =>
 			{
@@ -160,7 +170,7 @@ namespace StubServer
 				{
 					answer = form["grant_type"] == "refresh_token"
 						? state.Refresh(form["refresh_token"]) ?? throw new ApiError(400, new { error = "invalid_grant", error_description = "Unknown or expired refresh token" })
-						: state.SignIn(form["username"], form["password"], http.Request.Headers["X-Caldavex-2FA"].FirstOrDefault(), http.Response.Headers);
+						: state.SignIn(form["username"], form["password"], http.Request.Headers["X-Caldavex-2FA"].FirstOrDefault(), http.Request.Headers["x-captcha-response"].FirstOrDefault(), http.Response.Headers);
 				}
 				catch (ApiError error)
 				{

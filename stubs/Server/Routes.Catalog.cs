@@ -8,7 +8,8 @@ namespace StubServer
 	{
 		static void CardRoutes()
 		{
-			Map("Card/GetCards", c => c.User.Cards);
+			// The owner as the member is now (renamed since, or unnamed when the card was issued).
+			Map("Card/GetCards", c => { c.User.Cards.ForEach(k => k.CardOwnerInfo = Owner(c.User)); return c.User.Cards; });
 			Map("Card/GetCard", c => Card(c));
 			Map("Card/GetQrCode", c =>
 			{

@@ -9,7 +9,7 @@ namespace StubServer
 {
 	public sealed class State
 	{
-		public int TokenLifetimeSeconds = 3600, CodeLength = 4, TwoFactorCodeLength = 6, MaxCards = 3, MaxVirtualCards = 1, QrLifetimeSeconds = 60;
+		public int TokenLifetimeSeconds = 3600, CodeLength = 4, TwoFactorCodeLength = 6, MaxCards = 3, MaxVirtualCards = 1, QrLifetimeSeconds = 60, CaptchaAfterFailures = 2;
 		public int MaxAttachmentBytes = 5 * 1024 * 1024;
 		public string VirtualCardPrefix = "7770";
 		public List<CurrencyInfoModel> Currencies = new();
@@ -31,6 +31,9 @@ namespace StubServer
 		readonly Dictionary<string, (User User, DateTime Expires)> access = new();
 		readonly Dictionary<string, User> refresh = new();
 		readonly Dictionary<string, (User User, string Code)> twoFactor = new();
+		// Wrong passwords in a row by login, and the tokens of solved captchas not used yet.
+		readonly Dictionary<string, int> failures = new();
+		public readonly HashSet<string> Captchas = new();
 		int nextId = 1000;
 
 		public static State Load(string path)
@@ -70,12 +73,22 @@ namespace StubServer
 		}
 
 		// Password grant: a user with two-factor on gets a challenge token in X-Caldavex-2FA and a code;
-		// the retry sends "<token>:<code>" in the same header.
-		public AuthResultModel SignIn(string login, string password, string secondFactor, IHeaderDictionary headers)
+		// the retry sends "<token>:<code>" in the same header. After CaptchaAfterFailures wrong passwords in a
+		// row a login needs a solved captcha (X-Captcha asks for it; its token, used once, comes in x-captcha-response).
+		public AuthResultModel SignIn(string login, string password, string secondFactor, string captcha, IHeaderDictionary headers)
 		{
 			var user = Find(login);
+			if (failures.GetValueOrDefault(login ?? "") >= CaptchaAfterFailures && !Captchas.Remove(captcha ?? ""))
+			{
+				headers["X-Captcha"] = "recaptcha";
+				throw new ApiError(400, new { error = "CaptchaResponseRequired", error_description = "Confirm that you are not a robot" });
+			}
 			if (user == null || user.Password != password)
+			{
+				failures[login ?? ""] = failures.GetValueOrDefault(login ?? "") + 1;
 				throw new ApiError(400, new { error = nameof(AuthenticationErrorCode.IncorrectLoginOrPassword), error_description = "Incorrect login or password" });
+			}
+			failures.Remove(login);
 			if (!user.TwoFactor)
 				return Issue(user);
 
@@ -178,7 +191,8 @@ namespace StubServer
 				Step(UserActionType.ActionConfirmPhone, user.Phone != null),
 				Step(UserActionType.ActionCreatePassword, user.PasswordSet),
 				Step(UserActionType.CheckQuestionnaire, QuestionnaireDone(user)),
-				Step(UserActionType.ActionAssignCard, user.Cards.Count > 0),
+				// A registered member may be without a card: My card attaches or issues one.
+				Step(UserActionType.ActionAssignCard, user.Cards.Count > 0 || user.State == PersonState.Registered),
 				new UserActionModel { UserActionType = UserActionType.Subscriptions, IsDone = true, ActionState = user.Subscriptions.Any(s => s.PushNotification?.Selected == true) ? ActionState.Active : ActionState.DeclineSubscription }
 			};
 		}

@@ -1,7 +1,8 @@
 // Stand-in for Mono.Android's Android.Webkit, Android.Net.Http, Android.Media, Android.Provider, Android.Renderscripts,
 // Android.Transitions and Android.Animation (not served here). A web view renders nothing: it keeps what it was
 // asked to load and tells its client that the page started and finished loading; a web page that redirects is
-// followed, as a browser would (its client may take the new address over).
+// followed, as a browser would (its client may take the new address over), and the links of a page show as texts
+// that follow them when tapped.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -144,6 +145,7 @@ namespace Android.Webkit
 
 		private void Load(string url)
 		{
+			RemoveAllViews();
 			var handler = new Android.OS.Handler();
 			handler.Post(() => client.OnPageStarted(this, url, null));
 			if (!url.StartsWith("http", StringComparison.OrdinalIgnoreCase))
@@ -154,9 +156,18 @@ namespace Android.Webkit
 			Web.GetAsync(url).ContinueWith(t =>
 			{
 				var location = t.Status == System.Threading.Tasks.TaskStatus.RanToCompletion && (int)t.Result.StatusCode / 100 == 3 ? t.Result.Headers.Location : null;
+				var links = t.Status == System.Threading.Tasks.TaskStatus.RanToCompletion && t.Result.IsSuccessStatusCode
+					? System.Text.RegularExpressions.Regex.Matches(t.Result.Content.ReadAsStringAsync().Result, "<a href=\"([^\"]*)\">([^<]*)</a>") : null;
 				handler.Post(() =>
 				{
 					client.OnPageFinished(this, url);
+					for (var i = 0; links != null && Url == url && i < links.Count; i++)
+					{
+						var href = links[i].Groups[1].Value;
+						var link = new Android.Widget.TextView(Context) { Text = links[i].Groups[2].Value };
+						link.Click += (s, e) => Follow(href);
+						AddView(link);
+					}
 					if (location != null && Url == url)
 						Follow(new Uri(new Uri(url), location).ToString());
 				});

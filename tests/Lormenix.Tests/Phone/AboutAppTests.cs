@@ -39,6 +39,7 @@ namespace Lormenix.Tests.Phone
             app.Do("back");
             Assert.Contains(viewer, app.Do("tap Privacy policy"));
             Assert.Contains("== MainActivity: Privacy policy", app.Screen);
+            Assert.Contains("(Privacy policy)", File.ReadAllText(downloaded));
         }
     }
 }

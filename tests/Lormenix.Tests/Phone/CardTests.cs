@@ -59,15 +59,14 @@ namespace Lormenix.Tests.Phone
         [Fact]
         public void MyCard_WithoutACard_IssuesAVirtualCard()
         {
-            using var app = PhoneApp.SignedIn();
-            Anna(app).Cards.Clear();
+            using var app = PhoneApp.SignedIn("9990000008", "Passw0rd8");
             app.Do("drawer");
             app.Do("tap My card");
             app.Do("wait Issue a virtual card");
 
             app.Do("tap Issue a virtual card");
             app.Do("wait CODE_128: 7770");
-            var number = Anna(app).Cards.Single().Number;
+            var number = app.Server.Users.Single(u => u.Login == "79990000008").Cards.Single().Number;
             Assert.Contains($"[CODE_128: {number}]", app.Screen);
             Assert.Contains($"\"{number.Substring(0, 4)} {number.Substring(4, 4)} {number.Substring(8, 4)} {number.Substring(12)}\"", app.Screen);
             Assert.DoesNotContain("<Issue a virtual card>", app.Screen);

@@ -36,7 +36,7 @@ namespace Lormenix.Tests.Phone
         }
 
         [Fact]
-        public void PersonalInformation_AnEditedNameAndDateAreSaved_TheServerKeepsThem()
+        public void PersonalInformation_AnEditedNameDateAndChoiceAreSaved_TheServerKeepsThem_MyCardShowsTheNewName()
         {
             using var app = OnProfile();
             Assert.Contains("\"12 May 1990\"", app.Do("tap Personal information"));
@@ -44,11 +44,21 @@ namespace Lormenix.Tests.Phone
             app.Do("type Smirnova Petrova");
             app.Do("tap #base_quesionary_recycler_view[3]");
             app.Do("pick 1991-01-02");
+            // "What do you like?" is chosen in the sheet of its answers.
+            app.Do("tap #base_quesionary_recycler_view[6]");
+            app.Do("tap Coffee");
+            app.Do("tap Books");
+            Assert.Contains("#value \"Coffee, Books\"", app.Do("back"));
 
             Assert.Contains("\"Anna Petrova\"", app.Do("tap Save"));
             Assert.Equal(("Petrova", "1991-01-02"), (Anna(app).LastName, Anna(app).BirthDay?.ToString("yyyy-MM-dd")));
+            Assert.Equal(new[] { 4, 5 }, Anna(app).Answers[21].FixedAnswerIds.OrderBy(i => i));
             Assert.Contains("\"02 January 1991\"", app.Do("tap Personal information"));
             Assert.Contains("\"Female\"", app.Screen);
+            Assert.Contains("\"Coffee, Books\"", app.Screen);
+
+            app.Do("drawer");
+            Assert.Contains("\"Petrova Anna \"", app.Do("tap My card"));
         }
 
         [Fact]

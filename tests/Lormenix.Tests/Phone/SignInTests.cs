@@ -31,7 +31,7 @@ namespace Lormenix.Tests.Phone
         }
 
         [Fact]
-        public void SignIn_RefusesABadPhone_AnEmptyPassword_AndAWrongPassword()
+        public void SignIn_RefusesABadPhone_AnEmptyPassword_AndAWrongPassword_ThenAsksForACaptcha()
         {
             using var app = OnSignIn("999000");
             Assert.Contains("[alert] Error: Enter a valid phone number.", app.Do("tap #signin_submit_button"));
@@ -45,6 +45,22 @@ namespace Lormenix.Tests.Phone
             app.Do("type #signin_password_textView Passw0rd2");
             Assert.Contains("[alert] Error: Incorrect login or password", app.Do("action #signin_password_textView"));
             Assert.Contains("== SignInActivity", app.Screen);
+            app.Do("dialog Ok");
+
+            // After two wrong passwords in a row the back end asks for a captcha: dismissed, it fails; solved, the right
+            // password signs in.
+            app.Do("tap #signin_submit_button");
+            app.Do("dialog Ok");
+            app.Do("tap #signin_submit_button");
+            Assert.Contains("#captcha_web_view web: ", app.Do("wait I am not a robot"));
+            Assert.Contains("[alert] Error: The captcha check failed.", app.Do("back"));
+            app.Do("dialog Ok");
+            app.Do("type #signin_password_textView Passw0rd1");
+            app.Do("tap #signin_submit_button");
+            app.Do("wait I am not a robot");
+            app.Do("tap I am not a robot");
+            app.Do("wait == MainActivity");
+            Assert.Contains("- Profile", app.Do("drawer"));
         }
 
         [Fact]
@@ -88,13 +104,38 @@ namespace Lormenix.Tests.Phone
         }
 
         [Fact]
-        public void SocialSignIn_WithANewAccount_GoesOnToSignUp()
+        public void SocialSignIn_WithANewAccount_GoesOnToSignUp_ThenSignsThatMemberIn()
         {
             using var app = OnSignIn();
             app.Do("tap VKontakte");
 
             Assert.Contains("== SignUpActivity: Sign up", app.Do("wait SignUpActivity"));
             Assert.Contains(app.Server.Users, u => u.Social.Any(s => s.Provider == Caldavex.PublicApi.SDK.OAuthProviderType.Vkontakte));
+
+            // The sign-up done, the same person's next sign-in with the network is that member's.
+            app.Do("type #signup_phone_editText 9990000010");
+            app.Do("tap #signup_accept_offer_checkBox");
+            app.Do("tap #signup_accept_privacy_checkBox");
+            app.Do("tap #signup_submit_button");
+            app.Do("type #signup_confirm_code_editText " + app.Server.Sent["79990000010"]);
+            app.Do("type #signup_new_password_editText Passw0rd10");
+            app.Do("type #signup_confirm_password_editText Passw0rd10");
+            app.Do("tap #signup_new_password_submit_button");
+            app.Do("type #base_quesionary_recycler_view[1]#value Vlad");
+            app.Do("tap #base_quesionary_recycler_view[3]");
+            app.Do("pick 1990-05-17");
+            app.Do("tap Save");
+            app.Do("tap #signup_virtual_card_button");
+            app.Do("dialog Ok");
+            app.Do("drawer");
+            app.Do("tap Profile");
+            app.Do("tap Sign out");
+            app.Do("tap #offers_sign_in_button");
+            app.Do("tap VKontakte");
+            app.Do("wait == MainActivity");
+            app.Do("drawer");
+            Assert.Contains("\"Vlad", app.Do("tap Profile"));
+            Assert.Single(app.Server.Users, u => u.Social.Any(s => s.Provider == Caldavex.PublicApi.SDK.OAuthProviderType.Vkontakte));
         }
     }
 }
