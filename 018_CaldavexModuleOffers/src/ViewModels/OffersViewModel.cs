@@ -276,12 +276,12 @@ namespace Caldavex.Module.Offers.ViewModels
         {
             base.ViewAppeared();
 
+            // Anonymity is re-read on every appearance, so signing in elsewhere changes the
+            // sign-in buttons and the card panel once the screen shows again.
+            IsAnonym = UserProvider?.IsAnonym ?? true;
+
             if (OffersCardEnable)
             {
-                // Anonymity is re-read on every appearance, so signing in elsewhere changes the
-                // card panel once the screen shows again.
-                IsAnonym = UserProvider?.IsAnonym ?? true;
-
                 // If the code was left showing, brightness is raised again because
                 // ViewDisappearing restored it.
                 if (IsShowCode)

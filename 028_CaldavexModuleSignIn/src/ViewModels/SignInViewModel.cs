@@ -9,6 +9,7 @@ using Caldavex.Core.Helpers.Interfaces;
 using Caldavex.Core.Implements;
 using Caldavex.Core.Models;
 using Caldavex.Core.Navigation;
+using Caldavex.Core.Navigation.Hints;
 using Caldavex.Core.Navigation.NavParams;
 using Caldavex.Core.Providers.Interfaces;
 using Caldavex.Core.Services.Interfaces;
@@ -323,9 +324,12 @@ namespace Caldavex.Module.SignIn.ViewModels
             if (result.IsSuccess)
             {
                 // The screen closes only when no unfinished registration has to be continued
-                // first; closing runs on the main thread.
+                // first; closing runs on the main thread, then the member's main screen shows.
                 if (!await NeedContinueRegistration())
+                {
                     InvokeOnMainThread(() => { CancelCommand?.Execute(); }, true);
+                    await NavigationService.ChangePresentation(new ToMainPresentationHint());
+                }
             }
             else
             {

@@ -61,10 +61,9 @@ namespace Lormenix.Tests.Phone
         public void PersonalOffers_ShowTheUsersOffer_WithItsFullDescription()
         {
             using var app = PhoneApp.SignedIn();
-            Assert.Contains("#offers_recycler_view", app.Screen);
-            Assert.DoesNotContain("#offers_show_code_button", app.Screen);
             app.Do("drawer");
             Assert.Contains("#offer_item_title \"Your favourite goods\"", app.Do("tap Personal offers"));
+            Assert.DoesNotContain("#offers_show_code_button", app.Screen);
             Assert.Contains("#personal_offer_details_merchants \"In 2 stores\"", app.Do("tap #offers_recycler_view[0]"));
             Assert.Contains("#detail_description_text \"Choose two goods and get 15% off them. See the terms in the shop.\"",
                 app.Do("tap #personal_offer_details_description_button"));

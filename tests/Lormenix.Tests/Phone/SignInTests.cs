@@ -23,7 +23,10 @@ namespace Lormenix.Tests.Phone
             using var app = OnSignIn("9990000001");
             app.Do("type #signin_password_textView Passw0rd1");
             app.Do("tap #signin_submit_button");
-            app.Do("wait == MainActivity");
+            var home = app.Do("wait == MainActivity");
+            Assert.Contains("== MainActivity: My card", home);
+            Assert.Contains("[CODE_128: 7000000000000001]", home);
+            Assert.DoesNotContain("<Sign in>", home);
 
             var menu = app.Do("drawer");
             Assert.Contains("- Profile", menu);
