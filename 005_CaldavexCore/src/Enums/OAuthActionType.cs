@@ -14,7 +14,6 @@ namespace Caldavex.Core.Enums
         /// <summary>
         /// Покупка/Продажа привилегий
         /// </summary>
-        Set,
-        Lock
+        Set
     }
 }

@@ -368,7 +368,7 @@ namespace Caldavex.Module.Profile.ViewModels
                 // screen; both paths store the returned token through SetSocial.
                 if (providerType == OAuthProviderType.Apple)
                 {
-                    var oauthToken = await Mvx.IoCProvider.Resolve<IPlatformAuthHelper>().Auth(OAuthActionType.Lock);
+                    var oauthToken = await Mvx.IoCProvider.Resolve<IPlatformAuthHelper>().Auth(OAuthActionType.Set);
                     await SetSocial(oauthToken);
                 }
                 else
@@ -376,7 +376,7 @@ namespace Caldavex.Module.Profile.ViewModels
                     var oauthToken = await service.Navigate<SocialViewModel, SocialNavigationParams, OAuthToken>(
                         new SocialNavigationParams
                         {
-                            ActionType = OAuthActionType.Lock,
+                            ActionType = OAuthActionType.Set,
                             ProviderType = providerType
                         });
                     await SetSocial(oauthToken);

@@ -135,6 +135,25 @@ namespace Lormenix.Tests.Phone
             Assert.Equal("anna.new@example.com", Anna(app).Email);
         }
 
+        // The social network's page left with back links nothing; answered, the account is the user's and VK offers unlinking.
+        [Fact]
+        public void SocialAccount_LinkedFromContacts_NotWhenTheUserGoesBack()
+        {
+            using var app = OnProfile();
+            app.Do("tap Contacts");
+            var vk = app.Server.SocialProviders.Single().AuthorizeUri;
+            var authorize = vk.Target;
+            vk.Target = "/social/waiting?provider=VKontakte";
+            Assert.Contains("== SocialActivity: VK", app.Do("tap VK"));
+            Assert.Contains("== MainActivity: Contacts", app.Do("back"));
+            Assert.Empty(Anna(app).Social);
+
+            vk.Target = authorize;
+            Assert.Contains("== MainActivity: Contacts", app.Do("tap VK"));
+            Assert.Contains(Anna(app).Social, s => s.Provider == OAuthProviderType.Vkontakte);
+            Assert.Contains("[Confirm] Social account: Unlink this account?", app.Do("tap VK"));
+        }
+
         [Fact]
         public void Subscriptions_TheSwitchedChannelsAreKeptByTheServer()
         {

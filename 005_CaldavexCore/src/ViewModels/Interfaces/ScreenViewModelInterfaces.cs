@@ -76,7 +76,7 @@ namespace Caldavex.Core.ViewModels.Interfaces
     {
     }
 
-    public interface ISocialViewModel : IBaseViewModel<SocialNavigationParams, OAuthToken>
+    public interface ISocialViewModel : IBaseViewModel<SocialNavigationParams, OAuthToken>, ICancelViewModel
     {
         Uri AuthUri { get; }
 
