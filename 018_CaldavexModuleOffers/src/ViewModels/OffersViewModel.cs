@@ -43,6 +43,7 @@ namespace Caldavex.Module.Offers.ViewModels
         private float? _brightnessTemporary;
         private QrCodeModel _qrCodeModel;
         private bool _stopQrUpdating;
+        private Timer _qrTimer;
         private Exception _qrException;
 
         public bool _isAnonym;
@@ -267,7 +268,7 @@ namespace Caldavex.Module.Offers.ViewModels
             await RaisePropertyChanged(() => QrCodeError);
 
             // Планируем обновление через время жизни QrCode
-            var timer = new Timer(async (x) => await UpdateQrCode(), null, TimeSpan.FromSeconds(_qrCodeModel?.LifeTime.Value ?? 10), Timeout.InfiniteTimeSpan);
+            _qrTimer = new Timer(async (x) => await UpdateQrCode(), null, TimeSpan.FromSeconds(_qrCodeModel?.LifeTime.Value ?? 10), Timeout.InfiniteTimeSpan);
         }
 
         #endregion

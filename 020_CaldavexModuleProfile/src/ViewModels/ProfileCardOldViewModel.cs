@@ -156,6 +156,8 @@ namespace Caldavex.Module.Profile.ViewModels
 
         private bool _stopQrUpdating;
 
+        private Timer _qrTimer;
+
         private CancellationTokenSource _cancellationTokenSource;
 
         private bool _isRefreshing;
@@ -376,8 +378,9 @@ namespace Caldavex.Module.Profile.ViewModels
 
             // Schedules the next refresh once, after the code's LifeTime in seconds or 10 seconds
             // when there is no code; each run schedules its successor, so this forms a repeating
-            // loop until _stopQrUpdating is set.
-            new Timer(async x => { await UpdateQrCode(); }, null, TimeSpan.FromSeconds(_qrCodeModel?.LifeTime ?? 10),
+            // loop until _stopQrUpdating is set. The field keeps the timer from being collected
+            // before it fires.
+            _qrTimer = new Timer(async x => { await UpdateQrCode(); }, null, TimeSpan.FromSeconds(_qrCodeModel?.LifeTime ?? 10),
                 Timeout.InfiniteTimeSpan);
         }
 

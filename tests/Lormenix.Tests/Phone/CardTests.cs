@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
 using Xunit;
 
 namespace Lormenix.Tests.Phone
@@ -22,6 +24,7 @@ namespace Lormenix.Tests.Phone
         public void MyCard_ShowsTheNumber_TheBarAndQrCodes_AndTheBalance_PulledToRefresh()
         {
             using var app = PhoneApp.SignedIn();
+            app.Server.QrLifetimeSeconds = 1;
             app.Do("drawer");
             app.Do("tap My card");
             var screen = app.Do("wait CODE_128");
@@ -31,7 +34,16 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("\"1 250.00\"", app.Do("wait 1 250.00"));
 
             app.Do("tap #card_type_selector_button");
-            Assert.Contains("[QR_CODE: 7000000000000001:", app.Do("wait QR_CODE"));
+            var qr = Regex.Match(app.Do("wait QR_CODE"), @"\[QR_CODE: 7000000000000001:\d+\]").Value;
+            Assert.NotEmpty(qr);
+            // The QR code is renewed once its lifetime (a second here) is over.
+            for (var i = 0; i < 30 && app.Screen.Contains(qr); i++)
+            {
+                Thread.Sleep(100);
+                app.Do("screen");
+            }
+            Assert.Matches(@"\[QR_CODE: 7000000000000001:\d+\]", app.Screen);
+            Assert.DoesNotContain(qr, app.Screen);
 
             Anna(app).Balances[0].Amount = 2000;
             app.Do("refresh #profile_card_view_recycler_view");
