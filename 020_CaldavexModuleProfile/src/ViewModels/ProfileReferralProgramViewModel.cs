@@ -81,7 +81,7 @@ namespace Caldavex.Module.Profile.ViewModels
 
         /// <inheritdoc />
         public IMvxCommand SendEmailCommand => new MvxCommand(()
-                                                => _appsInteractionProvider.OpenSendApplication(ExternalApplicationsEnum.Email, Mail));
+                                                => _appsInteractionProvider.OpenSendApplication(ExternalApplicationsEnum.Email, theme: Theme, message: Mail));
 
         #endregion Геттеры и сеттеры
 

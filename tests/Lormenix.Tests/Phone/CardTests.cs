@@ -66,6 +66,12 @@ namespace Lormenix.Tests.Phone
             for (var i = 0; i < 50 && !screen.Contains("  [CODE_128: 7000000000000001]"); i++)
                 screen = app.Do("screen");
             Assert.Contains("  [CODE_128: 7000000000000001]", screen);
+            app.Do("back");
+
+            // The floating card button over the screens opens the code full screen too.
+            screen = app.Do("tap #cardButton");
+            Assert.Contains("== ProfileBarcodeActivity: My card", screen);
+            Assert.Contains("[CODE_128: 7000000000000001]", screen);
         }
 
         [Fact]

@@ -26,13 +26,18 @@ namespace Lormenix.Tests.Phone
         private static string Wrong(string code) => code == "0000" ? "1111" : "0000";
 
         [Fact]
-        public void ProfileMenu_ListsTheSignedInUsersScreens_WithoutTheReferralTheSettingsLeaveOff()
+        public void ProfileMenu_ListsTheSignedInUsersScreens_TheInvitationOfAFriendGoesByMail()
         {
             using var app = OnProfile();
             Assert.Contains("== MainActivity: Profile", app.Screen);
-            foreach (var item in new[] { "\"Anna Smirnova\"", "\"Contacts\"", "\"Change password\"", "\"Manage cards\"", "\"Leave the programme\"", "\"Sign out\"" })
+            foreach (var item in new[] { "\"Anna Smirnova\"", "\"Contacts\"", "\"Change password\"", "\"Manage cards\"", "\"Invite a friend\"", "\"Leave the programme\"", "\"Sign out\"" })
                 Assert.Contains(item, app.Screen);
-            Assert.DoesNotContain("Invite a friend", app.Screen);
+
+            Assert.Contains("\"Invite friends and get points.\"", app.Do("tap Invite a friend"));
+            var mail = app.Do("tap Invite a friend");
+            Assert.Contains("[started] android.intent.action.CHOOSER", mail);
+            Assert.Contains("android.intent.extra.SUBJECT=Join me", mail);
+            Assert.Matches("android.intent.extra.TEXT=.* invites you to Lormenix\\. Get the app: https://play\\.google\\.com/\\S+ https://apps\\.apple\\.com/\\S+ https://\\S+\\. Card: 7000000000000001", mail);
         }
 
         [Fact]
