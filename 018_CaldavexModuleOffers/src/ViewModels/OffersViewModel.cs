@@ -43,6 +43,7 @@ namespace Caldavex.Module.Offers.ViewModels
         private float? _brightnessTemporary;
         private QrCodeModel _qrCodeModel;
         private bool _stopQrUpdating;
+        private Timer _qrTimer;
         private Exception _qrException;
 
         public bool _isAnonym;
@@ -267,7 +268,7 @@ namespace Caldavex.Module.Offers.ViewModels
             await RaisePropertyChanged(() => QrCodeError);
 
             // Планируем обновление через время жизни QrCode
-            var timer = new Timer(async (x) => await UpdateQrCode(), null, TimeSpan.FromSeconds(_qrCodeModel?.LifeTime.Value ?? 10), Timeout.InfiniteTimeSpan);
+            _qrTimer = new Timer(async (x) => await UpdateQrCode(), null, TimeSpan.FromSeconds(_qrCodeModel?.LifeTime.Value ?? 10), Timeout.InfiniteTimeSpan);
         }
 
         #endregion
@@ -276,12 +277,12 @@ namespace Caldavex.Module.Offers.ViewModels
         {
             base.ViewAppeared();
 
+            // Anonymity is re-read on every appearance, so signing in elsewhere changes the
+            // sign-in buttons and the card panel once the screen shows again.
+            IsAnonym = UserProvider?.IsAnonym ?? true;
+
             if (OffersCardEnable)
             {
-                // Anonymity is re-read on every appearance, so signing in elsewhere changes the
-                // card panel once the screen shows again.
-                IsAnonym = UserProvider?.IsAnonym ?? true;
-
                 // If the code was left showing, brightness is raised again because
                 // ViewDisappearing restored it.
                 if (IsShowCode)
