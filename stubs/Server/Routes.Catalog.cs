@@ -121,7 +121,7 @@ namespace StubServer
 				var now = DateTimeOffset.Now;
 				var offers = c.State.VisibleOffers(c.OptionalUser).Select(o => Offer(c.State, o.Offer)).Where(o =>
 					(type is null or CommunicationOfferType.All || (o is PersonalOfferModel) == (type is CommunicationOfferType.Personal or CommunicationOfferType.PersonalOffer or CommunicationOfferType.PersonalGoods))
-					&& (stage == null || Stage(o, now) == Stage(stage.Value))
+					&& Stage(o, now) == Stage(stage ?? OfferState.Active)
 					&& (merchant == null || c.State.MerchantsOf(o).Any(m => m.Id == merchant)));
 				return Page(offers.OrderByDescending(o => o.Priority ?? 0).ThenBy(o => o.Id), c.I("filter_from"), c.I("filter_count"));
 			});

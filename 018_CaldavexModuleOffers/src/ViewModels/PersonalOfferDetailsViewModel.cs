@@ -140,16 +140,9 @@ namespace Caldavex.Module.Offers.ViewModels
             {
                 ShowLoading();
 
-                var navParam = new MerchantsWithStocksMapNavParams()
-                {
-                    Offers = new[] { OfferModel },
-                    ShowStocks = true
-                };
+                var navViewModelBuilder = new ViewModelBuilder("OffersOnMapViewModelV2");
 
-                var navViewModelBuilder = new ViewModelBuilder("OffersOnMapViewModel");
-
-                await NavigationService.Navigate<MerchantsWithStocksMapNavParams>(navViewModelBuilder.BuildAsString(),
-                    navParam);
+                await NavigationService.Navigate(navViewModelBuilder.BuildAsString(), new MerchantsV2NavParams(OfferModel));
             }
             catch (Exception ex)
             {

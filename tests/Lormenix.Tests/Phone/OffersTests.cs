@@ -39,14 +39,19 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("#rewardText \"x2\"", reward);
         }
 
-        // An offer with stores opens the stores screen; one without stores stays where it is.
+        // The offers' stores open on the map from the list; an offer with stores opens the stores screen, one
+        // without stores offers no map.
         [Fact]
         public void OfferDetails_StoresOnTheMap_OpenTheStoresOnlyWhereTheOfferHasStores()
         {
             using var app = PhoneApp.Guest();
+            Assert.Contains("#merchants_map", app.Do("tap Stores on the map"));
+            app.Do("back");
+
             app.Do("tap #offers_recycler_view[2]");
+            Assert.Contains("#offer_details_title \"Weekend bonus\"", app.Screen);
             Assert.DoesNotContain("stores", app.Screen);
-            Assert.Contains("#offer_details_title \"Weekend bonus\"", app.Do("tap #offer_details_map_button"));
+            Assert.DoesNotContain("Stores on the map", app.Screen);
 
             app.Do("back");
             Assert.Contains("#offer_details_merchants \"2 stores\"", app.Do("tap #offers_recycler_view[0]"));
@@ -55,8 +60,9 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("#offer_label \"Double points on vegetables\"", stores);
         }
 
-        // The side menu's personal offers, an offer's stores count and its full description. The app's
-        // settings (Offers.yaml, OffersCardEnable: false) keep the card's code off the offers.
+        // The side menu's personal offers, an offer's goods with their discounts and codes, its stores on the map,
+        // an offer's stores count and its full description. The app's settings (Offers.yaml, OffersCardEnable: false)
+        // keep the card's code off the offers.
         [Fact]
         public void PersonalOffers_ShowTheUsersOffer_WithItsFullDescription()
         {
@@ -65,6 +71,14 @@ namespace Lormenix.Tests.Phone
             Assert.DoesNotContain("#offers_show_code_button", app.Screen);
             app.Do("drawer");
             Assert.Contains("#offer_item_title \"Your favourite goods\"", app.Do("tap Personal offers"));
+            var goods = app.Do("tap #offers_recycler_view[1]");
+            Assert.Contains("#personal_offer_detail_item_title \"Cappuccino 300 ml\"", goods);
+            Assert.Contains("#personal_offer_detail_item_discount \"20% off\"", goods);
+            Assert.Contains("#personal_offer_detail_item_codes \"2000000091023\"", goods);
+            app.Do("tap #personal_offer_details_map_button");
+            Assert.Contains("#offersCollectionView", app.Do("wait #title \"Coffee Corner Kitay-Gorod\""));
+            app.Do("back");
+            app.Do("back");
             Assert.Contains("#personal_offer_details_merchants \"In 2 stores\"", app.Do("tap #offers_recycler_view[0]"));
             Assert.Contains("#detail_description_text \"Choose two goods and get 15% off them. See the terms in the shop.\"",
                 app.Do("tap #personal_offer_details_description_button"));

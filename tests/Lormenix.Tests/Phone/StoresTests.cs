@@ -72,15 +72,16 @@ namespace Lormenix.Tests.Phone
         public void AStoresMarker_ShowsItsDetailsAndOffers_AndAnOfferOpensItsDetails()
         {
             using var app = OnTheStores();
-            var screen = app.Do("marker 55.7575,37.6353");
-            Assert.Contains("#title \"Coffee Corner Kitay-Gorod\"", screen);
-            Assert.Contains("\"Mon-Fri: 07:30 - 23:00; Sat-Sun: 09:00 - 23:00\"", screen);
-            Assert.Contains("#descriptionLabel \"Coffee and pastries\"", screen);
-            app.Do("wait #offersCollectionView list (1 items)");
+            var screen = app.Do("marker 55.7652,37.605");
+            Assert.Contains("#title \"Green Grocer on Tverskaya\"", screen);
+            Assert.Contains("\"Mon-Fri: 08:00 - 22:00; Sat-Sun: 09:00 - 21:00\"", screen);
+            Assert.Contains("#descriptionLabel \"Fresh produce and a bakery\"", screen);
+            // Only the store's active offers: not its offer that ended in 2023.
+            Assert.DoesNotContain("New Year bakery", app.Do("wait #offersCollectionView list (1 items)"));
 
             app.Do("tap #offersCollectionView[0]");
             screen = app.Do("wait #offer_details_title");
-            Assert.Contains("#offer_details_title \"Cappuccino for less\"", screen);
+            Assert.Contains("#offer_details_title \"Double points on vegetables\"", screen);
             Assert.DoesNotContain("[loading]", screen);
         }
 
