@@ -90,7 +90,7 @@ namespace StubServer
 				var from = c.D("filter_createDateFrom");
 				var to = c.D("filter_createDateTo");
 				var items = (c.User.AttributeHistory.GetValueOrDefault(name ?? "") ?? new List<AttributeValueHistoryItem>())
-					.Where(i => (from == null || i.CreateDateTime >= from) && (to == null || i.CreateDateTime <= to))
+					.Where(i => (from == null || i.ChangeDateTime == null || i.ChangeDateTime >= from) && (to == null || i.CreateDateTime <= to))
 					.OrderBy(i => i.CreateDateTime).ToList();
 				if (c.B("filter_sortDescendingByCreateDateTime") == true)
 					items.Reverse();

@@ -28,7 +28,9 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("#purchase_history_recycler_view list (3 items)", screen);
             Assert.Contains("\"Birthday bonus\"", screen);
 
-            Assert.Contains("\"1. Cappuccino 300 ml - 2 pcs\"", app.Do("tap Receipt"));
+            var receipt = app.Do("tap Receipt");
+            Assert.Contains("\"1. Cappuccino 300 ml - 2 pcs\"", receipt);
+            Assert.Contains("\"380 points\"", receipt);
             var totals = app.Do("tap #purchase_history_bonuses_card_view");
             Assert.Contains("\"424\"", totals);
             Assert.Contains("\"100\"", totals);
@@ -41,8 +43,11 @@ namespace Lormenix.Tests.Phone
             app.Do("drawer");
             app.Do("tap Purchase history");
             app.Do("tap #purchase_history_date_from");
-            app.Do("pick 2025-01-01");
+            app.Do("pick 2025-02-01");
             app.Do("wait #purchase_history_recycler_view list (3 items)");
+            // The cashback period that began before the range is shown from the range's start.
+            app.Do("wait From 01.04.2025 to 30.06.2025");
+            Assert.Contains("\"From 01.02.2025 to 31.03.2025\"", app.Do("tap #purchase_history_accruals_card_view"));
 
             app.Do("tap #purchase_history_date_to");
             Assert.Contains("refuses", app.Refused("pick " + DateTime.Today.AddDays(1).ToString("yyyy-MM-dd")));
@@ -53,7 +58,7 @@ namespace Lormenix.Tests.Phone
 
             app.Do("tap #purchase_history_date_from");
             Assert.Contains("refuses", app.Refused("pick 2025-04-02"));
-            Assert.Contains("<from 01.01.2025>", app.Do("dialog Cancel"));
+            Assert.Contains("<from 01.02.2025>", app.Do("dialog Cancel"));
 
             screen = app.Do("tap Reset");
             Assert.Contains($"<from {DateTime.Today.AddMonths(-12):dd.MM.yyyy}>", screen);
