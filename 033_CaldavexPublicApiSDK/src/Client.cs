@@ -124,7 +124,7 @@ namespace Caldavex.PublicApi.SDK
 			}
 		}
 
-		static async Task<Exception> HttpError(HttpResponseMessage response)
+		public static async Task<Exception> HttpError(HttpResponseMessage response)
 		{
 			var text = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
 			if (response.StatusCode == HttpStatusCode.Unauthorized)

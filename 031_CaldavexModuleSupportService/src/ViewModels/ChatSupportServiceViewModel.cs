@@ -146,8 +146,8 @@ namespace Caldavex.Module.SupportService.ViewModels
                     {
                         // The call is made only where the native dialer is available; otherwise
                         // choosing the number does nothing.
-                        if (provider.IsApplicationCallSupported(Core.Enums.ExternalApplicationsEnum.Native))
-                            provider.OpenCallApplication(Core.Enums.ExternalApplicationsEnum.Native, PhoneNumber);
+                        if (provider.IsApplicationCallSupported(Core.Enums.ExternalApplicationsEnum.Phone))
+                            provider.OpenCallApplication(Core.Enums.ExternalApplicationsEnum.Phone, PhoneNumber);
                     }
                 });
             configConfig.SetCancel(Localize.GetText("Dialogs.Buttons.Cancel"));

@@ -10,7 +10,7 @@ namespace Lormenix.Tests.Phone
     {
         private const string Member = "79990000001";
 
-        // Each way to contact support starts the phone's app for it.
+        // Each way to contact support starts the phone's app for it, the chat's call too.
         [Fact]
         public void ContactSupport_Calls_EMails_AndOpensTheChat()
         {
@@ -23,6 +23,8 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("[started] android.intent.action.CHOOSER", mail);
             Assert.Contains("android.intent.extra.EMAIL=support@lormenix.example", mail);
             Assert.Contains("== ChatSupportServiceActivity: Support chat", app.Do("tap #support_service_intro_chat_button"));
+            app.Do("tap #support_service_chat_call_button");
+            Assert.Contains("[started] android.intent.action.DIAL tel:+78000000000", app.Do("dialog +78000000000"));
         }
 
         // The message reaches the back end, and the desk's answer comes with the chat's polling.
@@ -41,7 +43,7 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("#support_service_chat_message_login_text_view \"Support\"", answered);
         }
 
-        // A photo the back end refuses stays with a retry; once it takes it, the retry sends it.
+        // A photo the back end refuses stays with the back end's reason and a retry; once it takes it, the retry sends it.
         [Fact]
         public void Chat_PhotoOverTheLimit_FailsThenGoesOnRetry()
         {
@@ -53,7 +55,8 @@ namespace Lormenix.Tests.Phone
             var failed = app.Do("wait <Send again>");
             Assert.Contains("#support_service_chat_message_send_again_button <Send again>", failed);
             Assert.Contains("\"img_", failed);
-            Assert.Contains("A file may be at most 100 bytes", app.Do("tap #support_service_chat_message_error_text_view"));
+            Assert.Contains("#support_service_chat_message_error_text_view \"A file may be at most 100 bytes\"", failed);
+            Assert.DoesNotContain("Bad Request", app.Do("tap #support_service_chat_message_error_text_view"));
             app.Do("back");
             Assert.Empty(Messages(app));
 

@@ -16,6 +16,7 @@ namespace Caldavex.Module.SupportService.ViewModels.Elements
         private bool _sent;
         private bool _pending;
         private bool _withError;
+        private string _errorText;
         private DateTime _dateTime;
         private string _message;
         private string _fileName;
@@ -150,7 +151,11 @@ namespace Caldavex.Module.SupportService.ViewModels.Elements
             internal set => SetProperty(ref _withError, value);
         }
 
-        public string ErrorText { get; set; }
+        public string ErrorText
+        {
+            get => _errorText;
+            set => SetProperty(ref _errorText, value);
+        }
 
         public IMvxCommand SendAgainCommand { get; set; }
 

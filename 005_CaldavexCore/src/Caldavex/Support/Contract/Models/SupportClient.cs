@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
@@ -58,17 +57,12 @@ namespace Caldavex.Support.Contract.Models
         {
             using (var response = await _httpClient.SendAsync(request, cancellationToken).ConfigureAwait(false))
             {
-                var text = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                if (response.StatusCode == HttpStatusCode.Unauthorized)
-                {
-                    throw new AuthentificationException(string.IsNullOrEmpty(text) ? response.ReasonPhrase : text);
-                }
-
                 if (!response.IsSuccessStatusCode)
                 {
-                    throw new FatalApiException($"{(int)response.StatusCode} {response.ReasonPhrase} {text}".Trim());
+                    throw await Client.HttpError(response).ConfigureAwait(false);
                 }
 
+                var text = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                 return JsonConvert.DeserializeObject<ResultModelOfListOfOwnedSupportMessage>(text, SerializerSettings);
             }
         }
