@@ -14,9 +14,9 @@ namespace Caldavex.Module.AboutApp.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int contentView = 2131296779;
-			public static int listView = 2131296723;
-			public static int versionText = 2131296722;
+			public static int contentView = 2131296780;
+			public static int listView = 2131296724;
+			public static int versionText = 2131296723;
 		}
 
 		public partial class Layout

@@ -68,11 +68,11 @@ namespace Caldavex.Core.Droid
 			}
 
 			public static int base_fragment_host_frame_layout = 2131296295;
-			public static int base_quesionary_current_question_text_view = 2131296731;
-			public static int base_quesionary_recycler_view = 2131296728;
-			public static int base_questionary_bottom_viewpager = 2131296730;
-			public static int base_questionary_shadow_view = 2131296729;
-			public static int base_questionary_view = 2131296732;
+			public static int base_quesionary_current_question_text_view = 2131296732;
+			public static int base_quesionary_recycler_view = 2131296729;
+			public static int base_questionary_bottom_viewpager = 2131296731;
+			public static int base_questionary_shadow_view = 2131296730;
+			public static int base_questionary_view = 2131296733;
 			public static int base_webview_view = 2131296305;
 			public static int belsazo_toolbar = 2131296306;
 			public static int bottom_ConstraintLayout = 2131296307;
@@ -83,16 +83,16 @@ namespace Caldavex.Core.Droid
 			public static int intro_list_viewpager = 2131296312;
 			public static int intro_next_button = 2131296313;
 			public static int pop_up_host_layout = 2131296314;
-			public static int question_checkbox_view = 2131296804;
-			public static int question_editable_view = 2131296803;
-			public static int question_edittext_view = 2131296805;
-			public static int question_header_textView = 2131296802;
-			public static int question_icon_view = 2131296800;
-			public static int question_layout_view = 2131296806;
-			public static int question_name_view = 2131296799;
-			public static int question_textview_view = 2131296807;
+			public static int question_checkbox_view = 2131296805;
+			public static int question_editable_view = 2131296804;
+			public static int question_edittext_view = 2131296806;
+			public static int question_header_textView = 2131296803;
+			public static int question_icon_view = 2131296801;
+			public static int question_layout_view = 2131296807;
+			public static int question_name_view = 2131296800;
+			public static int question_textview_view = 2131296808;
 			public static int social_webView = 2131296315;
-			public static int switcher = 2131296742;
+			public static int switcher = 2131296743;
 			public static int update_accept_button = 2131296316;
 			public static int update_constraintLayout = 2131296317;
 			public static int update_dismiss_button = 2131296318;
@@ -100,7 +100,7 @@ namespace Caldavex.Core.Droid
 			public static int update_reject_button = 2131296320;
 			public static int update_text_textview = 2131296321;
 			public static int update_title_textview = 2131296322;
-			public static int value = 2131296801;
+			public static int value = 2131296802;
 		}
 
 		public partial class Layout

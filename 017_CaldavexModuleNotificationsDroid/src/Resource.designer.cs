@@ -15,8 +15,8 @@ namespace Caldavex.Module.Notifications.Droid
 			}
 
 			public static int base_webview_view = 2131296305;
-			public static int notifications_view_recycler_view = 2131296750;
-			public static int notifications_webcontent_swiperefreshlayout = 2131296751;
+			public static int notifications_view_recycler_view = 2131296751;
+			public static int notifications_webcontent_swiperefreshlayout = 2131296752;
 		}
 
 		public partial class Layout

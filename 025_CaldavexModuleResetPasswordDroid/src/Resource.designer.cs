@@ -14,9 +14,9 @@ namespace Caldavex.Module.ResetPassword.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int fragment_content = 2131296818;
-			public static int profile_reset_password_recycler_view = 2131296815;
-			public static int reset_password_fragment_host_frame_layout = 2131296817;
+			public static int fragment_content = 2131296819;
+			public static int profile_reset_password_recycler_view = 2131296816;
+			public static int reset_password_fragment_host_frame_layout = 2131296818;
 		}
 
 		public partial class Layout

@@ -14,27 +14,28 @@ namespace Caldavex.Module.ShoppingList.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int basket_details_auto_text_view = 2131296733;
-			public static int basket_details_empty_text_view = 2131296736;
+			public static int basket_details_auto_text_view = 2131296734;
+			public static int basket_details_empty_text_view = 2131296737;
 			public static int basket_details_item_count_edit_text = 2131296677;
 			public static int basket_details_item_count_text_view = 2131296674;
 			public static int basket_details_item_expand_view = 2131296675;
 			public static int basket_details_item_minus_one_button = 2131296676;
 			public static int basket_details_item_plus_one_button = 2131296678;
 			public static int basket_details_item_product_text_view = 2131296673;
+			public static int basket_details_item_remove_button = 2131296681;
 			public static int basket_details_item_save_button = 2131296680;
 			public static int basket_details_item_weight_type_button = 2131296679;
-			public static int basket_details_recycler_view = 2131296734;
-			public static int basket_details_view_loader = 2131296735;
-			public static int basket_item_more_copy = 2131296873;
-			public static int basket_item_more_delete = 2131296875;
-			public static int basket_item_more_rename = 2131296874;
-			public static int baskets_empty_textview = 2131296741;
-			public static int baskets_item_more_button = 2131296683;
-			public static int baskets_item_title_edit_text = 2131296681;
-			public static int baskets_loader_progressbar = 2131296740;
-			public static int baskets_menu_add_item = 2131296876;
-			public static int baskets_recycler_view = 2131296739;
+			public static int basket_details_recycler_view = 2131296735;
+			public static int basket_details_view_loader = 2131296736;
+			public static int basket_item_more_copy = 2131296874;
+			public static int basket_item_more_delete = 2131296876;
+			public static int basket_item_more_rename = 2131296875;
+			public static int baskets_empty_textview = 2131296742;
+			public static int baskets_item_more_button = 2131296684;
+			public static int baskets_item_title_edit_text = 2131296682;
+			public static int baskets_loader_progressbar = 2131296741;
+			public static int baskets_menu_add_item = 2131296877;
+			public static int baskets_recycler_view = 2131296740;
 		}
 
 		public partial class Layout

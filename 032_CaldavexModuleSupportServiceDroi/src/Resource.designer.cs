@@ -14,9 +14,9 @@ namespace Caldavex.Module.SupportService.Droid
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 
-			public static int support_service_chat_recycler_view = 2131296862;
-			public static int support_service_chat_view_empty_textView = 2131296864;
-			public static int support_service_chat_view_loader = 2131296863;
+			public static int support_service_chat_recycler_view = 2131296863;
+			public static int support_service_chat_view_empty_textView = 2131296865;
+			public static int support_service_chat_view_loader = 2131296864;
 		}
 
 		public partial class Layout

@@ -161,47 +161,47 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090000
 			public const int MainFragmentContentFrame = 2131296256;
 			
-			// aapt resource value: 0x7F0901D5
-			public const int accept_personal_offers_first_text = 2131296725;
+			// aapt resource value: 0x7F0901D6
+			public const int accept_personal_offers_first_text = 2131296726;
 			
-			// aapt resource value: 0x7F0901D4
-			public const int accept_personal_offers_header = 2131296724;
+			// aapt resource value: 0x7F0901D5
+			public const int accept_personal_offers_header = 2131296725;
+			
+			// aapt resource value: 0x7F0901D8
+			public const int accept_personal_offers_next_button = 2131296728;
 			
 			// aapt resource value: 0x7F0901D7
-			public const int accept_personal_offers_next_button = 2131296727;
-			
-			// aapt resource value: 0x7F0901D6
-			public const int accept_personal_offers_second_text = 2131296726;
+			public const int accept_personal_offers_second_text = 2131296727;
 			
 			// aapt resource value: 0x7F090027
 			public const int base_fragment_host_frame_layout = 2131296295;
 			
-			// aapt resource value: 0x7F0901DB
-			public const int base_quesionary_current_question_text_view = 2131296731;
-			
-			// aapt resource value: 0x7F0901D8
-			public const int base_quesionary_recycler_view = 2131296728;
-			
-			// aapt resource value: 0x7F0901DA
-			public const int base_questionary_bottom_viewpager = 2131296730;
+			// aapt resource value: 0x7F0901DC
+			public const int base_quesionary_current_question_text_view = 2131296732;
 			
 			// aapt resource value: 0x7F0901D9
-			public const int base_questionary_shadow_view = 2131296729;
+			public const int base_quesionary_recycler_view = 2131296729;
 			
-			// aapt resource value: 0x7F0901DC
-			public const int base_questionary_view = 2131296732;
+			// aapt resource value: 0x7F0901DB
+			public const int base_questionary_bottom_viewpager = 2131296731;
+			
+			// aapt resource value: 0x7F0901DA
+			public const int base_questionary_shadow_view = 2131296730;
+			
+			// aapt resource value: 0x7F0901DD
+			public const int base_questionary_view = 2131296733;
 			
 			// aapt resource value: 0x7F090031
 			public const int base_webview_view = 2131296305;
 			
-			// aapt resource value: 0x7F0901DD
-			public const int basket_details_auto_text_view = 2131296733;
+			// aapt resource value: 0x7F0901DE
+			public const int basket_details_auto_text_view = 2131296734;
+			
+			// aapt resource value: 0x7F0901E2
+			public const int basket_details_clear_button = 2131296738;
 			
 			// aapt resource value: 0x7F0901E1
-			public const int basket_details_clear_button = 2131296737;
-			
-			// aapt resource value: 0x7F0901E0
-			public const int basket_details_empty_text_view = 2131296736;
+			public const int basket_details_empty_text_view = 2131296737;
 			
 			// aapt resource value: 0x7F0901A5
 			public const int basket_details_item_count_edit_text = 2131296677;
@@ -221,50 +221,53 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F0901A1
 			public const int basket_details_item_product_text_view = 2131296673;
 			
+			// aapt resource value: 0x7F0901A9
+			public const int basket_details_item_remove_button = 2131296681;
+			
 			// aapt resource value: 0x7F0901A8
 			public const int basket_details_item_save_button = 2131296680;
 			
 			// aapt resource value: 0x7F0901A7
 			public const int basket_details_item_weight_type_button = 2131296679;
 			
-			// aapt resource value: 0x7F0901E2
-			public const int basket_details_lists_button = 2131296738;
-			
-			// aapt resource value: 0x7F0901DE
-			public const int basket_details_recycler_view = 2131296734;
+			// aapt resource value: 0x7F0901E3
+			public const int basket_details_lists_button = 2131296739;
 			
 			// aapt resource value: 0x7F0901DF
-			public const int basket_details_view_loader = 2131296735;
+			public const int basket_details_recycler_view = 2131296735;
 			
-			// aapt resource value: 0x7F090269
-			public const int basket_item_more_copy = 2131296873;
-			
-			// aapt resource value: 0x7F09026B
-			public const int basket_item_more_delete = 2131296875;
+			// aapt resource value: 0x7F0901E0
+			public const int basket_details_view_loader = 2131296736;
 			
 			// aapt resource value: 0x7F09026A
-			public const int basket_item_more_rename = 2131296874;
-			
-			// aapt resource value: 0x7F0901E5
-			public const int baskets_empty_textview = 2131296741;
-			
-			// aapt resource value: 0x7F0901AB
-			public const int baskets_item_more_button = 2131296683;
-			
-			// aapt resource value: 0x7F0901A9
-			public const int baskets_item_title_edit_text = 2131296681;
-			
-			// aapt resource value: 0x7F0901AA
-			public const int baskets_item_updated_text_view = 2131296682;
-			
-			// aapt resource value: 0x7F0901E4
-			public const int baskets_loader_progressbar = 2131296740;
+			public const int basket_item_more_copy = 2131296874;
 			
 			// aapt resource value: 0x7F09026C
-			public const int baskets_menu_add_item = 2131296876;
+			public const int basket_item_more_delete = 2131296876;
 			
-			// aapt resource value: 0x7F0901E3
-			public const int baskets_recycler_view = 2131296739;
+			// aapt resource value: 0x7F09026B
+			public const int basket_item_more_rename = 2131296875;
+			
+			// aapt resource value: 0x7F0901E6
+			public const int baskets_empty_textview = 2131296742;
+			
+			// aapt resource value: 0x7F0901AC
+			public const int baskets_item_more_button = 2131296684;
+			
+			// aapt resource value: 0x7F0901AA
+			public const int baskets_item_title_edit_text = 2131296682;
+			
+			// aapt resource value: 0x7F0901AB
+			public const int baskets_item_updated_text_view = 2131296683;
+			
+			// aapt resource value: 0x7F0901E5
+			public const int baskets_loader_progressbar = 2131296741;
+			
+			// aapt resource value: 0x7F09026D
+			public const int baskets_menu_add_item = 2131296877;
+			
+			// aapt resource value: 0x7F0901E4
+			public const int baskets_recycler_view = 2131296740;
 			
 			// aapt resource value: 0x7F090032
 			public const int belsazo_toolbar = 2131296306;
@@ -287,14 +290,14 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090044
 			public const int card_imageView = 2131296324;
 			
-			// aapt resource value: 0x7F090219
-			public const int card_type_selector_button = 2131296793;
-			
-			// aapt resource value: 0x7F0901E7
-			public const int choose_products_banner = 2131296743;
+			// aapt resource value: 0x7F09021A
+			public const int card_type_selector_button = 2131296794;
 			
 			// aapt resource value: 0x7F0901E8
-			public const int choose_products_next_button = 2131296744;
+			public const int choose_products_banner = 2131296744;
+			
+			// aapt resource value: 0x7F0901E9
+			public const int choose_products_next_button = 2131296745;
 			
 			// aapt resource value: 0x7F090028
 			public const int choose_products_recycler_view = 2131296296;
@@ -305,8 +308,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090007
 			public const int contentContainer = 2131296263;
 			
-			// aapt resource value: 0x7F09020B
-			public const int contentView = 2131296779;
+			// aapt resource value: 0x7F09020C
+			public const int contentView = 2131296780;
 			
 			// aapt resource value: 0x7F090054
 			public const int content_frame = 2131296340;
@@ -320,8 +323,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090056
 			public const int detail_bottom_sheet = 2131296342;
 			
-			// aapt resource value: 0x7F09020C
-			public const int detail_description_text = 2131296780;
+			// aapt resource value: 0x7F09020D
+			public const int detail_description_text = 2131296781;
 			
 			// aapt resource value: 0x7F090057
 			public const int detailsHolder = 2131296343;
@@ -329,8 +332,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090058
 			public const int filter_recycler = 2131296344;
 			
-			// aapt resource value: 0x7F0901E9
-			public const int finish_products_banner = 2131296745;
+			// aapt resource value: 0x7F0901EA
+			public const int finish_products_banner = 2131296746;
 			
 			// aapt resource value: 0x7F090029
 			public const int finish_products_recycler_view = 2131296297;
@@ -338,20 +341,20 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090001
 			public const int fragment_container = 2131296257;
 			
-			// aapt resource value: 0x7F090232
-			public const int fragment_content = 2131296818;
+			// aapt resource value: 0x7F090233
+			public const int fragment_content = 2131296819;
 			
 			// aapt resource value: 0x7F09001C
 			public const int framelayout_home_fragments = 2131296284;
 			
-			// aapt resource value: 0x7F0901AC
-			public const int goods_item_check = 2131296684;
-			
 			// aapt resource value: 0x7F0901AD
-			public const int goods_item_description = 2131296685;
+			public const int goods_item_check = 2131296685;
 			
 			// aapt resource value: 0x7F0901AE
-			public const int goods_item_new_price = 2131296686;
+			public const int goods_item_description = 2131296686;
+			
+			// aapt resource value: 0x7F0901AF
+			public const int goods_item_new_price = 2131296687;
 			
 			// aapt resource value: 0x7F090059
 			public const int image = 2131296345;
@@ -374,8 +377,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090039
 			public const int intro_next_button = 2131296313;
 			
-			// aapt resource value: 0x7F0901D3
-			public const int listView = 2131296723;
+			// aapt resource value: 0x7F0901D4
+			public const int listView = 2131296724;
 			
 			// aapt resource value: 0x7F09005A
 			public const int locationButton = 2131296346;
@@ -386,14 +389,14 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090009
 			public const int logs_recyclerView = 2131296265;
 			
-			// aapt resource value: 0x7F0901EA
-			public const int main_DrawerLayout = 2131296746;
-			
 			// aapt resource value: 0x7F0901EB
-			public const int main_appBarLayout = 2131296747;
+			public const int main_DrawerLayout = 2131296747;
 			
 			// aapt resource value: 0x7F0901EC
-			public const int main_content_frame = 2131296748;
+			public const int main_appBarLayout = 2131296748;
+			
+			// aapt resource value: 0x7F0901ED
+			public const int main_content_frame = 2131296749;
 			
 			// aapt resource value: 0x7F090199
 			public const int main_menu_frame = 2131296665;
@@ -401,8 +404,8 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09005B
 			public const int menuButton = 2131296347;
 			
-			// aapt resource value: 0x7F0901ED
-			public const int menu_language_button = 2131296749;
+			// aapt resource value: 0x7F0901EE
+			public const int menu_language_button = 2131296750;
 			
 			// aapt resource value: 0x7F09005C
 			public const int merchant_container = 2131296348;
@@ -467,83 +470,83 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090063
 			public const int newPrice = 2131296355;
 			
-			// aapt resource value: 0x7F0901EE
-			public const int notifications_view_recycler_view = 2131296750;
-			
 			// aapt resource value: 0x7F0901EF
-			public const int notifications_webcontent_swiperefreshlayout = 2131296751;
-			
-			// aapt resource value: 0x7F0901B0
-			public const int offer_detail_item_description = 2131296688;
-			
-			// aapt resource value: 0x7F0901B2
-			public const int offer_detail_item_more_button = 2131296690;
-			
-			// aapt resource value: 0x7F0901B1
-			public const int offer_detail_item_reward = 2131296689;
-			
-			// aapt resource value: 0x7F0901AF
-			public const int offer_detail_item_title = 2131296687;
-			
-			// aapt resource value: 0x7F0901F6
-			public const int offer_details_brands = 2131296758;
-			
-			// aapt resource value: 0x7F0901F7
-			public const int offer_details_brands_button = 2131296759;
-			
-			// aapt resource value: 0x7F0901F5
-			public const int offer_details_brands_layout = 2131296757;
-			
-			// aapt resource value: 0x7F0901F2
-			public const int offer_details_dates = 2131296754;
-			
-			// aapt resource value: 0x7F0901F4
-			public const int offer_details_description = 2131296756;
-			
-			// aapt resource value: 0x7F0901B3
-			public const int offer_details_instruction_text = 2131296691;
-			
-			// aapt resource value: 0x7F0901F8
-			public const int offer_details_instructions = 2131296760;
-			
-			// aapt resource value: 0x7F0901FB
-			public const int offer_details_map_button = 2131296763;
-			
-			// aapt resource value: 0x7F0901FA
-			public const int offer_details_merchants = 2131296762;
-			
-			// aapt resource value: 0x7F0901F9
-			public const int offer_details_recycler_view = 2131296761;
-			
-			// aapt resource value: 0x7F0901F3
-			public const int offer_details_reward = 2131296755;
+			public const int notifications_view_recycler_view = 2131296751;
 			
 			// aapt resource value: 0x7F0901F0
-			public const int offer_details_reward_description = 2131296752;
+			public const int notifications_webcontent_swiperefreshlayout = 2131296752;
+			
+			// aapt resource value: 0x7F0901B1
+			public const int offer_detail_item_description = 2131296689;
+			
+			// aapt resource value: 0x7F0901B3
+			public const int offer_detail_item_more_button = 2131296691;
+			
+			// aapt resource value: 0x7F0901B2
+			public const int offer_detail_item_reward = 2131296690;
+			
+			// aapt resource value: 0x7F0901B0
+			public const int offer_detail_item_title = 2131296688;
+			
+			// aapt resource value: 0x7F0901F7
+			public const int offer_details_brands = 2131296759;
+			
+			// aapt resource value: 0x7F0901F8
+			public const int offer_details_brands_button = 2131296760;
+			
+			// aapt resource value: 0x7F0901F6
+			public const int offer_details_brands_layout = 2131296758;
+			
+			// aapt resource value: 0x7F0901F3
+			public const int offer_details_dates = 2131296755;
+			
+			// aapt resource value: 0x7F0901F5
+			public const int offer_details_description = 2131296757;
+			
+			// aapt resource value: 0x7F0901B4
+			public const int offer_details_instruction_text = 2131296692;
+			
+			// aapt resource value: 0x7F0901F9
+			public const int offer_details_instructions = 2131296761;
+			
+			// aapt resource value: 0x7F0901FC
+			public const int offer_details_map_button = 2131296764;
+			
+			// aapt resource value: 0x7F0901FB
+			public const int offer_details_merchants = 2131296763;
+			
+			// aapt resource value: 0x7F0901FA
+			public const int offer_details_recycler_view = 2131296762;
+			
+			// aapt resource value: 0x7F0901F4
+			public const int offer_details_reward = 2131296756;
 			
 			// aapt resource value: 0x7F0901F1
-			public const int offer_details_title = 2131296753;
+			public const int offer_details_reward_description = 2131296753;
+			
+			// aapt resource value: 0x7F0901F2
+			public const int offer_details_title = 2131296754;
 			
 			// aapt resource value: 0x7F090064
 			public const int offer_header_holder = 2131296356;
 			
-			// aapt resource value: 0x7F0901B5
-			public const int offer_item_brand = 2131296693;
-			
-			// aapt resource value: 0x7F0901B8
-			public const int offer_item_dates = 2131296696;
-			
 			// aapt resource value: 0x7F0901B6
-			public const int offer_item_description = 2131296694;
-			
-			// aapt resource value: 0x7F0901B7
-			public const int offer_item_reward = 2131296695;
+			public const int offer_item_brand = 2131296694;
 			
 			// aapt resource value: 0x7F0901B9
-			public const int offer_item_shopping_list_button = 2131296697;
+			public const int offer_item_dates = 2131296697;
 			
-			// aapt resource value: 0x7F0901B4
-			public const int offer_item_title = 2131296692;
+			// aapt resource value: 0x7F0901B7
+			public const int offer_item_description = 2131296695;
+			
+			// aapt resource value: 0x7F0901B8
+			public const int offer_item_reward = 2131296696;
+			
+			// aapt resource value: 0x7F0901BA
+			public const int offer_item_shopping_list_button = 2131296698;
+			
+			// aapt resource value: 0x7F0901B5
+			public const int offer_item_title = 2131296693;
 			
 			// aapt resource value: 0x7F090065
 			public const int offer_label = 2131296357;
@@ -557,59 +560,59 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090068
 			public const int offersHolder = 2131296360;
 			
-			// aapt resource value: 0x7F0901FC
-			public const int offers_authorization = 2131296764;
+			// aapt resource value: 0x7F0901FD
+			public const int offers_authorization = 2131296765;
 			
-			// aapt resource value: 0x7F090204
-			public const int offers_bar_code_image = 2131296772;
+			// aapt resource value: 0x7F090205
+			public const int offers_bar_code_image = 2131296773;
 			
 			// aapt resource value: 0x7F090069
 			public const int offers_bottom_sheet = 2131296361;
 			
+			// aapt resource value: 0x7F09020A
+			public const int offers_card_bonuses = 2131296778;
+			
 			// aapt resource value: 0x7F090209
-			public const int offers_card_bonuses = 2131296777;
-			
-			// aapt resource value: 0x7F090208
-			public const int offers_card_number = 2131296776;
-			
-			// aapt resource value: 0x7F090201
-			public const int offers_code_layout = 2131296769;
+			public const int offers_card_number = 2131296777;
 			
 			// aapt resource value: 0x7F090202
-			public const int offers_code_message = 2131296770;
-			
-			// aapt resource value: 0x7F09020A
-			public const int offers_hide_code_button = 2131296778;
-			
-			// aapt resource value: 0x7F090207
-			public const int offers_qr_code_error = 2131296775;
-			
-			// aapt resource value: 0x7F090205
-			public const int offers_qr_code_image = 2131296773;
-			
-			// aapt resource value: 0x7F090206
-			public const int offers_qr_code_loader = 2131296774;
+			public const int offers_code_layout = 2131296770;
 			
 			// aapt resource value: 0x7F090203
-			public const int offers_qr_mode_switch = 2131296771;
+			public const int offers_code_message = 2131296771;
+			
+			// aapt resource value: 0x7F09020B
+			public const int offers_hide_code_button = 2131296779;
+			
+			// aapt resource value: 0x7F090208
+			public const int offers_qr_code_error = 2131296776;
+			
+			// aapt resource value: 0x7F090206
+			public const int offers_qr_code_image = 2131296774;
+			
+			// aapt resource value: 0x7F090207
+			public const int offers_qr_code_loader = 2131296775;
+			
+			// aapt resource value: 0x7F090204
+			public const int offers_qr_mode_switch = 2131296772;
 			
 			// aapt resource value: 0x7F09002A
 			public const int offers_recycler_view = 2131296298;
 			
-			// aapt resource value: 0x7F090200
-			public const int offers_show_code_button = 2131296768;
-			
-			// aapt resource value: 0x7F0901FD
-			public const int offers_sign_in_button = 2131296765;
+			// aapt resource value: 0x7F090201
+			public const int offers_show_code_button = 2131296769;
 			
 			// aapt resource value: 0x7F0901FE
-			public const int offers_sign_up_button = 2131296766;
+			public const int offers_sign_in_button = 2131296766;
+			
+			// aapt resource value: 0x7F0901FF
+			public const int offers_sign_up_button = 2131296767;
 			
 			// aapt resource value: 0x7F09002B
 			public const int offers_tab_layout = 2131296299;
 			
-			// aapt resource value: 0x7F0901FF
-			public const int offers_user_card = 2131296767;
+			// aapt resource value: 0x7F090200
+			public const int offers_user_card = 2131296768;
 			
 			// aapt resource value: 0x7F09002C
 			public const int offers_view_pager = 2131296300;
@@ -620,14 +623,14 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09006A
 			public const int openIndicator = 2131296362;
 			
+			// aapt resource value: 0x7F0901BD
+			public const int personal_goods_item_dates = 2131296701;
+			
 			// aapt resource value: 0x7F0901BC
-			public const int personal_goods_item_dates = 2131296700;
+			public const int personal_goods_item_description = 2131296700;
 			
 			// aapt resource value: 0x7F0901BB
-			public const int personal_goods_item_description = 2131296699;
-			
-			// aapt resource value: 0x7F0901BA
-			public const int personal_goods_item_title = 2131296698;
+			public const int personal_goods_item_title = 2131296699;
 			
 			// aapt resource value: 0x7F09002E
 			public const int personal_goods_recycler_view = 2131296302;
@@ -647,20 +650,20 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09019A
 			public const int personal_offer_detail_item_title = 2131296666;
 			
-			// aapt resource value: 0x7F09020D
-			public const int personal_offer_details_dates = 2131296781;
-			
 			// aapt resource value: 0x7F09020E
-			public const int personal_offer_details_description_button = 2131296782;
-			
-			// aapt resource value: 0x7F090210
-			public const int personal_offer_details_map_button = 2131296784;
+			public const int personal_offer_details_dates = 2131296782;
 			
 			// aapt resource value: 0x7F09020F
-			public const int personal_offer_details_merchants = 2131296783;
+			public const int personal_offer_details_description_button = 2131296783;
 			
 			// aapt resource value: 0x7F090211
-			public const int personal_offer_details_recycler_view = 2131296785;
+			public const int personal_offer_details_map_button = 2131296785;
+			
+			// aapt resource value: 0x7F090210
+			public const int personal_offer_details_merchants = 2131296784;
+			
+			// aapt resource value: 0x7F090212
+			public const int personal_offer_details_recycler_view = 2131296786;
 			
 			// aapt resource value: 0x7F09003A
 			public const int pop_up_host_layout = 2131296314;
@@ -668,50 +671,50 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09006B
 			public const int priceView = 2131296363;
 			
-			// aapt resource value: 0x7F090216
-			public const int profile_barcode_layout = 2131296790;
-			
-			// aapt resource value: 0x7F090212
-			public const int profile_base_confirm_code_header_textView = 2131296786;
-			
-			// aapt resource value: 0x7F090215
-			public const int profile_base_confirm_code_repeat_code_button = 2131296789;
-			
-			// aapt resource value: 0x7F090214
-			public const int profile_base_confirm_code_submit_button = 2131296788;
+			// aapt resource value: 0x7F090217
+			public const int profile_barcode_layout = 2131296791;
 			
 			// aapt resource value: 0x7F090213
-			public const int profile_base_confirm_code_textInput = 2131296787;
+			public const int profile_base_confirm_code_header_textView = 2131296787;
 			
-			// aapt resource value: 0x7F0901BE
-			public const int profile_card_bonus_expire_balance_title = 2131296702;
+			// aapt resource value: 0x7F090216
+			public const int profile_base_confirm_code_repeat_code_button = 2131296790;
 			
-			// aapt resource value: 0x7F0901BD
-			public const int profile_card_bonus_expire_period_title = 2131296701;
+			// aapt resource value: 0x7F090215
+			public const int profile_base_confirm_code_submit_button = 2131296789;
 			
-			// aapt resource value: 0x7F0901C0
-			public const int profile_card_bonus_expire_table_gain = 2131296704;
+			// aapt resource value: 0x7F090214
+			public const int profile_base_confirm_code_textInput = 2131296788;
 			
 			// aapt resource value: 0x7F0901BF
-			public const int profile_card_bonus_expire_table_period = 2131296703;
+			public const int profile_card_bonus_expire_balance_title = 2131296703;
+			
+			// aapt resource value: 0x7F0901BE
+			public const int profile_card_bonus_expire_period_title = 2131296702;
 			
 			// aapt resource value: 0x7F0901C1
-			public const int profile_card_bonus_expire_table_withdraw = 2131296705;
+			public const int profile_card_bonus_expire_table_gain = 2131296705;
+			
+			// aapt resource value: 0x7F0901C0
+			public const int profile_card_bonus_expire_table_period = 2131296704;
 			
 			// aapt resource value: 0x7F0901C2
-			public const int profile_card_bonus_history_period_title = 2131296706;
-			
-			// aapt resource value: 0x7F0901C4
-			public const int profile_card_bonus_history_table_amount = 2131296708;
+			public const int profile_card_bonus_expire_table_withdraw = 2131296706;
 			
 			// aapt resource value: 0x7F0901C3
-			public const int profile_card_bonus_history_table_date = 2131296707;
-			
-			// aapt resource value: 0x7F0901C6
-			public const int profile_card_bonus_linear_view = 2131296710;
+			public const int profile_card_bonus_history_period_title = 2131296707;
 			
 			// aapt resource value: 0x7F0901C5
-			public const int profile_card_bonus_view_arrow_image = 2131296709;
+			public const int profile_card_bonus_history_table_amount = 2131296709;
+			
+			// aapt resource value: 0x7F0901C4
+			public const int profile_card_bonus_history_table_date = 2131296708;
+			
+			// aapt resource value: 0x7F0901C7
+			public const int profile_card_bonus_linear_view = 2131296711;
+			
+			// aapt resource value: 0x7F0901C6
+			public const int profile_card_bonus_view_arrow_image = 2131296710;
 			
 			// aapt resource value: 0x7F090045
 			public const int profile_card_currency_multy_recycler_view = 2131296325;
@@ -725,20 +728,20 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090048
 			public const int profile_card_details_nested_scroll_view = 2131296328;
 			
-			// aapt resource value: 0x7F09021B
-			public const int profile_card_empty_textView = 2131296795;
+			// aapt resource value: 0x7F09021C
+			public const int profile_card_empty_textView = 2131296796;
 			
 			// aapt resource value: 0x7F090049
 			public const int profile_card_logo_image_view = 2131296329;
 			
-			// aapt resource value: 0x7F09026D
-			public const int profile_card_menu_add_card = 2131296877;
+			// aapt resource value: 0x7F09026E
+			public const int profile_card_menu_add_card = 2131296878;
 			
 			// aapt resource value: 0x7F09004A
 			public const int profile_card_nested_scroll_view = 2131296330;
 			
-			// aapt resource value: 0x7F09021A
-			public const int profile_card_recycler_view = 2131296794;
+			// aapt resource value: 0x7F09021B
+			public const int profile_card_recycler_view = 2131296795;
 			
 			// aapt resource value: 0x7F09004B
 			public const int profile_card_status_recycler_view = 2131296331;
@@ -746,23 +749,23 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09004C
 			public const int profile_card_statuses_recycler_view = 2131296332;
 			
-			// aapt resource value: 0x7F090218
-			public const int profile_card_view_recycler_view = 2131296792;
-			
-			// aapt resource value: 0x7F09021C
-			public const int profile_change_password_recycler_view = 2131296796;
-			
-			// aapt resource value: 0x7F09021E
-			public const int profile_confirm_throw_link_submit_button = 2131296798;
+			// aapt resource value: 0x7F090219
+			public const int profile_card_view_recycler_view = 2131296793;
 			
 			// aapt resource value: 0x7F09021D
-			public const int profile_contact_recycler_view = 2131296797;
+			public const int profile_change_password_recycler_view = 2131296797;
 			
-			// aapt resource value: 0x7F090217
-			public const int profile_qrcode_layout = 2131296791;
+			// aapt resource value: 0x7F09021F
+			public const int profile_confirm_throw_link_submit_button = 2131296799;
 			
-			// aapt resource value: 0x7F09022F
-			public const int profile_reset_password_recycler_view = 2131296815;
+			// aapt resource value: 0x7F09021E
+			public const int profile_contact_recycler_view = 2131296798;
+			
+			// aapt resource value: 0x7F090218
+			public const int profile_qrcode_layout = 2131296792;
+			
+			// aapt resource value: 0x7F090230
+			public const int profile_reset_password_recycler_view = 2131296816;
 			
 			// aapt resource value: 0x7F09004D
 			public const int profile_status_chart_view = 2131296333;
@@ -806,68 +809,68 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09019F
 			public const int qr_bar_code_constrain_layout = 2131296671;
 			
-			// aapt resource value: 0x7F090224
-			public const int question_checkbox_view = 2131296804;
-			
-			// aapt resource value: 0x7F090223
-			public const int question_editable_view = 2131296803;
-			
 			// aapt resource value: 0x7F090225
-			public const int question_edittext_view = 2131296805;
+			public const int question_checkbox_view = 2131296805;
 			
-			// aapt resource value: 0x7F090222
-			public const int question_header_textView = 2131296802;
-			
-			// aapt resource value: 0x7F090220
-			public const int question_icon_view = 2131296800;
+			// aapt resource value: 0x7F090224
+			public const int question_editable_view = 2131296804;
 			
 			// aapt resource value: 0x7F090226
-			public const int question_layout_view = 2131296806;
+			public const int question_edittext_view = 2131296806;
 			
-			// aapt resource value: 0x7F09021F
-			public const int question_name_view = 2131296799;
+			// aapt resource value: 0x7F090223
+			public const int question_header_textView = 2131296803;
+			
+			// aapt resource value: 0x7F090221
+			public const int question_icon_view = 2131296801;
 			
 			// aapt resource value: 0x7F090227
-			public const int question_textview_view = 2131296807;
+			public const int question_layout_view = 2131296807;
 			
-			// aapt resource value: 0x7F09022B
-			public const int reset_password_code_edit_text = 2131296811;
-			
-			// aapt resource value: 0x7F09022E
-			public const int reset_password_confirm_password_edit_text = 2131296814;
+			// aapt resource value: 0x7F090220
+			public const int question_name_view = 2131296800;
 			
 			// aapt resource value: 0x7F090228
-			public const int reset_password_confirm_text_view = 2131296808;
-			
-			// aapt resource value: 0x7F090229
-			public const int reset_password_contact_text_view = 2131296809;
-			
-			// aapt resource value: 0x7F0901C7
-			public const int reset_password_demand_check_box = 2131296711;
-			
-			// aapt resource value: 0x7F090231
-			public const int reset_password_fragment_host_frame_layout = 2131296817;
-			
-			// aapt resource value: 0x7F09022D
-			public const int reset_password_new_password_edit_text = 2131296813;
+			public const int question_textview_view = 2131296808;
 			
 			// aapt resource value: 0x7F09022C
-			public const int reset_password_repeat_code_button = 2131296812;
+			public const int reset_password_code_edit_text = 2131296812;
 			
-			// aapt resource value: 0x7F090235
-			public const int reset_password_search_button = 2131296821;
+			// aapt resource value: 0x7F09022F
+			public const int reset_password_confirm_password_edit_text = 2131296815;
 			
-			// aapt resource value: 0x7F090234
-			public const int reset_password_search_phone_edit_text = 2131296820;
-			
-			// aapt resource value: 0x7F090233
-			public const int reset_password_search_prefix_button = 2131296819;
-			
-			// aapt resource value: 0x7F090230
-			public const int reset_password_submit_button = 2131296816;
+			// aapt resource value: 0x7F090229
+			public const int reset_password_confirm_text_view = 2131296809;
 			
 			// aapt resource value: 0x7F09022A
-			public const int reset_password_wrong_contact_button = 2131296810;
+			public const int reset_password_contact_text_view = 2131296810;
+			
+			// aapt resource value: 0x7F0901C8
+			public const int reset_password_demand_check_box = 2131296712;
+			
+			// aapt resource value: 0x7F090232
+			public const int reset_password_fragment_host_frame_layout = 2131296818;
+			
+			// aapt resource value: 0x7F09022E
+			public const int reset_password_new_password_edit_text = 2131296814;
+			
+			// aapt resource value: 0x7F09022D
+			public const int reset_password_repeat_code_button = 2131296813;
+			
+			// aapt resource value: 0x7F090236
+			public const int reset_password_search_button = 2131296822;
+			
+			// aapt resource value: 0x7F090235
+			public const int reset_password_search_phone_edit_text = 2131296821;
+			
+			// aapt resource value: 0x7F090234
+			public const int reset_password_search_prefix_button = 2131296820;
+			
+			// aapt resource value: 0x7F090231
+			public const int reset_password_submit_button = 2131296817;
+			
+			// aapt resource value: 0x7F09022B
+			public const int reset_password_wrong_contact_button = 2131296811;
 			
 			// aapt resource value: 0x7F09002F
 			public const int rewardText = 2131296303;
@@ -893,11 +896,11 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F09000C
 			public const int search_text = 2131296268;
 			
-			// aapt resource value: 0x7F090236
-			public const int selected_products_banner = 2131296822;
-			
 			// aapt resource value: 0x7F090237
-			public const int selected_products_next_button = 2131296823;
+			public const int selected_products_banner = 2131296823;
+			
+			// aapt resource value: 0x7F090238
+			public const int selected_products_next_button = 2131296824;
 			
 			// aapt resource value: 0x7F090030
 			public const int selected_products_recycler_view = 2131296304;
@@ -905,140 +908,140 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090070
 			public const int showOffersButton = 2131296368;
 			
-			// aapt resource value: 0x7F090240
-			public const int signin_cancel_button = 2131296832;
+			// aapt resource value: 0x7F090241
+			public const int signin_cancel_button = 2131296833;
 			
 			// aapt resource value: 0x7F090002
 			public const int signin_confirm_code_back_button = 2131296258;
 			
-			// aapt resource value: 0x7F090238
-			public const int signin_confirm_code_contact = 2131296824;
+			// aapt resource value: 0x7F090239
+			public const int signin_confirm_code_contact = 2131296825;
 			
 			// aapt resource value: 0x7F090003
 			public const int signin_confirm_code_pin_input = 2131296259;
 			
-			// aapt resource value: 0x7F09023A
-			public const int signin_confirm_code_repeat_button = 2131296826;
+			// aapt resource value: 0x7F09023B
+			public const int signin_confirm_code_repeat_button = 2131296827;
 			
-			// aapt resource value: 0x7F090239
-			public const int signin_confirm_code_submit_button = 2131296825;
+			// aapt resource value: 0x7F09023A
+			public const int signin_confirm_code_submit_button = 2131296826;
 			
 			// aapt resource value: 0x7F090004
 			public const int signin_password_textView = 2131296260;
 			
+			// aapt resource value: 0x7F09023D
+			public const int signin_phone_editText = 2131296829;
+			
 			// aapt resource value: 0x7F09023C
-			public const int signin_phone_editText = 2131296828;
-			
-			// aapt resource value: 0x7F09023B
-			public const int signin_phone_prefix = 2131296827;
-			
-			// aapt resource value: 0x7F09023E
-			public const int signin_reset_password_button = 2131296830;
+			public const int signin_phone_prefix = 2131296828;
 			
 			// aapt resource value: 0x7F09023F
-			public const int signin_signup_button = 2131296831;
+			public const int signin_reset_password_button = 2131296831;
+			
+			// aapt resource value: 0x7F090240
+			public const int signin_signup_button = 2131296832;
 			
 			// aapt resource value: 0x7F090005
 			public const int signin_social_recyclerView = 2131296261;
 			
-			// aapt resource value: 0x7F09023D
-			public const int signin_submit_button = 2131296829;
-			
-			// aapt resource value: 0x7F090257
-			public const int signup_accept_offer_checkBox = 2131296855;
-			
-			// aapt resource value: 0x7F090259
-			public const int signup_accept_privacy_checkBox = 2131296857;
-			
-			// aapt resource value: 0x7F09025B
-			public const int signup_accept_subscription_checkBox = 2131296859;
-			
-			// aapt resource value: 0x7F090245
-			public const int signup_assign_card_cancel_button = 2131296837;
-			
-			// aapt resource value: 0x7F090243
-			public const int signup_assign_card_submit_button = 2131296835;
-			
-			// aapt resource value: 0x7F09025D
-			public const int signup_cancel_button = 2131296861;
-			
-			// aapt resource value: 0x7F090241
-			public const int signup_card_number_editText = 2131296833;
-			
-			// aapt resource value: 0x7F090246
-			public const int signup_confirm_code_contact = 2131296838;
-			
-			// aapt resource value: 0x7F090247
-			public const int signup_confirm_code_editText = 2131296839;
-			
-			// aapt resource value: 0x7F090249
-			public const int signup_confirm_code_repeat_button = 2131296841;
-			
-			// aapt resource value: 0x7F090248
-			public const int signup_confirm_code_submit_button = 2131296840;
-			
-			// aapt resource value: 0x7F09024A
-			public const int signup_confirm_code_wrong_contact_button = 2131296842;
-			
-			// aapt resource value: 0x7F09024C
-			public const int signup_confirm_password_editText = 2131296844;
-			
-			// aapt resource value: 0x7F09024F
-			public const int signup_new_password_cancel_button = 2131296847;
-			
-			// aapt resource value: 0x7F09024B
-			public const int signup_new_password_editText = 2131296843;
-			
-			// aapt resource value: 0x7F09024E
-			public const int signup_new_password_submit_button = 2131296846;
+			// aapt resource value: 0x7F09023E
+			public const int signin_submit_button = 2131296830;
 			
 			// aapt resource value: 0x7F090258
-			public const int signup_offer_button = 2131296856;
+			public const int signup_accept_offer_checkBox = 2131296856;
+			
+			// aapt resource value: 0x7F09025A
+			public const int signup_accept_privacy_checkBox = 2131296858;
+			
+			// aapt resource value: 0x7F09025C
+			public const int signup_accept_subscription_checkBox = 2131296860;
+			
+			// aapt resource value: 0x7F090246
+			public const int signup_assign_card_cancel_button = 2131296838;
+			
+			// aapt resource value: 0x7F090244
+			public const int signup_assign_card_submit_button = 2131296836;
+			
+			// aapt resource value: 0x7F09025E
+			public const int signup_cancel_button = 2131296862;
+			
+			// aapt resource value: 0x7F090242
+			public const int signup_card_number_editText = 2131296834;
+			
+			// aapt resource value: 0x7F090247
+			public const int signup_confirm_code_contact = 2131296839;
+			
+			// aapt resource value: 0x7F090248
+			public const int signup_confirm_code_editText = 2131296840;
+			
+			// aapt resource value: 0x7F09024A
+			public const int signup_confirm_code_repeat_button = 2131296842;
+			
+			// aapt resource value: 0x7F090249
+			public const int signup_confirm_code_submit_button = 2131296841;
+			
+			// aapt resource value: 0x7F09024B
+			public const int signup_confirm_code_wrong_contact_button = 2131296843;
+			
+			// aapt resource value: 0x7F09024D
+			public const int signup_confirm_password_editText = 2131296845;
+			
+			// aapt resource value: 0x7F090250
+			public const int signup_new_password_cancel_button = 2131296848;
+			
+			// aapt resource value: 0x7F09024C
+			public const int signup_new_password_editText = 2131296844;
+			
+			// aapt resource value: 0x7F09024F
+			public const int signup_new_password_submit_button = 2131296847;
+			
+			// aapt resource value: 0x7F090259
+			public const int signup_offer_button = 2131296857;
 			
 			// aapt resource value: 0x7F090006
 			public const int signup_offer_content = 2131296262;
 			
-			// aapt resource value: 0x7F0901C8
-			public const int signup_password_rule_checkBox = 2131296712;
+			// aapt resource value: 0x7F0901C9
+			public const int signup_password_rule_checkBox = 2131296713;
 			
-			// aapt resource value: 0x7F09024D
-			public const int signup_password_rules_recyclerView = 2131296845;
-			
-			// aapt resource value: 0x7F090254
-			public const int signup_phone_editText = 2131296852;
+			// aapt resource value: 0x7F09024E
+			public const int signup_password_rules_recyclerView = 2131296846;
 			
 			// aapt resource value: 0x7F090255
-			public const int signup_phone_error = 2131296853;
-			
-			// aapt resource value: 0x7F090253
-			public const int signup_phone_prefix = 2131296851;
-			
-			// aapt resource value: 0x7F09025A
-			public const int signup_privacy_button = 2131296858;
+			public const int signup_phone_editText = 2131296853;
 			
 			// aapt resource value: 0x7F090256
-			public const int signup_referrer_editText = 2131296854;
+			public const int signup_phone_error = 2131296854;
 			
-			// aapt resource value: 0x7F090242
-			public const int signup_scan_card_button = 2131296834;
+			// aapt resource value: 0x7F090254
+			public const int signup_phone_prefix = 2131296852;
 			
-			// aapt resource value: 0x7F09025C
-			public const int signup_submit_button = 2131296860;
+			// aapt resource value: 0x7F09025B
+			public const int signup_privacy_button = 2131296859;
+			
+			// aapt resource value: 0x7F090257
+			public const int signup_referrer_editText = 2131296855;
+			
+			// aapt resource value: 0x7F090243
+			public const int signup_scan_card_button = 2131296835;
+			
+			// aapt resource value: 0x7F09025D
+			public const int signup_submit_button = 2131296861;
+			
+			// aapt resource value: 0x7F090253
+			public const int signup_type_card_cancel_button = 2131296851;
 			
 			// aapt resource value: 0x7F090252
-			public const int signup_type_card_cancel_button = 2131296850;
+			public const int signup_type_card_physical_button = 2131296850;
 			
 			// aapt resource value: 0x7F090251
-			public const int signup_type_card_physical_button = 2131296849;
+			public const int signup_type_card_virtual_button = 2131296849;
 			
-			// aapt resource value: 0x7F090250
-			public const int signup_type_card_virtual_button = 2131296848;
+			// aapt resource value: 0x7F090245
+			public const int signup_virtual_card_button = 2131296837;
 			
-			// aapt resource value: 0x7F090244
-			public const int signup_virtual_card_button = 2131296836;
-			
-			// aapt resource value: 0x7F0901C9
-			public const int social_item_text = 2131296713;
+			// aapt resource value: 0x7F0901CA
+			public const int social_item_text = 2131296714;
 			
 			// aapt resource value: 0x7F09003B
 			public const int social_webView = 2131296315;
@@ -1046,65 +1049,65 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090050
 			public const int status_achieved_image_view = 2131296336;
 			
-			// aapt resource value: 0x7F090261
-			public const int support_service_chat_attach_button = 2131296865;
-			
-			// aapt resource value: 0x7F090264
-			public const int support_service_chat_call_button = 2131296868;
-			
-			// aapt resource value: 0x7F0901CD
-			public const int support_service_chat_message_cancel_button = 2131296717;
-			
-			// aapt resource value: 0x7F0901D0
-			public const int support_service_chat_message_date_text_view = 2131296720;
-			
 			// aapt resource value: 0x7F090262
-			public const int support_service_chat_message_edit_text = 2131296866;
-			
-			// aapt resource value: 0x7F0901CA
-			public const int support_service_chat_message_error_layout = 2131296714;
-			
-			// aapt resource value: 0x7F0901CB
-			public const int support_service_chat_message_error_text_view = 2131296715;
-			
-			// aapt resource value: 0x7F0901CF
-			public const int support_service_chat_message_image_view = 2131296719;
-			
-			// aapt resource value: 0x7F0901D1
-			public const int support_service_chat_message_login_text_view = 2131296721;
-			
-			// aapt resource value: 0x7F0901CC
-			public const int support_service_chat_message_send_again_button = 2131296716;
-			
-			// aapt resource value: 0x7F0901CE
-			public const int support_service_chat_message_text_view = 2131296718;
-			
-			// aapt resource value: 0x7F09025E
-			public const int support_service_chat_recycler_view = 2131296862;
-			
-			// aapt resource value: 0x7F090263
-			public const int support_service_chat_send_button = 2131296867;
-			
-			// aapt resource value: 0x7F090260
-			public const int support_service_chat_view_empty_textView = 2131296864;
-			
-			// aapt resource value: 0x7F09025F
-			public const int support_service_chat_view_loader = 2131296863;
-			
-			// aapt resource value: 0x7F090268
-			public const int support_service_intro_chat_button = 2131296872;
-			
-			// aapt resource value: 0x7F090267
-			public const int support_service_intro_email_button = 2131296871;
+			public const int support_service_chat_attach_button = 2131296866;
 			
 			// aapt resource value: 0x7F090265
-			public const int support_service_intro_empty_text_view = 2131296869;
+			public const int support_service_chat_call_button = 2131296869;
+			
+			// aapt resource value: 0x7F0901CE
+			public const int support_service_chat_message_cancel_button = 2131296718;
+			
+			// aapt resource value: 0x7F0901D1
+			public const int support_service_chat_message_date_text_view = 2131296721;
+			
+			// aapt resource value: 0x7F090263
+			public const int support_service_chat_message_edit_text = 2131296867;
+			
+			// aapt resource value: 0x7F0901CB
+			public const int support_service_chat_message_error_layout = 2131296715;
+			
+			// aapt resource value: 0x7F0901CC
+			public const int support_service_chat_message_error_text_view = 2131296716;
+			
+			// aapt resource value: 0x7F0901D0
+			public const int support_service_chat_message_image_view = 2131296720;
+			
+			// aapt resource value: 0x7F0901D2
+			public const int support_service_chat_message_login_text_view = 2131296722;
+			
+			// aapt resource value: 0x7F0901CD
+			public const int support_service_chat_message_send_again_button = 2131296717;
+			
+			// aapt resource value: 0x7F0901CF
+			public const int support_service_chat_message_text_view = 2131296719;
+			
+			// aapt resource value: 0x7F09025F
+			public const int support_service_chat_recycler_view = 2131296863;
+			
+			// aapt resource value: 0x7F090264
+			public const int support_service_chat_send_button = 2131296868;
+			
+			// aapt resource value: 0x7F090261
+			public const int support_service_chat_view_empty_textView = 2131296865;
+			
+			// aapt resource value: 0x7F090260
+			public const int support_service_chat_view_loader = 2131296864;
+			
+			// aapt resource value: 0x7F090269
+			public const int support_service_intro_chat_button = 2131296873;
+			
+			// aapt resource value: 0x7F090268
+			public const int support_service_intro_email_button = 2131296872;
 			
 			// aapt resource value: 0x7F090266
-			public const int support_service_intro_phone_button = 2131296870;
+			public const int support_service_intro_empty_text_view = 2131296870;
 			
-			// aapt resource value: 0x7F0901E6
-			public const int switcher = 2131296742;
+			// aapt resource value: 0x7F090267
+			public const int support_service_intro_phone_button = 2131296871;
+			
+			// aapt resource value: 0x7F0901E7
+			public const int switcher = 2131296743;
 			
 			// aapt resource value: 0x7F090071
 			public const int title = 2131296369;
@@ -1130,11 +1133,11 @@ namespace Lormenix.Droid {
 			// aapt resource value: 0x7F090042
 			public const int update_title_textview = 2131296322;
 			
-			// aapt resource value: 0x7F090221
-			public const int value = 2131296801;
+			// aapt resource value: 0x7F090222
+			public const int value = 2131296802;
 			
-			// aapt resource value: 0x7F0901D2
-			public const int versionText = 2131296722;
+			// aapt resource value: 0x7F0901D3
+			public const int versionText = 2131296723;
 			
 			// aapt resource value: 0x7F090051
 			public const int webView = 2131296337;

@@ -25,6 +25,12 @@ namespace Lormenix.Tests.Phone
             app.Do("type #baskets_item_title_edit_text Weekend");
             Assert.Contains("[Weekend]", app.Do("action #baskets_item_title_edit_text"));
 
+            // A blank name is refused and not kept: the copy below and the list after the restart are still Weekend.
+            app.Do("tap #baskets_item_more_button");
+            app.Do("dialog Rename");
+            app.Do("type #baskets_item_title_edit_text");
+            app.Do("action #baskets_item_title_edit_text");
+
             app.Do("tap #baskets_item_more_button");
             var screen = app.Do("dialog Copy");
             Assert.Contains("#baskets_recycler_view list (2 items)", screen);
@@ -107,6 +113,10 @@ namespace Lormenix.Tests.Phone
             app.Do("tap Save");
             app.Do("tap Clear the list");
             Assert.Contains("#basket_details_recycler_view list (1 items)", app.Do("dialog Cancel"));
+
+            // A product's row removes it.
+            app.Do("tap #basket_details_recycler_view[0]");
+            Assert.Contains("\"No products yet\"", app.Do("tap Remove"));
         }
 
         [Fact]

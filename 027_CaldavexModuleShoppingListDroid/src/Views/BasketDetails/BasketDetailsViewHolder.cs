@@ -14,7 +14,7 @@ namespace Caldavex.Module.ShoppingList.Droid.Views.BasketDetails
     {
         private TextView productTextView, countTextView;
         private LinearLayout expandableView;
-        private Button weightButton, plusOneButton, minusOneButton, saveButton;
+        private Button weightButton, plusOneButton, minusOneButton, saveButton, removeButton;
         private EditText countEditText;
         private bool isDeleted = false;
 
@@ -54,6 +54,10 @@ namespace Caldavex.Module.ShoppingList.Droid.Views.BasketDetails
             {
                 this.onSwitchToNextWeightType?.Invoke(this);
             };
+            this.RemoveButton.Click += delegate
+            {
+                ViewModel.RemoveCommand?.Execute(ViewModel);
+            };
 
             this.DelayBind(() =>
             {
@@ -85,6 +89,8 @@ namespace Caldavex.Module.ShoppingList.Droid.Views.BasketDetails
         public Button MinusOneButton => minusOneButton ?? (minusOneButton = ItemView.FindViewById<Button>(Resource.Id.basket_details_item_minus_one_button));
 
         public Button SaveButton => saveButton ?? (saveButton = ItemView.FindViewById<Button>(Resource.Id.basket_details_item_save_button));
+
+        public Button RemoveButton => removeButton ?? (removeButton = ItemView.FindViewById<Button>(Resource.Id.basket_details_item_remove_button));
 
         public EditText CountEditText => countEditText ?? (countEditText = ItemView.FindViewById<EditText>(Resource.Id.basket_details_item_count_edit_text));
 

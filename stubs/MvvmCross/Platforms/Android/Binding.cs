@@ -355,6 +355,43 @@ namespace MvvmCross.Platforms.Android.Binding.Target
 		}
 	}
 
+	// A field's text that reaches the source only when the field loses focus.
+	public class MvxTextViewFocusTargetBinding : MvxAndroidTargetBinding
+	{
+		private EditText view;
+
+		public MvxTextViewFocusTargetBinding(EditText target) : base(target)
+		{
+			view = target;
+		}
+
+		public override Type TargetType => typeof(string);
+
+		public override MvxBindingMode DefaultMode => MvxBindingMode.TwoWay;
+
+		public override void SubscribeToEvents()
+		{
+			if (view != null)
+				view.FocusChange += OnFocusChange;
+		}
+
+		private void OnFocusChange(object sender, View.FocusChangeEventArgs e)
+		{
+			if (!e.HasFocus)
+				FireValueChanged(view.Text);
+		}
+
+		protected override void SetValueImpl(object target, object value) => ((EditText)target).Text = (string)value ?? string.Empty;
+
+		protected override void Dispose(bool isDisposing)
+		{
+			if (isDisposing && view != null)
+				view.FocusChange -= OnFocusChange;
+			view = null;
+			base.Dispose(isDisposing);
+		}
+	}
+
 	public class MvxCompoundButtonCheckedTargetBinding : MvxAndroidTargetBinding
 	{
 		private CompoundButton view;
@@ -408,6 +445,7 @@ namespace MvvmCross.Platforms.Android.Binding.Target
 		public static void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry)
 		{
 			registry.RegisterCustomBindingFactory<TextView>("Text", view => new MvxTextViewTextTargetBinding(view));
+			registry.RegisterCustomBindingFactory<EditText>("TextFocus", view => new MvxTextViewFocusTargetBinding(view));
 			registry.RegisterCustomBindingFactory<CompoundButton>("Checked", view => new MvxCompoundButtonCheckedTargetBinding(view));
 			registry.RegisterCustomBindingFactory<View>("Visible", view => new MvxViewVisibleTargetBinding(view, false));
 			registry.RegisterCustomBindingFactory<View>("Hidden", view => new MvxViewVisibleTargetBinding(view, true));
