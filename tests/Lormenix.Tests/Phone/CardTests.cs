@@ -72,6 +72,7 @@ namespace Lormenix.Tests.Phone
             screen = app.Do("tap #cardButton");
             Assert.Contains("== ProfileBarcodeActivity: My card", screen);
             Assert.Contains("[CODE_128: 7000000000000001]", screen);
+            Assert.Contains("== MainActivity: My card", app.Do("tap Cancel"));
         }
 
         [Fact]
