@@ -60,9 +60,8 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("#offer_label \"Double points on vegetables\"", stores);
         }
 
-        // The side menu's personal offers, an offer's goods with their discounts and codes, its stores on the map,
-        // an offer's stores count and its full description. The app's settings (Offers.yaml, OffersCardEnable: false)
-        // keep the card's code off the offers.
+        // The side menu's personal offers, an offer's stores count, its stores on the map and its full description. The
+        // app's settings (Offers.yaml, OffersCardEnable: false) keep the card's code off the offers.
         [Fact]
         public void PersonalOffers_ShowTheUsersOffer_WithItsFullDescription()
         {
@@ -70,15 +69,10 @@ namespace Lormenix.Tests.Phone
             app.Do("drawer");
             Assert.Contains("#offer_item_title \"Your favourite goods\"", app.Do("tap Personal offers"));
             Assert.DoesNotContain("#offers_show_code_button", app.Screen);
-            var goods = app.Do("tap #offers_recycler_view[1]");
-            Assert.Contains("#personal_offer_detail_item_title \"Cappuccino 300 ml\"", goods);
-            Assert.Contains("#personal_offer_detail_item_discount \"20% off\"", goods);
-            Assert.Contains("#personal_offer_detail_item_codes \"2000000091023\"", goods);
-            app.Do("tap #personal_offer_details_map_button");
-            Assert.Contains("#offersCollectionView", app.Do("wait #title \"Coffee Corner Kitay-Gorod\""));
-            app.Do("back");
-            app.Do("back");
             Assert.Contains("#personal_offer_details_merchants \"In 2 stores\"", app.Do("tap #offers_recycler_view[0]"));
+            app.Do("tap #personal_offer_details_map_button");
+            Assert.Contains("\"Green Grocer on Tverskaya, Moscow, Tverskaya St 10\"", app.Do("wait #offer_label \"Your favourite goods\""));
+            app.Do("back");
             Assert.Contains("#detail_description_text \"Choose two goods and get 15% off them. See the terms in the shop.\"",
                 app.Do("tap #personal_offer_details_description_button"));
         }

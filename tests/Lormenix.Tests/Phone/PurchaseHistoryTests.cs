@@ -28,7 +28,7 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("#purchase_history_recycler_view list (3 items)", screen);
             Assert.Contains("\"Birthday bonus\"", screen);
 
-            var receipt = app.Do("tap #purchase_history_recycler_view[0] Receipt");
+            var receipt = app.Do("tap #purchase_history_recycler_view[1] Receipt");
             Assert.Contains("\"1. Cappuccino 300 ml - 2 pcs\"", receipt);
             Assert.Contains("\"380 points\"", receipt);
             Assert.Contains("\"1. Tomatoes - 2 kg\"", app.Do("tap #purchase_history_recycler_view[2] Receipt"));

@@ -88,6 +88,15 @@ namespace Lormenix.Tests.Phone
             app.Do("type #signin_confirm_code_pin_input " + app.Server.Sent["79990000002"]);
             Assert.Contains("== MainActivity: My card", app.Do("wait == MainActivity"));
             Assert.Contains("\"7000 0000 0000 0002\"", app.Screen);
+
+            // This member's personal offer lists its goods with their discounts and codes.
+            app.Do("drawer");
+            app.Do("tap Personal offers");
+            app.Do("wait #offer_item_title \"Your coffee prices\"");
+            var goods = app.Do("tap #offers_recycler_view[0]");
+            Assert.Contains("#personal_offer_detail_item_title \"Cappuccino 300 ml\"", goods);
+            Assert.Contains("#personal_offer_detail_item_discount \"20% off\"", goods);
+            Assert.Contains("#personal_offer_detail_item_codes \"2000000091023\"", goods);
         }
 
         [Fact]
