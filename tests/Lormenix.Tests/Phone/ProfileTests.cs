@@ -152,9 +152,10 @@ namespace Lormenix.Tests.Phone
             Assert.Equal("anna.new@example.com", Anna(app).Email);
         }
 
-        // The social network's page left with back links nothing; answered, the account is the user's and VK offers unlinking.
+        // The social network's page left with back links nothing; answered, the account is the user's, VK offers unlinking,
+        // and signing in with the network signs this member in.
         [Fact]
-        public void SocialAccount_LinkedFromContacts_NotWhenTheUserGoesBack()
+        public void SocialAccount_LinkedFromContacts_NotWhenTheUserGoesBack_ThenSignsTheMemberIn()
         {
             using var app = OnProfile();
             app.Do("tap Contacts");
@@ -169,6 +170,14 @@ namespace Lormenix.Tests.Phone
             Assert.Contains("== MainActivity: Contacts", app.Do("tap VK"));
             Assert.Contains(Anna(app).Social, s => s.Provider == OAuthProviderType.Vkontakte);
             Assert.Contains("[Confirm] Social account: Unlink this account?", app.Do("tap VK"));
+
+            // Signed out, the same person's sign-in with the network is this member's.
+            app.Do("dialog Cancel");
+            app.Do("back");
+            app.Do("tap Sign out");
+            app.Do("tap #offers_sign_in_button");
+            app.Do("tap VKontakte");
+            Assert.Contains("\"Smirnova Anna \"", app.Do("wait == MainActivity"));
         }
 
         [Fact]

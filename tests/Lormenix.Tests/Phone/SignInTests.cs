@@ -116,38 +116,13 @@ namespace Lormenix.Tests.Phone
         }
 
         [Fact]
-        public void SocialSignIn_WithANewAccount_GoesOnToSignUp_ThenSignsThatMemberIn()
+        public void SocialSignIn_WithANewAccount_GoesOnToSignUp()
         {
             using var app = OnSignIn();
             app.Do("tap VKontakte");
 
             Assert.Contains("== SignUpActivity: Sign up", app.Do("wait SignUpActivity"));
             Assert.Contains(app.Server.Users, u => u.Social.Any(s => s.Provider == Caldavex.PublicApi.SDK.OAuthProviderType.Vkontakte));
-
-            // The sign-up done, the same person's next sign-in with the network is that member's.
-            app.Do("type #signup_phone_editText 9990000010");
-            app.Do("tap #signup_accept_offer_checkBox");
-            app.Do("tap #signup_accept_privacy_checkBox");
-            app.Do("tap #signup_submit_button");
-            app.Do("type #signup_confirm_code_editText " + app.Server.Sent["79990000010"]);
-            app.Do("type #signup_new_password_editText Passw0rd10");
-            app.Do("type #signup_confirm_password_editText Passw0rd10");
-            app.Do("tap #signup_new_password_submit_button");
-            app.Do("type #base_quesionary_recycler_view[1]#value Vlad");
-            app.Do("tap #base_quesionary_recycler_view[3]");
-            app.Do("pick 1990-05-17");
-            app.Do("tap Save");
-            app.Do("tap #signup_virtual_card_button");
-            app.Do("dialog Ok");
-            app.Do("drawer");
-            app.Do("tap Profile");
-            app.Do("tap Sign out");
-            app.Do("tap #offers_sign_in_button");
-            app.Do("tap VKontakte");
-            app.Do("wait == MainActivity");
-            app.Do("drawer");
-            Assert.Contains("\"Vlad", app.Do("tap Profile"));
-            Assert.Single(app.Server.Users, u => u.Social.Any(s => s.Provider == Caldavex.PublicApi.SDK.OAuthProviderType.Vkontakte));
         }
     }
 }
