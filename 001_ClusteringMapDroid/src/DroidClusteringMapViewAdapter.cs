@@ -144,12 +144,22 @@ namespace Clustering.Map.Droid
         }
 
         /// <summary>
-        /// Uses the current list both times, so items that left the list without a Remove
-        /// notification stay on the map.
+        /// Removes every marker, including those of items that left the list without a Remove
+        /// notification, then adds the current list again.
         /// </summary>
         public void ReloadAll()
         {
             RemoveAll(ItemsSource);
+
+            foreach (var marker in Markers.Values.ToList())
+            {
+                using (marker)
+                {
+                    ClusterManager.RemoveItem((Java.Lang.Object)marker);
+                }
+            }
+
+            Markers.Clear();
             AddAll(ItemsSource);
         }
 
@@ -383,20 +393,23 @@ namespace Clustering.Map.Droid
             }
         }
 
-        private void HandleChangeMessage(object sender, NotifyCollectionChangedEventArgs e)
+        private async void HandleChangeMessage(object sender, NotifyCollectionChangedEventArgs e)
         {
             switch (e.Action)
             {
                 case NotifyCollectionChangedAction.Add:
+                    var addTasks = new List<Task>();
                     foreach (var item in e.NewItems.Cast<TGeoAnnotation>())
                     {
 #pragma warning disable 4014
-                        // Added without waiting, so items from one Add notification may be added
-                        // in parallel and Cluster is not called for them.
-                        this.AddAnnotation(item);
+                        // Added without waiting on each other, so items from one Add notification
+                        // may be added in parallel; Cluster runs once all of them are added.
+                        addTasks.Add(this.AddAnnotation(item));
 #pragma warning restore 4014
                     }
 
+                    await Task.WhenAll(addTasks);
+                    ClusterManager.Cluster();
                     break;
                 case NotifyCollectionChangedAction.Remove:
                     foreach (var item in e.OldItems.Cast<TGeoAnnotation>())
@@ -404,6 +417,7 @@ namespace Clustering.Map.Droid
                         this.RemoveAnnotation(item);
                     }
 
+                    ClusterManager.Cluster();
                     break;
                 case NotifyCollectionChangedAction.Replace:
                 case NotifyCollectionChangedAction.Reset:
