@@ -21,6 +21,8 @@ namespace Caldavex.Core.Converters
     {
       // The JSON is loaded into a JObject first so Create can inspect fields before the target
       // exists.
+      if (reader.TokenType == JsonToken.Null)
+        return null;
       var jObject = JObject.Load(reader);
       var target = Create(objectType, jObject);
       // Populate fills the object Create returned instead of building a new one.
