@@ -45,7 +45,15 @@ namespace Caldavex.Core.Extensions
         /// </summary>
         public static async void WaitAnyUser(Action<GenericEventArgs<CaldavexUser>> complete, CancellationToken cancellationToken)
         {
-            var user = await WaitAnyUserInternal(cancellationToken);
+            CaldavexUser user;
+            try
+            {
+                user = await WaitAnyUserInternal(cancellationToken);
+            }
+            catch (OperationCanceledException)
+            {
+                return;
+            }
             complete?.Invoke(new GenericEventArgs<CaldavexUser>(user));
         }
 
