@@ -37,7 +37,7 @@ namespace Caldavex.Core.Extensions
 
             foreach (var city in uniqCitIes)
             {
-                var count = annotation.Count(x => x.Coordinate.City == city);
+                var count = annotation.Count(x => x.Coordinate?.City == city);
                 if (count > max)
                 {
                     max = count;
