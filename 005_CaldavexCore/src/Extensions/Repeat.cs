@@ -62,7 +62,7 @@ namespace Caldavex.Core.Extensions
                 }, 
                 token, 
                 TaskCreationOptions.LongRunning, 
-                TaskScheduler.Default);
+                TaskScheduler.Default).Unwrap();
         }
     }
 }
