@@ -76,10 +76,10 @@ namespace Caldavex.Core.Helpers
                 var local = File.GetCreationTime(Path.Combine(path, string.Format("splashcreen_{0}.png", image_id)));
                 res.Close();
 
-                // The cache is kept only when the local file is newer than the "Modified" header,
+                // The cache is kept only when the local file is newer than the "Last-Modified" header,
                 // under a month old, and the remote date is within a year; a missing header means
                 // download.
-                if (DateTime.TryParse(res.Headers.Get("Modified"), out DateTime remote))
+                if (DateTime.TryParse(res.Headers.Get("Last-Modified"), out DateTime remote))
                     if (DateTime.Compare(local, remote) > 0)
                         if (local > DateTime.Now.AddMonths(-1))
                             if (remote > DateTime.Now.AddYears(-1))
