@@ -190,7 +190,7 @@ namespace Caldavex.Core.Helpers
 
                 if (nearestTagStartIndex != -1)
                 {
-                    html = html.Remove(lastTagEndIndex).Remove(nearestTagStartIndex, tagStart.Length);
+                    html = html.Remove(lastTagEndIndex, tagEnd.Length).Remove(nearestTagStartIndex, tagStart.Length);
                 }
             }
 
@@ -198,8 +198,8 @@ namespace Caldavex.Core.Helpers
         }
 
         /// <summary>
-        /// Walks back past nested pairs: if a closing tag comes after the last opening one, that
-        /// opening tag belongs to it, so the search continues before it.
+        /// Walks back past nested pairs: if a closing tag comes after the last opening one, the
+        /// opening tag paired with it is found, and the search continues before that one.
         /// </summary>
         private static int GetIndexStartParagraph(string html, string tagStart, string tagEnd)
         {
@@ -208,7 +208,8 @@ namespace Caldavex.Core.Helpers
 
             if (tagStartIndex < tagEndIndex)
             {
-                return GetIndexStartParagraph(html.Remove(tagStartIndex), tagStart, tagEnd);
+                var pairedStartIndex = GetIndexStartParagraph(html.Remove(tagEndIndex), tagStart, tagEnd);
+                return pairedStartIndex == -1 ? -1 : GetIndexStartParagraph(html.Remove(pairedStartIndex), tagStart, tagEnd);
             }
 
             return tagStartIndex;
