@@ -43,6 +43,12 @@ namespace Caldavex.Core.Providers
 			// The chosen language becomes both the fallback locale and the accept-language header,
 			// so server responses match the UI language.
 			var lang = SetLanguage();
+			if (lang == null)
+			{
+				// With no language chosen, the invariant culture is used.
+				CurrentCultureInfo = CultureInfo.InvariantCulture;
+				return;
+			}
 			TextProvider.FallbackLocale = lang;
 			// The header is skipped when no connection service is resolved.
 			Mvx.IoCProvider.Resolve<IConnectionService>()?.AddHeader(
