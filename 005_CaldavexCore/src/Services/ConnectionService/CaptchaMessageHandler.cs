@@ -63,7 +63,10 @@ namespace Caldavex.Core.Services.ConnectionService
                     if (!string.IsNullOrEmpty(captchaResponse))
                     {
                         var oldRequest = await CloneHttpRequestMessage(request);
-                        oldRequest.Content.Headers.Add("x-captcha-response", captchaResponse);
+                        if (oldRequest.Content != null)
+                            oldRequest.Content.Headers.Add("x-captcha-response", captchaResponse);
+                        else
+                            oldRequest.Headers.Add("x-captcha-response", captchaResponse);
 
                         // The retry goes straight to the inner handler, so a second captcha demand
                         // is not solved again and that response is returned as is.
