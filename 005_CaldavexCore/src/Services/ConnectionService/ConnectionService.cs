@@ -145,7 +145,10 @@ namespace Caldavex.Core.Services.ConnectionService
 
                 foreach (var (key, value) in _connectionService.Value.Headers)
                 {
-                    request.Headers.Add(key, value);
+                    if (!request.Headers.Contains(key))
+                    {
+                        request.Headers.Add(key, value);
+                    }
                 }
                 // One-time headers go on whichever request passes through next. The dictionary is
                 // then emptied, so they never reach a second request.
