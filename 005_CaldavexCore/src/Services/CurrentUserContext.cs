@@ -148,7 +148,7 @@ namespace Caldavex.Core.Services
 		{
 			try
 			{
-				_accountStoreResolver.SaveAsync(ToModel(user), _appSettings.Environment.AppName);
+				_accountStoreResolver.SaveAsync(ToModel(user), _appSettings.Environment.AppName).Wait();
 				SaveAccountToSharedStorage(user);
 
 				return true;
@@ -182,7 +182,7 @@ namespace Caldavex.Core.Services
 		{
 			try
 			{
-				_accountStoreResolver.DeleteAsync(ToModel(user), _appSettings.Environment.AppName);
+				_accountStoreResolver.DeleteAsync(ToModel(user), _appSettings.Environment.AppName).Wait();
 
 				return true;
 			}
