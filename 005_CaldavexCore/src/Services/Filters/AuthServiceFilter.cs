@@ -149,7 +149,7 @@ namespace Caldavex.Core.Services.Filters
                     DisposeSubscriptionTokens();
 
                     //отдаем комплишн про авторизацию
-                    _authCompletionSource?.SetResult(true);
+                    _authCompletionSource?.TrySetResult(true);
 
                     // Cleared so a later cancellation or failure finds no pending wait.
                     _authCompletionSource = null;
