@@ -20,7 +20,8 @@ namespace Caldavex.Core.Services
         /// </summary>
         public async Task<CouponViewModel> GetCouponByCache(long id)
         {
-            return GetUserCoupons().Result.ResultModel.Data.FirstOrDefault(x => x.Id == id);
+            var result = await GetUserCoupons();
+            return result.ResultModel?.Data?.FirstOrDefault(x => x.Id == id);
         }
 
         public Task<ResultWrapper<ResultModelOfCouponViewModel>> GetCouponDetails(int id, ApiMethodContext context = null)
