@@ -23,11 +23,10 @@ namespace Caldavex.Core.Services
 
         public Task<ResultWrapper<ResultModelOfHistoryListModel>> GetHistory(HistoryFilter historyFilter, ApiMethodContext context)
         {
-            // Ticks come from the local clock time with the offset dropped, then are labelled UTC
-            // without conversion; 10:00 +03:00 is sent as 10:00 UTC.
-            DateTime? timeFrom = historyFilter.FromDate.HasValue ? new DateTime(historyFilter.FromDate.Value.Ticks, DateTimeKind.Utc) : (DateTime?)null;
+            // The offset is applied when converting to UTC; 10:00 +03:00 is sent as 07:00 UTC.
+            DateTime? timeFrom = historyFilter.FromDate.HasValue ? historyFilter.FromDate.Value.UtcDateTime : (DateTime?)null;
             // Null bounds stay null, so the API gets no limit on that side.
-            DateTime? timeTo = historyFilter.ToDate.HasValue ? new DateTime(historyFilter.ToDate.Value.Ticks, DateTimeKind.Utc) : (DateTime?)null;
+            DateTime? timeTo = historyFilter.ToDate.HasValue ? historyFilter.ToDate.Value.UtcDateTime : (DateTime?)null;
 
             // The dates are worked out once, before the lambda, so every invocation sends the same
             // values.
@@ -45,9 +44,9 @@ namespace Caldavex.Core.Services
             CancellationToken ct = default, 
             ApiMethodContext context = null)
         {
-            // Same conversion: clock ticks are kept and the offset is discarded, not applied.
-            DateTime? timeFrom = filter_createDateFrom.HasValue ? new DateTime(filter_createDateFrom.Value.Ticks, DateTimeKind.Utc) : (DateTime?) null;
-            DateTime? timeTo = filter_createDateTo.HasValue ? new DateTime(filter_createDateTo.Value.Ticks, DateTimeKind.Utc) : (DateTime?) null;
+            // The offset is applied when converting to UTC, as in GetHistory.
+            DateTime? timeFrom = filter_createDateFrom.HasValue ? filter_createDateFrom.Value.UtcDateTime : (DateTime?) null;
+            DateTime? timeTo = filter_createDateTo.HasValue ? filter_createDateTo.Value.UtcDateTime : (DateTime?) null;
 
             // ct is passed only to the client call; SendApiMethod does not receive it.
             return SendApiMethod(() => 
@@ -71,9 +70,9 @@ namespace Caldavex.Core.Services
             CancellationToken ct = default, 
             ApiMethodContext context = null)
         {
-            // Same offset-dropping conversion as GetHistory.
-            DateTime? timeFrom = filter_createDateFrom.HasValue ? new DateTime(filter_createDateFrom.Value.Ticks, DateTimeKind.Utc) : (DateTime?)null;
-            DateTime? timeTo = filter_createDateTo.HasValue ? new DateTime(filter_createDateTo.Value.Ticks, DateTimeKind.Utc) : (DateTime?)null;
+            // Same conversion to UTC as GetHistory.
+            DateTime? timeFrom = filter_createDateFrom.HasValue ? filter_createDateFrom.Value.UtcDateTime : (DateTime?)null;
+            DateTime? timeTo = filter_createDateTo.HasValue ? filter_createDateTo.Value.UtcDateTime : (DateTime?)null;
 
             // currentUser and historyItemType pass through unchanged; null leaves that filter out.
             return SendApiMethod(() =>
