@@ -79,6 +79,14 @@ namespace Caldavex.Core.ViewModels.Base
             DestroyCancellationToken();
         }
 
+        public override void ViewAppeared()
+        {
+            base.ViewAppeared();
+            // A first load that leaving the view cancelled starts again when the view is back.
+            if (Items == null && _cancellationTokenSource == null && LoadItemsOnInitialize)
+                LoadItemsInBackground();
+        }
+
         public override async Task Initialize()
         {
             await base.Initialize();
@@ -95,6 +103,9 @@ namespace Caldavex.Core.ViewModels.Base
                 var reloadItems = await PollyWrapper.Execute(LoadOnDemandItems, cancellationToken: cancellationToken);
 
                 SetReloadItems(reloadItems);
+            }
+            catch (OperationCanceledException) when (cancellationToken.IsCancellationRequested) {
+                // A newer load or leaving the view cancelled this one; nothing failed.
             }
             catch (Exception ex) {
                 HandleReloadingException(ex);
