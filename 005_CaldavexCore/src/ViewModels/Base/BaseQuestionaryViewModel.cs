@@ -47,14 +47,20 @@ namespace Caldavex.Core.ViewModels.Base
 		#endregion
 
 		/// <summary>
-		/// The loading indicator is hidden only when LoadQuestions completes; if it throws,
-		/// HideLoading is not reached. A null question list yields an empty list, not null.
+		/// The loading indicator is hidden whether LoadQuestions completes or throws.
+		/// A null question list yields an empty list, not null.
 		/// </summary>
 		protected override async Task<IList<QuestionSectionCellElement>> LoadOnDemandItems(CancellationToken ct = default)
 		{
 			UserDialogs.ShowLoading();
-			await QuestionsProvider.LoadQuestions(OnlyRequired);
-			UserDialogs.HideLoading();
+			try
+			{
+				await QuestionsProvider.LoadQuestions(OnlyRequired);
+			}
+			finally
+			{
+				UserDialogs.HideLoading();
+			}
 			return QuestionsProvider.Questions != null ? ConvertTemplateNodes(QuestionsProvider.Questions) : new List<QuestionSectionCellElement>();
 		}
 
