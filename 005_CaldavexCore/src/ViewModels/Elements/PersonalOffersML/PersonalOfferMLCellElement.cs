@@ -190,16 +190,16 @@ namespace Caldavex.Core.ViewModels.Elements.PersonalOffersML
             Preference = Cashbacks != null ? PersonalOfferMLPreference.Cashback : PersonalOfferMLPreference.Discount;
             
             if (Preference == PersonalOfferMLPreference.Cashback) {
-                // The largest step value becomes the reward; a null model or null step list gives
-                // 0, while an empty step list makes Max throw.
-                _reward = Cashbacks?.Steps?.Max(x => x.Value) ?? 0;
+                // The largest step value becomes the reward; a null model, null step list or empty
+                // step list gives 0.
+                _reward = Cashbacks?.Steps?.Select(x => x.Value).DefaultIfEmpty().Max() ?? 0;
                 // Takes the type of the first step matching the maximum, so ties resolve by step
                 // order; null when no steps exist.
                 TypePreference = Cashbacks?.Steps?.FirstOrDefault(x => x.Value == _reward)?.Type;
             }
             
             if (Preference == PersonalOfferMLPreference.Discount) {
-                _reward = Discounts?.Steps?.Max(x => x.Value) ?? 0;
+                _reward = Discounts?.Steps?.Select(x => x.Value).DefaultIfEmpty().Max() ?? 0;
                 TypePreference = Discounts?.Steps?.FirstOrDefault(x => x.Value == _reward)?.Type;
             }
             
