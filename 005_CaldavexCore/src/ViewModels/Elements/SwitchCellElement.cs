@@ -17,10 +17,11 @@ namespace Caldavex.Core.ViewModels.Elements
             get => _isCheckedSwitch;
             set
             {
+                var changed = _isCheckedSwitch != value;
                 SetProperty(ref _isCheckedSwitch, value);
-                // The command runs on every assignment, including one that sets the same value
-                // again or comes from code, and it always receives true rather than the new state.
-                CommandSwitch?.Execute(true);
+                // The command runs only when the value changes, and it receives the new state.
+                if (changed)
+                    CommandSwitch?.Execute(value);
             }
         }
 
