@@ -88,14 +88,14 @@ namespace Caldavex.Core.UI.Android.Helpers.PermissionHelper
             if (requestCode != (int) groupCode)
                 return;
 
-            var permissionsGranted = true;
+            var permissionsGranted = grantResults?.Length > 0;
 
             //Проверка полученных доступов
             for (var i = 0; i < grantResults?.Length; i++)
                 permissionsGranted &= grantResults[i] == Permission.Granted;
 
-            // An empty or null grantResults leaves the flag true, so a cancelled request reports
-            // success.
+            // An empty or null grantResults leaves the flag false, so a cancelled request reports
+            // failure.
             action(permissionsGranted);
         }
     }
