@@ -142,6 +142,13 @@ namespace Caldavex.Core.Droid.Custom.Adapters
                 return;
             }
 
+            if (value == null)
+            {
+                this.itemsSource = null;
+                base.SetItemsSource(null);
+                return;
+            }
+
             // Non-list sources are copied once into a list so they can be enumerated more than
             // once.
             var asIList = value as IList<object> ?? value.Cast<object>().ToList();
