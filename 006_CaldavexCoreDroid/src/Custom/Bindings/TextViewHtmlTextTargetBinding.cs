@@ -73,9 +73,9 @@ namespace Caldavex.Core.Droid.Custom.Bindings
         protected override void SetValueImpl(object target, object value)
         {
             ((TextView)target).TextFormatted = (Build.VERSION.SdkInt >= BuildVersionCodes.N)
-                ? Html.FromHtml((string)value, FromHtmlOptions.ModeCompact)
+                ? Html.FromHtml((string)value ?? string.Empty, FromHtmlOptions.ModeCompact)
 #pragma warning disable CS0618 // Type or member is obsolete
-                : Html.FromHtml((string)value);
+                : Html.FromHtml((string)value ?? string.Empty);
 #pragma warning restore CS0618 // Type or member is obsolete
         }
     }
