@@ -131,8 +131,9 @@ namespace Android.Webkit
 		public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl)
 		{
 			Data = data;
-			Url = baseUrl;
-			Load(baseUrl);
+			// With no base address the page is at about:blank, as on Android.
+			Url = baseUrl ?? "about:blank";
+			Load(Url);
 		}
 
 		internal void Follow(string url)

@@ -43,7 +43,7 @@ namespace Caldavex.Core.Droid.Custom.Bindings
             {
                 // Markup gets a device-width viewport and word wrapping so long text fits the
                 // screen width.
-                webView.LoadData("<head><meta name='viewport' content='width=device-width'/><body style='word-wrap:break-word;'>" + html + "</body></head>", "text/html; charset=utf-8", "UTF-8");
+                webView.LoadDataWithBaseURL(null, "<head><meta name='viewport' content='width=device-width'/><body style='word-wrap:break-word;'>" + html + "</body></head>", "text/html", "UTF-8", null);
             }
         }
 
