@@ -205,7 +205,7 @@ namespace Caldavex.Core.Droid.Custom.RecyclerAdapters
         /// </summary>
         protected bool TryGetBottomRecyclerViewHolder(out BottomRecyclerViewHolder bottomRecyclerViewHolder)
         {
-            bottomRecyclerViewHolder = RecyclerView.FindViewHolderForAdapterPosition(ItemCount - 1) as BottomRecyclerViewHolder;
+            bottomRecyclerViewHolder = RecyclerView?.FindViewHolderForAdapterPosition(ItemCount - 1) as BottomRecyclerViewHolder;
             return bottomRecyclerViewHolder != null;
         }
 
