@@ -42,7 +42,18 @@ namespace Caldavex.Core.Droid.Custom.Views.ListViews
                     , NoSectionTemplate);
                 // The TypedArray must be recycled after reading.
                 attributes.Recycle();
+                if (adapter != null)
+                {
+                    adapter.SectionTemplate = sectionTemplate;
+                }
             }
+        }
+
+        protected SectionListView(
+            IntPtr javaReference,
+            JniHandleOwnership transfer)
+            : this(javaReference, transfer, null)
+        {
         }
 
         protected SectionListView(
