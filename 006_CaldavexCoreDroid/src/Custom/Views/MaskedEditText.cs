@@ -196,7 +196,7 @@ namespace Caldavex.Core.Droid.Custom.Views
             FocusChange += (s,e) =>
             {
                 focusChangeListener?.OnFocusChange((View)s, e.HasFocus);
-                if (e.HasFocus && !((rawText.Length <= 0) && HasHint))
+                if (e.HasFocus && HasMask && !((rawText.Length <= 0) && HasHint))
                 {
                     selectionChanged = false;
                     SetSelection(LastValidPosition());
@@ -286,7 +286,7 @@ namespace Caldavex.Core.Droid.Custom.Views
             unmaskedText = text;
             if (!String.IsNullOrEmpty(unmaskedText))
             {
-                ListenBeforeTextChanged(this, new TextChangedEventArgs(unmaskedText, 0, 0, unmaskedText.Length - 1));
+                Text = unmaskedText;
             }
         }
 
@@ -358,7 +358,7 @@ namespace Caldavex.Core.Droid.Custom.Views
 
             // If the raw text shrank by more than one character since the last callback, it is
             // cleared entirely.
-            if (!String.IsNullOrEmpty(rawText.Text) && previousRawText != null &&
+            if (rawText != null && !String.IsNullOrEmpty(rawText.Text) && previousRawText != null &&
                 previousRawText.Length > rawText.Length && previousRawText.Length - rawText.Text.Length > 1)
             {
                 rawText.Text = String.Empty;
@@ -390,7 +390,7 @@ namespace Caldavex.Core.Droid.Custom.Views
                     }
                 }
             }
-            previousRawText = rawText.Text;
+            previousRawText = rawText?.Text;
         }
 
         /// <summary>
