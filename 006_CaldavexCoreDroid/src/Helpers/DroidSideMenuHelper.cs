@@ -42,13 +42,13 @@ namespace Caldavex.Core.Droid.Helpers
         
         public Type GetViewModelType()
         {
-            // The last attached fragment is treated as the top one. Last requires at least one
-            // fragment.
+            // The last attached fragment is treated as the top one. LastOrDefault yields null when
+            // no fragment is attached.
             var topFragment = (Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity as
-                AppCompatActivity)?.SupportFragmentManager?.Fragments.Last();
+                AppCompatActivity)?.SupportFragmentManager?.Fragments.LastOrDefault();
 
-            // Null when the activity has no fragment manager or the top fragment is not an
-            // MvxFragment.
+            // Null when the activity has no fragment manager, no fragments, or the top fragment is
+            // not an MvxFragment.
             return (topFragment as MvxFragment)?.ViewModel.GetType();
         }
     }
