@@ -119,6 +119,12 @@ namespace Caldavex.Core.Droid.Implements
     {
         private Lazy<IWebBrowserTaskHelper> _lazyWebBrowserTaskHelper;
 
+        public override bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request)
+        {
+            _lazyWebBrowserTaskHelper.Value.ShowWebPage(request.Url.ToString(), null);
+            return true;
+        }
+
         public override bool ShouldOverrideUrlLoading(WebView view, string url)
         {
             // Every URL goes to the outside browser because the properties are null.
