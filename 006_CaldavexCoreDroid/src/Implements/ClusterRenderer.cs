@@ -66,8 +66,8 @@ namespace Caldavex.Core.Droid.Implements
 
             if (item.Entity.Marker != null && !item.Entity.Marker.IsEmpty)
             {
-                // The download runs off the UI thread; only a successful result is posted back to
-                // the main thread.
+                // The download runs off the UI thread; the resulting icon is posted back to the
+                // main thread.
                 Task.Run(async () =>
                  {
                      var bitmap = await FFImageLoading.ImageService.Instance.LoadUrl(item.Entity.Marker.Source)
@@ -84,9 +84,9 @@ namespace Caldavex.Core.Droid.Implements
                      }
                      else
                      {
-                         // Reached on a background thread, so the fallback icon is set away from
-                         // the main thread.
-                         SetLocalIcon(marker);
+                         // Reached on a background thread, so the fallback icon is posted to the
+                         // main thread.
+                         Xamarin.Essentials.MainThread.BeginInvokeOnMainThread(() => SetLocalIcon(marker));
                      }
                  });
                 return;
