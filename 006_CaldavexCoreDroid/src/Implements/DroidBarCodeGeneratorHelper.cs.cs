@@ -5,6 +5,7 @@ using Caldavex.Core.Models;
 using Caldavex.Core.Providers.Interfaces;
 using MvvmCross;
 using System;
+using System.Collections.Concurrent;
 using System.Threading.Tasks;
 using ZXing;
 using ZXing.Common;
@@ -24,6 +25,9 @@ namespace Caldavex.Core.Droid.Implements
         private const string BarCodePrefix = "barcode://";
 
         #region fields
+
+        // The loader stores images under names of its own, kept here by alias for later lookups.
+        private static readonly ConcurrentDictionary<string, string> savedBarCodes = new ConcurrentDictionary<string, string>();
 
         private readonly Lazy<IImageLoaderProvider> lazyImageLoaderProvider = new Lazy<IImageLoaderProvider>(() => Mvx.IoCProvider.Resolve<IImageLoaderProvider>());
 
@@ -108,7 +112,7 @@ namespace Caldavex.Core.Droid.Implements
 
             if (isCacheable)
             {
-                var bitmap = await ImageLoaderProvider.GetBitmapAsync(GetAliasBarCode(content));
+                var bitmap = savedBarCodes.TryGetValue(GetAliasBarCode(content), out var saved) ? await ImageLoaderProvider.GetBitmapAsync(saved) : null;
                 if (bitmap != null)
                 {
                     // A cached image that is not a DroidBitmap returns null here rather than being
@@ -126,7 +130,7 @@ namespace Caldavex.Core.Droid.Implements
             {
                 // The result is cast through DroidBitmap's implicit conversion to get its bytes;
                 // null results are never cached.
-                await ImageLoaderProvider.SaveOrUpdateBitmapAsync(((DroidBitmap)result).Raw);
+                savedBarCodes[GetAliasBarCode(content)] = await ImageLoaderProvider.SaveOrUpdateBitmapAsync(((DroidBitmap)result).Raw);
             }
 
             return result;
