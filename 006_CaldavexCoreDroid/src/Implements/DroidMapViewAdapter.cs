@@ -105,7 +105,12 @@ namespace Caldavex.Core.Droid.Implements
         /// </summary>
         public virtual async void ReloadAll()
         {
-            RemoveAll(ItemsSource);
+            foreach (var marker in Markers.Values.ToList())
+            {
+                try { marker.Remove(); } catch (Exception) { }
+                marker.Dispose();
+            }
+            Markers.Clear();
             await AddAll(ItemsSource);
         }
 
