@@ -12,6 +12,7 @@ using Android.Widget;
 using Android.Graphics;
 using Caldavex.Core.Droid.Extensions;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Android.Graphics.Drawables;
 using Android.OS;
@@ -27,6 +28,9 @@ namespace Caldavex.Core.Droid.Implements
     public class PicassoImageLoaderProvider : IImageLoaderProvider
     {
         const int NoContent = 0;
+
+        // Picasso holds targets weakly, so pending ones are kept here until they report back.
+        readonly HashSet<SimpleTarget> pendingTargets = new HashSet<SimpleTarget>();
 
         protected Context CurrentContext => global::Android.App.Application.Context;
 
@@ -182,6 +186,11 @@ namespace Caldavex.Core.Droid.Implements
                 if (!imageModel.IsRemoteSource)
                 {
                     var resourceId = GetLocalSourceId(imageModel, context);
+                    if (resourceId == NoContent)
+                    {
+                        loadedBitmap?.Invoke(null);
+                        return;
+                    }
 
                     picassoRequest = PicassoConfiguration.GetPicasso(context).Load(resourceId);
                 }
@@ -195,13 +204,14 @@ namespace Caldavex.Core.Droid.Implements
                 {
                     picassoRequest.Resize(imageModel.Size.Width, imageModel.Size.Height);
                 }
-                else if (!imageModel.IsRemoteSource)
+                SimpleTarget target = null;
+                target = new SimpleTarget(bitmap =>
                 {
-                    // For optimizing memory usage and load performance
-                    picassoRequest.Fit();
-                }
-
-                picassoRequest.Into(new SimpleTarget(loadedBitmap));
+                    pendingTargets.Remove(target);
+                    loadedBitmap?.Invoke(bitmap);
+                });
+                pendingTargets.Add(target);
+                picassoRequest.Into(target);
             }
         }
 
