@@ -61,7 +61,14 @@ namespace Caldavex.Core.Droid.Implements
            {
                if (Mvx.IoCProvider.TryResolve<IMvxNavigationService>(out IMvxNavigationService navigationService))
                {
-                   await navigationService.Navigate(hint.GetNavigationScheme());
+                   try
+                   {
+                       await navigationService.Navigate(hint.GetNavigationScheme());
+                   }
+                   catch (Exception ex)
+                   {
+                       App.SendException(ex);
+                   }
                }
            };
             navigate();
