@@ -69,7 +69,15 @@ namespace Caldavex.Core.Droid.Presenters
         public override Task<bool> Show(MvxViewModelRequest request)
         {
             // A facade's attribute takes priority over a registered or declared one.
-            var attribute = GetPresentationFacadeAttribute(request) ?? GetPresentationAttribute(request);
+            MvxBasePresentationAttribute attribute;
+            try
+            {
+                attribute = GetPresentationFacadeAttribute(request) ?? GetPresentationAttribute(request);
+            }
+            catch (KeyNotFoundException)
+            {
+                return Task.FromResult(false);
+            }
             attribute.ViewModelType = request.ViewModelType;
             if (Mvx.IoCProvider.TryResolve(out IMvxViewsContainer viewsContainer))
             {
