@@ -60,7 +60,7 @@ namespace Caldavex.Core.Droid.PushNotifications.Implements
                     return global::Android.App.Application.Context;
                 }
 
-                return currentTopActivity.Activity.ApplicationContext; 
+                return currentTopActivity.Activity?.ApplicationContext ?? global::Android.App.Application.Context;
             }
         }
 
