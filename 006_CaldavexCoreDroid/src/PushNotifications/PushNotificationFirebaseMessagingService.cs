@@ -260,7 +260,7 @@ namespace Caldavex.Core.Droid.PushNotifications
             resultIntent.SetAction(launchUniqueId.ToString());
 
             resultIntent.AddFlags(ActivityFlags.ClearTop);
-            var resultPendingIntent = PendingIntent.GetActivity(context, 0, resultIntent, PendingIntentFlags.OneShot);
+            var resultPendingIntent = PendingIntent.GetActivity(context, 0, resultIntent, PendingIntentFlags.OneShot | PendingIntentFlags.Immutable);
 
             var builder = BuildNotification(
                 context,
