@@ -108,6 +108,11 @@ namespace Caldavex.Core.Droid.Views
                 webClient.DownloadFileAsync(new System.Uri(url), tmpdir);
                 webClient.DownloadFileCompleted += (s, e) =>
                                                    {
+                                                       if (e.Cancelled || e.Error != null)
+                                                       {
+                                                           Toast.MakeText(this, e.Error?.Message ?? Localize.GetText("Errors.Title"), ToastLength.Long).Show();
+                                                           return;
+                                                       }
                                                        // The viewer page gets the local file path
                                                        // URL-encoded as its file query parameter.
                                                        webView.LoadUrl("file:///android_asset/pdfjs/web/viewer.html?file=" + WebUtility.UrlEncode(tmpdir));
