@@ -113,7 +113,11 @@ namespace Caldavex.Core.Droid.Views
                 // The path is URL encoded because it is passed as a query parameter of
                 // viewer.html.
                 client.DownloadFileCompleted += (sender, args) =>
+                {
+                    if (args.Cancelled || args.Error != null)
+                        return;
                     webView.LoadUrl($"file:///android_asset/pdfjs/web/viewer.html?file={WebUtility.UrlEncode(tmpdir)}");
+                };
             }
         }
     }
