@@ -20,14 +20,12 @@ namespace Caldavex.Core.Droid.Views
             base.OnCreate(bundle);
 
             //При пересоздании активити не нужно заново подтягивать вью модели во фрагменты
-            if (bundle != null)
+            if (bundle == null)
             {
-                // On recreation the tabs and the listener are not set up again, so ShowTabs is
+                // On recreation the tabs are not set up again, so ShowTabs is
                 // never called twice.
-                return;
+                ViewModel?.ShowTabs();
             }
-
-            ViewModel?.ShowTabs();
 
             // Falls back to the decor view's content frame when the activity lookup finds none.
             var rootLayout = FindViewById(Android.Resource.Id.Content) as Android.Views.ViewGroup ??
