@@ -10,7 +10,7 @@ using AndroidX.Fragment.App;
 
 namespace Caldavex.Core.Droid.Views
 {
-    public class CaptchaDialog : DialogFragment
+    public class CaptchaDialog : global::AndroidX.Fragment.App.DialogFragment
     {
         private readonly string _captchaUrl;
         private readonly Action<string> _onErrorAction;
