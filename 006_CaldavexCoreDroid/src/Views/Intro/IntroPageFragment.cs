@@ -79,8 +79,7 @@ namespace Caldavex.Core.Droid.Views.Intro
 
         /// <summary>
         /// The tab strip is attached on every resume. The inflated TabLayout is reused through ??=,
-        /// but AddView is not guarded, so a second resume would try to add a view that already has
-        /// a parent.
+        /// and it is added to the layout only while it has no parent.
         /// </summary>
         public override void OnResume()
         {
@@ -90,7 +89,8 @@ namespace Caldavex.Core.Droid.Views.Intro
             {
                 TabLayout ??= (TabLayout) LayoutInflater.Inflate(TabsLayoutId.Value, IntroLayout, false);
                 TabLayout.SetupWithViewPager(ViewPager);
-                IntroLayout.AddView(TabLayout);
+                if (TabLayout.Parent == null)
+                    IntroLayout.AddView(TabLayout);
             }
         }
     }
