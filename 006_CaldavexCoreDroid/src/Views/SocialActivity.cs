@@ -303,9 +303,10 @@ namespace Caldavex.Core.Droid.Views
                     update(handler);
                 }
 
-                // The list is emptied but its key stays, so later errors for this certificate join
-                // the empty list and are never answered.
+                // The list is emptied and its key removed, so later errors for this certificate are
+                // handled afresh.
                 handlers.Clear();
+                _inProgress.Remove(certificate);
             }
 
             /// <summary>
