@@ -40,8 +40,8 @@ namespace Caldavex.Module.ClientSettings.Custom.RecyclerAdapters
 
             var viewHolder = new ConfigViewHolder(InflateViewForHolder(parent, viewType, itemBindingContext), itemBindingContext, OnItemSelected);
             // The item is cast to CellElement, so every item in the list has to derive from it.
-            viewHolder.Click += (o, e) => ItemClick.Execute((CellElement)(object)itemBindingContext.DataContext);
-            viewHolder.LongClick += (o, e) => ItemLongClick.Execute((CellElement)(object)itemBindingContext.DataContext);
+            viewHolder.Click += (o, e) => ItemClick?.Execute((CellElement)(object)itemBindingContext.DataContext);
+            viewHolder.LongClick += (o, e) => ItemLongClick?.Execute((CellElement)(object)itemBindingContext.DataContext);
 
             return viewHolder;
         }
