@@ -117,7 +117,7 @@ namespace Caldavex.Module.Merchants.Extensions
                 return Localize.GetText("Merchants.NotWorkingNow") +" "+ Localize.GetText("Merchants.Until") + " " + currentDay.First().From;
             
             // Only after the last interval ends is the next day's opening shown.
-            if (now > TimeSpan.Parse(currentDay.Last().To))
+            if (now > ((currentDay.Last().To == "24:00" || currentDay.Last().To == "00:00") ? maxHours : TimeSpan.Parse(currentDay.Last().To)))
             {
                 // Wraps Saturday (6) to Sunday: (6 + 1) % 7 = 0.
                 var nextDay = currentDate[(day + 1) % currentDate.Length];
