@@ -384,8 +384,8 @@ namespace Caldavex.Module.Merchants.ViewModels
             if (Entity.ScheduleModel == null) return;
             var model = Entity.ScheduleModel;
 
-            // Null days are dropped before numbering, so after a missing day the following days
-            // shift down; with Tuesday null, Wednesday gets number 2.
+            // Days are numbered by weekday before null days are dropped, so with Tuesday null,
+            // Wednesday keeps number 3.
             var workDays = new[]
                 {
                     model.Mon,
@@ -396,14 +396,16 @@ namespace Caldavex.Module.Merchants.ViewModels
                     model.Sat,
                     model.Sun
                 }
-                .Where(x => x != null)
-                .Select((x, i) =>
-                    new WorkDayEntry(i + 1, string.Join(", ", x.Select(y => $"{y.From} - {y.To}"))))
+                .Select((x, i) => new { Hours = x, Day = i + 1 })
+                .Where(x => x.Hours != null)
+                .Select(x =>
+                    new WorkDayEntry(x.Day, string.Join(", ", x.Hours.Select(y => $"{y.From} - {y.To}"))))
                 .ToArray();
 
             var workWeekDays = new List<string>();
 
-            // Throws when all seven days are null, since workDays is then empty.
+            // Nothing to show when all seven days are null, since workDays is then empty.
+            if (workDays.Length == 0) return;
             var startDay = workDays[0];
             var endDay = startDay;
             // Consecutive days with identical hours are merged, e.g. Mon-Fri "09:00 - 18:00" and
