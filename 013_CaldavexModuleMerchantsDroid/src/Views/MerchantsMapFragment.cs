@@ -207,7 +207,7 @@ namespace Caldavex.Module.Merchants.Droid.Views
         public override void OnDestroy()
         {
             base.OnDestroy();
-            _mapView.OnDestroy();
+            _mapView?.OnDestroy();
         }
 
         public override void OnDestroyView()
@@ -243,13 +243,16 @@ namespace Caldavex.Module.Merchants.Droid.Views
             if (ViewModel != null)
                 _lastFilterModel = ViewModel.CurrentFilter;
 
+            _mapView?.OnDestroy();
+            _mapView = null;
+
             System.GC.Collect();
         }
 
         public override void OnLowMemory()
         {
             base.OnLowMemory();
-            _mapView.OnLowMemory();
+            _mapView?.OnLowMemory();
         }
 
         /// <summary>
@@ -298,7 +301,7 @@ namespace Caldavex.Module.Merchants.Droid.Views
         public override void OnSaveInstanceState(Bundle outState)
         {
             base.OnSaveInstanceState(outState);
-            _mapView.OnSaveInstanceState(outState);
+            _mapView?.OnSaveInstanceState(outState);
         }
 
         #endregion
