@@ -91,12 +91,16 @@ namespace Caldavex.Module.Merchants.Droid.Views
 
         private void ViewOnKeyPress(object sender, View.KeyEventArgs keyEventArgs)
         {
+            keyEventArgs.Handled = false;
             if (keyEventArgs.KeyCode == Keycode.Back)
             {
                 // Marking Back as handled stops it from also reaching the activity's default Back
                 // handling.
                 keyEventArgs.Handled = true;
-                OnCloseRequested();
+                if (keyEventArgs.Event?.Action == KeyEventActions.Up)
+                {
+                    OnCloseRequested();
+                }
             }
         }
 
