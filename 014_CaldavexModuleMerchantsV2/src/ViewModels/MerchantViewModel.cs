@@ -284,12 +284,15 @@ namespace Caldavex.Module.MerchantsV2.ViewModels
             }
 
             // Если время больше конца работы
-            var endTimeToday = info.Last().To == "00:00" ? "24:00" : info.Last().To;
-            if (time > TimeSpan.Parse(endTimeToday))
+            var endTimeToday = info.Last().To == "00:00" ? MaxHours : TimeSpan.Parse(info.Last().To);
+            if (time > endTimeToday)
             {
-                // After closing, the text shows the first opening time of the next day. From
-                // Saturday, (6 + 1) % 7 wraps round to Sunday.
-                return $"{Localize.GetText("Merchants.NotWorkingNow")} {Localize.GetText("Merchants.Until")} {timeWork[(int)(DateTime.Now.DayOfWeek + 1) % timeWork.Length].First().From}";
+                // After closing, the text shows the first opening time of the next day, if it
+                // opens. From Saturday, (6 + 1) % 7 wraps round to Sunday.
+                var nextInfo = timeWork[(int)(DateTime.Now.DayOfWeek + 1) % timeWork.Length];
+                if (nextInfo == null || nextInfo.Count <= 0)
+                    return Localize.GetText("Merchants.NotWorkingNow") ?? "";
+                return $"{Localize.GetText("Merchants.NotWorkingNow")} {Localize.GetText("Merchants.Until")} {nextInfo.First().From}";
             }
             
             return Localize.GetText("Merchants.NotWorkingNow") ?? "";
