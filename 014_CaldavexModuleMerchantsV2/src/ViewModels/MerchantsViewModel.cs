@@ -102,6 +102,7 @@ namespace Caldavex.Module.MerchantsV2.ViewModels
                 RaisePropertyChanged(() => DisplayItems);
                 RaisePropertyChanged(() => OnlyOneMerchant);
                 RaisePropertyChanged(() => MerchantsLoaded);
+                RaisePropertyChanged(() => SearchError);
             }
         }
 
