@@ -27,6 +27,10 @@ namespace Caldavex.Module.MerchantsV2.Droid.Views
 		
 		public override bool HideToolbar => true;
 		
+		public MerchantOffersFragment()
+		{
+		}
+
 		public MerchantOffersFragment(MerchantViewModel item, IMerchantOffersPullUpDelegate offersDelegate, BottomSheetBehavior behavior)
 		{
 			// The cast throws InvalidCastException unless the item is a MerchantOffersViewModel.
