@@ -413,7 +413,7 @@ namespace Caldavex.Module.MerchantsV2.Droid.Views
 
 		private void OnlyOneMerchantSetup(bool value)
 		{
-			if (!value)
+			if (!value || Clusters == null)
 				return;
 
 			ItemSelected(Clusters.First());
@@ -513,6 +513,7 @@ namespace Caldavex.Module.MerchantsV2.Droid.Views
 			HideListPopupView();
 
 			OffersFragment?.HideOffers();
+			OffersFragment = null;
 
 			// A new details fragment is created on every selection and replaces the old one in
 			// detailsHolder.
