@@ -68,9 +68,9 @@ namespace Caldavex.Module.Offers.ViewModels.Goods
         protected override async Task<IList<GoodsCellElement>> LoadOnDemandItems(CancellationToken ct = default)
         {
             var result = await _goodsProvider.GetGoodDetailItems(PersonalOffer.Id);
-            // The count is taken before the null check below, so a null result throws here and the
-            // empty-collection branch is never reached.
-            CurrentSelectedCount = result.Count(x => x.Selected.GetValueOrDefault());
+            // The count is taken before the null check below; a null result counts as zero so the
+            // empty-collection branch is reached.
+            CurrentSelectedCount = result?.Count(x => x.Selected.GetValueOrDefault()) ?? 0;
             // ProgressSelected is computed rather than stored, so it must be raised by hand
             // whenever CurrentSelectedCount changes.
             RaisePropertyChanged(() => ProgressSelected);
@@ -122,9 +122,9 @@ namespace Caldavex.Module.Offers.ViewModels.Goods
             // when the period is closed.
             if (Items != null && Items.Count > 0)
             {
-                // Here CanSelectGoods is read with .Value, so unlike the item click a null value
-                // throws rather than passing.
-                if (PersonalOffer.CanSelectGoods.Value && Items.Any(x => x.IsChecked))
+                // Here CanSelectGoods is compared with false, so as in the item click a null value
+                // passes.
+                if (PersonalOffer.CanSelectGoods != false && Items.Any(x => x.IsChecked))
                 {
                     // Only checked cells are passed on; MaxSelectedCount goes with them so the
                     // next screen can work out how many picks remain.
