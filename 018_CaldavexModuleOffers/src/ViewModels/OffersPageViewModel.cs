@@ -26,6 +26,7 @@ namespace Caldavex.Module.Offers.ViewModels
         private bool _hasMerchants;
         private IActiveOffersViewModel _activeOffersViewModel;
         private ISoonOffersViewModel _soonOffersViewModel;
+        private Type _selectedTabType;
 
         public OffersPageViewModel(IOffersProvider offersProvider)
         {
@@ -90,6 +91,7 @@ namespace Caldavex.Module.Offers.ViewModels
 
         public override void OnTabRequestSelected(Type viewModelType)
         {
+            _selectedTabType = viewModelType;
             base.OnTabRequestSelected(viewModelType);
             // Comparison uses the runtime type of the child instance, so a subclass returned by an
             // overridden factory method still matches here.
@@ -120,8 +122,8 @@ namespace Caldavex.Module.Offers.ViewModels
                 .Resolve<IMvxViewModelLoader>()
                 .LoadViewModel(new MvxViewModelRequest(typeof(ActiveOffersViewModel)), null);
             // The child calls back with its state and items after every item change, which keeps
-            // HasMerchants current without polling.
-            viewModel.StateChangingDelegate = ChangeCurrentState;
+            // HasMerchants current for the selected tab without polling.
+            viewModel.StateChangingDelegate = (state, items) => ChangeStateIfSelected(viewModel, state, items);
             // OfferType must already be set by Prepare before this factory first runs, since the
             // value is copied once at creation.
             viewModel.OfferType = OfferType;
@@ -133,7 +135,7 @@ namespace Caldavex.Module.Offers.ViewModels
             var viewModel = (SoonOffersViewModel)Mvx.IoCProvider
                 .Resolve<IMvxViewModelLoader>()
                 .LoadViewModel(new MvxViewModelRequest(typeof(SoonOffersViewModel)), null);
-            viewModel.StateChangingDelegate = ChangeCurrentState;
+            viewModel.StateChangingDelegate = (state, items) => ChangeStateIfSelected(viewModel, state, items);
             viewModel.OfferType = OfferType;
             return viewModel;
         }
@@ -169,6 +171,13 @@ namespace Caldavex.Module.Offers.ViewModels
             {
                 HideLoading();
             }
+        }
+
+        private void ChangeStateIfSelected(object tab, OfferState state, IList<IOfferCellElement> items)
+        {
+            // Until the user picks a tab, the first one is shown.
+            if ((_selectedTabType ?? TabRequests.First().ViewModelType) == tab.GetType())
+                ChangeCurrentState(state, items);
         }
 
         /// <summary>
