@@ -56,10 +56,17 @@ namespace Caldavex.Module.Offers.Droid.Views.Goods
                     var view = holder.ItemView.FindViewById<TextView>(Resource.Id.oldPrice);
                     if (view != null)
                     {
-                        // Recycled holders keep their paint flags, and the flag is never cleared
-                        // here. A reused cell can therefore stay struck through after it is bound
-                        // to an item that does not match.
+                        // Recycled holders keep their paint flags, so the flag is cleared below
+                        // when a reused cell is bound to an item that does not match.
                         view.PaintFlags |= Android.Graphics.PaintFlags.StrikeThruText;
+                    }
+                }
+                else
+                {
+                    var view = holder.ItemView.FindViewById<TextView>(Resource.Id.oldPrice);
+                    if (view != null)
+                    {
+                        view.PaintFlags &= ~Android.Graphics.PaintFlags.StrikeThruText;
                     }
                 }
             }
