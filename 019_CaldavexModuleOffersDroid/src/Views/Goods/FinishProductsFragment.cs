@@ -37,13 +37,21 @@ namespace Caldavex.Module.Offers.Droid.Views.Goods
                 // The cast throws if an item is not a GoodsCellElement.
                 var item = (GoodsCellElement)GetItem(position);
 
-                // The flag is only ever added here and never cleared.
+                // The flag is added here for matching prices and cleared otherwise.
                 if (item != null && item.OldPrice != null && item.OldPrice.EndsWith("₽", StringComparison.Ordinal))
                 {
                     var view = holder.ItemView.FindViewById<TextView>(Resource.Id.oldPrice);
                     if (view != null)
                     {
                         view.PaintFlags |= Android.Graphics.PaintFlags.StrikeThruText;
+                    }
+                }
+                else
+                {
+                    var oldPriceView = holder.ItemView.FindViewById<TextView>(Resource.Id.oldPrice);
+                    if (oldPriceView != null)
+                    {
+                        oldPriceView.PaintFlags &= ~Android.Graphics.PaintFlags.StrikeThruText;
                     }
                 }
             }
