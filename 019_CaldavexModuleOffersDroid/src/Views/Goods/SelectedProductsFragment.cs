@@ -41,8 +41,16 @@ namespace Caldavex.Module.Offers.Droid.Views.Goods
                     var view = holder.ItemView.FindViewById<TextView>(Resource.Id.oldPrice);
                     if (view != null)
                     {
-                        // Recycled cells keep this flag because it is never removed.
+                        // Recycled cells keep this flag until it is removed below.
                         view.PaintFlags |= Android.Graphics.PaintFlags.StrikeThruText;
+                    }
+                }
+                else
+                {
+                    var oldPriceView = holder.ItemView.FindViewById<TextView>(Resource.Id.oldPrice);
+                    if (oldPriceView != null)
+                    {
+                        oldPriceView.PaintFlags &= ~Android.Graphics.PaintFlags.StrikeThruText;
                     }
                 }
             }
