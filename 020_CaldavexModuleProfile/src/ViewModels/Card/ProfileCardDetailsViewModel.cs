@@ -68,6 +68,8 @@ namespace Caldavex.Module.Profile.ViewModels.Card
 
         private bool _stopQrUpdating;
 
+        private Timer? _qrTimer;
+
         /// <summary>
         /// Значение QR-кода
         /// </summary>
@@ -255,7 +257,7 @@ namespace Caldavex.Module.Profile.ViewModels.Card
             // no model came back, so failures are retried too. Each run arms one new one-shot
             // timer, and the chain only ends when the check at the top of UpdateQrCode sees the
             // stop flag.
-            new Timer(async x =>
+            _qrTimer = new Timer(async x =>
             {
                 await UpdateQrCode();
             }, null, TimeSpan.FromSeconds(_qrCodeModel?.LifeTime ?? 10), Timeout.InfiniteTimeSpan);
@@ -316,6 +318,14 @@ namespace Caldavex.Module.Profile.ViewModels.Card
 
             if (ShowQrCode)
                 await UpdateQrCode();
+        }
+
+        public override void ViewDisappeared()
+        {
+            base.ViewDisappeared();
+
+            _stopQrUpdating = true;
+            _qrTimer?.Dispose();
         }
 
         public void RaiseBrightness()
