@@ -29,6 +29,7 @@ namespace Caldavex.Module.Profile.ViewModels.Card
         private QrCodeModel _qrCodeModel;
         private Exception _qrException;
         private bool _stopQrUpdating;
+        private Timer _qrTimer;
         private CancellationTokenSource _cancellationTokenSource;
         public override string Title { get => this["ProfileCardViewModel.Title"]; }
 
@@ -41,13 +42,13 @@ namespace Caldavex.Module.Profile.ViewModels.Card
         public bool ShowBarCode => ProfileConfigurator.Configuration.QrMode == QrMode.Barcode;
         public bool ShowQrCode => ProfileConfigurator.Configuration.QrMode == QrMode.QrCode;
 
-        public virtual string BarCode => CardInfo.BarCode ?? string.Empty;
+        public virtual string BarCode => CardInfo?.BarCode ?? string.Empty;
 
         /// <summary>
         /// Numbers whose length is a multiple of 4 are grouped by 4, and others by 3. For example,
         /// 16 digits become four groups of 4 and 9 digits become three groups of 3.
         /// </summary>
-        public virtual string Number => CardInfo.Number?.InsertEverySpace(CardInfo.Number.Length % 4 == 0 ? 4 : 3) ?? string.Empty;
+        public virtual string Number => CardInfo?.Number?.InsertEverySpace(CardInfo.Number.Length % 4 == 0 ? 4 : 3) ?? string.Empty;
 
         /// <summary>
         /// The loader shows only in QR mode and only until a code or an error message is available.
@@ -63,7 +64,7 @@ namespace Caldavex.Module.Profile.ViewModels.Card
         /// Only the first card of the current user is shown.
         /// </summary>
         public virtual CardInfo CardInfo => UserContext.CurrentUser.Cards.FirstOrDefault();
-        public string CardName => CardInfo.CardCategory.Title;
+        public string CardName => CardInfo?.CardCategory.Title;
         
         protected Guid? SmallCardLogoImageId => 
             CardInfo?.CardCategory.Images.FirstOrDefault(x => x.Description == "small_card_logo")?.FileId;
@@ -237,7 +238,7 @@ namespace Caldavex.Module.Profile.ViewModels.Card
             // One-shot timer that reschedules itself and re-runs after the code's lifetime, or
             // after 10 seconds when there is no code or the request failed. The chain only ends
             // when _stopQrUpdating is set, which happens in ViewDisappearing.
-            _ = new Timer(async (x) => await UpdateQrCode(), null, TimeSpan.FromSeconds(_qrCodeModel?.LifeTime.Value ?? 10), Timeout.InfiniteTimeSpan);
+            Interlocked.Exchange(ref _qrTimer, new Timer(async (x) => await UpdateQrCode(), null, TimeSpan.FromSeconds(_qrCodeModel?.LifeTime.Value ?? 10), Timeout.InfiniteTimeSpan))?.Dispose();
         }
 
         protected override async Task DoRefreshCommand()
@@ -305,8 +306,9 @@ namespace Caldavex.Module.Profile.ViewModels.Card
             _cancellationTokenSource?.Cancel();
             _cancellationTokenSource?.Dispose();
             _cancellationTokenSource = null;
-            // Stops the QR refresh chain at its next tick.
+            // Stops the QR refresh chain.
             _stopQrUpdating = true;
+            Interlocked.Exchange(ref _qrTimer, null)?.Dispose();
         }
         
         public void RaiseBrightness()
