@@ -69,7 +69,7 @@ namespace Caldavex.Module.Profile.ViewModels.Card
         /// threshold instead.
         /// </summary>
         public string RequiredProgressText => 
-            $"{this[$"{nameof(ProfileStatusDetailsViewModel)}.Texts.Of"]} {NextStatusViewModel?.Threshold ?? Model.Statuses.LastOrDefault(x => x.Threshold != null)?.Threshold}";
+            $"{this[$"{nameof(ProfileStatusDetailsViewModel)}.Texts.Of"]} {NextStatusViewModel?.Threshold ?? Model?.Statuses?.LastOrDefault(x => x.Threshold != null)?.Threshold}";
 
         /// <summary>
         /// Missing model or value becomes 0 for the progress bar.
