@@ -55,7 +55,7 @@ namespace Caldavex.Module.Profile.ViewModels.Deregistration
 				SetProperty(ref _confirmCode, value);
 				// Submits automatically once the typed length equals the expected length.
 				// MaxCodeLength is a string, so it must hold a plain integer such as "6" to match.
-				if (_confirmCode.Length.ToString() == MaxCodeLength)
+				if (ConfirmCode.Length.ToString() == MaxCodeLength)
 					DoSubmitCommand();
 			}
 		}
