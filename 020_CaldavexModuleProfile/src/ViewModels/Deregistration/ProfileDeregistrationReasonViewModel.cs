@@ -6,6 +6,7 @@ using MvvmCross.Commands;
 using MvvmCross;
 using Caldavex.Module.Profile.Navigation;
 using System;
+using Caldavex.PublicApi.SDK;
 
 namespace Caldavex.Module.Profile.ViewModels.Deregistration
 {
@@ -43,9 +44,15 @@ namespace Caldavex.Module.Profile.ViewModels.Deregistration
         {
             ShowLoading();
 
-            var sendModel = await UserInformProvider.UserDeregistrationSendConfirmCode();
-
-            HideLoading();
+            SendDeregistrationConfirmCodeResultModel sendModel;
+            try
+            {
+                sendModel = await UserInformProvider.UserDeregistrationSendConfirmCode();
+            }
+            finally
+            {
+                HideLoading();
+            }
 
             var npModel = new ProfileDeregistrationConfirmCodeNavParams()
             {
