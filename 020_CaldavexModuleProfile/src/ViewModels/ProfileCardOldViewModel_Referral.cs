@@ -25,10 +25,10 @@ namespace Caldavex.Module.Profile.ViewModels
         public virtual CardInputData InputData => _inputData ?? (_inputData = GetInputData());
 
         /// <summary>
-        /// Virtual card issue is offered only while the first card has no Id; reading Value on a
-        /// null Id throws here, so with a card present this relies on Id being set.
+        /// Virtual card issue is offered only while the first card has no Id, or while no card
+        /// info is present.
         /// </summary>
-        public bool IsVirtualCardEmissionAllowed => CardInfo?.Id.Value == null;
+        public bool IsVirtualCardEmissionAllowed => CardInfo?.Id == null;
 
         protected virtual Task DoSubmitCommand()
         {
