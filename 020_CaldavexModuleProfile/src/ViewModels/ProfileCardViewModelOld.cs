@@ -72,7 +72,7 @@ namespace Caldavex.Module.Profile.ViewModels
         public bool ShowQrCodeError => !string.IsNullOrEmpty(QrCodeError);
         public bool ShowQrCodeLoader => ShowQrCode && string.IsNullOrEmpty(QrCode) && string.IsNullOrEmpty(QrCodeError);
         public bool WalletEnabled => (ProfileConfigurator?.Configuration.WalletEnabled ?? false) && CanAddToWallet;
-        public bool CanBeBlocked => CardInfo.CardActionAccessInfo.CanBlock.Value;
+        public bool CanBeBlocked => CardInfo?.CardActionAccessInfo.CanBlock.Value ?? false;
         /// <summary>
         /// A card that cannot be blocked can never be added to a wallet. A blockable card can be
         /// added only while it is not blocked.
@@ -94,7 +94,7 @@ namespace Caldavex.Module.Profile.ViewModels
 
 
         public override string Title => this["ProfileCardViewModelOld.Title"];
-        public virtual string BarCode => CardInfo.BarCode ?? String.Empty;
+        public virtual string BarCode => CardInfo?.BarCode ?? String.Empty;
 
         public virtual string QrCode => _qrCodeModel?.Code;
         public virtual string QrCodeError => _qrException?.Message;
@@ -109,7 +109,7 @@ namespace Caldavex.Module.Profile.ViewModels
         /// otherwise every 3. For example, 16 digits give four groups of 4, and 9 digits give three
         /// groups of 3.
         /// </summary>
-        public virtual string Number => CardInfo.Number?.InsertEverySpace(CardInfo.Number.Length % 4 == 0 ? 4 : 3) ?? String.Empty;
+        public virtual string Number => CardInfo?.Number?.InsertEverySpace(CardInfo.Number.Length % 4 == 0 ? 4 : 3) ?? String.Empty;
         public string BonusesReceivedString => CardInfo?.Accumulated?.Amount?.SeparateThrousandsWithSpaceAndDecimal() ?? string.Empty;
         public string BonusesAvailableString => GetBonusesAvailableString();
         public string UserBonusesBalanceString => GetUserBonusesBalanceString(BalanceInfo);
@@ -117,7 +117,7 @@ namespace Caldavex.Module.Profile.ViewModels
         public string BonusesToActivate => GetBonusesToActivate(BalanceInfo);
         public string Firstname => (UserContext.CurrentUser as SocialUser)?.FirstName;
         public string Lastname => (UserContext.CurrentUser as SocialUser)?.LastName;
-        public string Username => !IsAnonym ? $"{CardInfo.CardOwnerInfo.LastName} {CardInfo.CardOwnerInfo.FirstName} {CardInfo.CardOwnerInfo.PatronymicName}" :
+        public string Username => !IsAnonym ? $"{CardInfo?.CardOwnerInfo.LastName} {CardInfo?.CardOwnerInfo.FirstName} {CardInfo?.CardOwnerInfo.PatronymicName}" :
                                               this["ProfileCardViewModelOld.Texts.Anonym"];
         public string ImageSource => Settings.Environment.AppImageSource ?? string.Empty;
         public bool HasImageSource => !string.IsNullOrEmpty(ImageSource);
@@ -206,7 +206,7 @@ namespace Caldavex.Module.Profile.ViewModels
             {
                 // A card id of 0 or less, or no card at all, makes the null-lifted comparison
                 // false, so the error alert is shown instead of the wallet call.
-                if (CardInfo?.Id.Value > 0)
+                if (CardInfo?.Id > 0)
                 {
                     await walletsHelper.TryIntegrateAppleWalletCard((int)CardInfo.Id);
                 }
@@ -221,7 +221,7 @@ namespace Caldavex.Module.Profile.ViewModels
         {
             if (MvvmCross.Mvx.IoCProvider.TryResolve(out IWalletsHelper walletsHelper))
             {
-                if (CardInfo?.Id.Value > 0)
+                if (CardInfo?.Id > 0)
                 {
                     await walletsHelper.TryIntegrateGPayCard((int)CardInfo.Id);
                 }
@@ -235,7 +235,7 @@ namespace Caldavex.Module.Profile.ViewModels
         //Считаем бонусы доступные к списанию и получаем их в виде строки. Если комис нет - получаем строку накопленных бонусов
         protected virtual string GetBonusesAvailableString()
         {
-            if (CardInfo.Accumulated != null
+            if (CardInfo?.Accumulated != null
                 && CardInfo.Paid != null)
             {
                 // The amount available is the accumulated amount minus the paid amount. For
@@ -290,7 +290,8 @@ namespace Caldavex.Module.Profile.ViewModels
                 // after 10 seconds. When a code arrives, its LifeTime (read as seconds) sets the
                 // delay. Each call arms exactly one one-shot timer, so the chain runs as a single
                 // loop until _stopQrUpdating is set.
-                new Timer(async (x) => await UpdateQrCode(), null, TimeSpan.FromSeconds(_qrCodeModel?.LifeTime ?? 10), Timeout.InfiniteTimeSpan);
+                _qrTimer?.Dispose();
+                _qrTimer = new Timer(async (x) => await UpdateQrCode(), null, TimeSpan.FromSeconds(_qrCodeModel?.LifeTime ?? 10), Timeout.InfiniteTimeSpan);
             }
         }
 
@@ -319,6 +320,7 @@ namespace Caldavex.Module.Profile.ViewModels
         private QrCodeModel _qrCodeModel;
         private Exception _qrException;
         private bool _stopQrUpdating = false;
+        private Timer _qrTimer;
         
         public async Task UpdateDetailedBalance()
         {
@@ -356,6 +358,8 @@ namespace Caldavex.Module.Profile.ViewModels
             _cancellationTokenSource?.Dispose();
             _cancellationTokenSource = null;
             _stopQrUpdating = true;
+            _qrTimer?.Dispose();
+            _qrTimer = null;
         }
 
         public void RaiseBrightness()
