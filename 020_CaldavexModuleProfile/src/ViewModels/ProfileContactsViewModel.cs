@@ -159,14 +159,16 @@ namespace Caldavex.Module.Profile.ViewModels
                 {
                     // On a failed update the switch is flipped back so the screen shows the state
                     // the server kept, and the message is shown to the user.
-                    cell.IsChecked = !cell.IsChecked;
+                    cell.IsCheckedSwitch = !cell.IsCheckedSwitch;
+                    ModelForRequest(cellElement, cell);
                     Alert(result.ResultModel.Result?.Message);
                 }
             }
             catch (Exception exception)
             {
                 // A thrown request reverts the switch the same way as a failed result.
-                cell.IsChecked = !cell.IsChecked;
+                cell.IsCheckedSwitch = !cell.IsCheckedSwitch;
+                ModelForRequest(cellElement, cell);
                 Alert(exception.Message);
             }
             finally
@@ -191,7 +193,7 @@ namespace Caldavex.Module.Profile.ViewModels
             catch (Exception exception)
             {
                 // Only a thrown request flips the switch back.
-                cell.IsChecked = !cell.IsChecked;
+                cell.IsCheckedSwitch = !cell.IsCheckedSwitch;
                 Alert(exception.Message);
             }
             finally
