@@ -32,7 +32,6 @@ namespace Caldavex.Module.Profile.Droid.Services.Implementations
 
         private readonly MvxSubscriptionToken authToken;
         private View cardButtonLayout;
-        private Type activityType;
         public MyCardOverscreenService(ICurrentUserContext currentUserContext, ProfileDroidConfigurator profileDroidConfigurator, IMvxAndroidActivityLifetimeListener activityLifetimeListener)
         {
             UserContext = currentUserContext;
@@ -53,12 +52,18 @@ namespace Caldavex.Module.Profile.Droid.Services.Implementations
         void HandleAction(CaldavexUser user)
         {
             var visibility = GetCardButtonVisibility(user);
-            // Inflates again when the top activity has a different type from the one the button
-            // was last added to, since each activity has its own content view. Otherwise it only
-            // toggles the existing button, which also hides it on sign-out.
-            if ((cardButtonLayout == null || (activityType != null && activityType != GetActivity().GetType())) && visibility)
+            var activity = GetActivity();
+            var existingLayout = FindCardButtonLayout(activity);
+            if (existingLayout != null)
             {
-                InflateCardButtonLayout(GetActivity());
+                cardButtonLayout = existingLayout;
+            }
+            // Inflates when the top activity's content view does not hold a button yet, since each
+            // activity instance has its own content view. Otherwise it only toggles the existing
+            // button, which also hides it on sign-out.
+            if (existingLayout == null && visibility)
+            {
+                InflateCardButtonLayout(activity);
             }
             else if (cardButtonLayout != null)
             {
@@ -90,10 +95,6 @@ namespace Caldavex.Module.Profile.Droid.Services.Implementations
                     var cardButton = cardButtonLayout.FindViewById<FloatingActionButton>(Resource.Id.cardButton);
                     cardButton.Click += OnButtonClick;
                     root.AddView(cardButtonLayout);
-                    // This is recorded only after the view has been added. If the content view is
-                    // not a FrameLayout, nothing is stored, so a later resume on that screen tries
-                    // again.
-                    activityType = activity.GetType();
                 }
             });
         }
@@ -101,6 +102,14 @@ namespace Caldavex.Module.Profile.Droid.Services.Implementations
         Activity GetActivity()
         {
             return Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
+        }
+
+        View FindCardButtonLayout(Activity activity)
+        {
+            var root = activity?.Window?.DecorView?.FindViewById(Android.Resource.Id.Content);
+            var view = root?.FindViewById(Resource.Id.cardButton);
+            while (view != null && view.Parent is View parent && parent != root) view = parent;
+            return view != null && view.Parent == root ? view : null;
         }
 
         void OnButtonClick(object sender, EventArgs e)
