@@ -170,22 +170,30 @@ namespace Caldavex.Module.Profile.Droid.Views.Card
                 return base.InflateViewForHolder(parent, viewType, bindingContext);
             }
 
+            private readonly Dictionary<View, EventHandler> _arrowHandlers = new Dictionary<View, EventHandler>();
+
             /// <summary>
-            /// Views are recycled, so the arrow gets another click handler and the table is rebuilt
+            /// Views are recycled, so the arrow's click handler is replaced and the table is rebuilt
             /// on each bind.
             /// </summary>
             public override void OnBindViewHolder(AndroidX.RecyclerView.Widget.RecyclerView.ViewHolder holder, int position)
             {
                 base.OnBindViewHolder(holder, position);
                 var MultiAccountCellElement = this.GetItem(position) as MultiAccountCellElement;
-                holder.ItemView.FindViewById<ImageView>(Resource.Id.profile_card_bonus_view_arrow_image).Click
-                    += (object o, EventArgs arg) =>
+                var arrow = holder.ItemView.FindViewById<ImageView>(Resource.Id.profile_card_bonus_view_arrow_image);
+                if (_arrowHandlers.TryGetValue(arrow, out var oldHandler))
+                {
+                    arrow.Click -= oldHandler;
+                }
+                EventHandler handler = (object o, EventArgs arg) =>
                 {
                     // Flips the stored state on the item so it survives recycling, then turns the
                     // arrow to match.
                     MultiAccountCellElement.Expanded = !MultiAccountCellElement.Expanded;
                     DroidAnimation.RotateArrow(o as View, MultiAccountCellElement.Expanded);
                 };
+                _arrowHandlers[arrow] = handler;
+                arrow.Click += handler;
                 LinearLayoutTableConstructor lTableConstructor = new LinearLayoutTableConstructor(GetItem(position) as MultiAccountCellElement);
                 lTableConstructor.Build(holder.ItemView.FindViewById<LinearLayout>(Resource.Id.profile_card_bonus_linear_view));
             }
@@ -269,15 +277,15 @@ namespace Caldavex.Module.Profile.Droid.Views.Card
                                 break;
                         }
                         var gain = view.FindViewById<TextView>(Resource.Id.profile_card_bonus_expire_table_gain);
-                        gain.Visibility = model.ActivationAmount == 0 ? ViewStates.Gone : ViewStates.Visible;
-                        // ActivationAmount and ExpirationAmount are nullable; .Value throws when
-                        // null, even when the view is hidden.
-                        gain.Text = "+" + model.ActivationAmount.Value.SeparateThrousandsWithSpace();
+                        gain.Visibility = model.ActivationAmount.GetValueOrDefault() == 0 ? ViewStates.Gone : ViewStates.Visible;
+                        // ActivationAmount and ExpirationAmount are nullable; a null amount is
+                        // treated as zero and its view is hidden.
+                        gain.Text = "+" + model.ActivationAmount.GetValueOrDefault().SeparateThrousandsWithSpace();
                         var withdraw = view.FindViewById<TextView>(Resource.Id.profile_card_bonus_expire_table_withdraw);
-                        withdraw.Visibility = model.ExpirationAmount == 0 ? ViewStates.Gone : ViewStates.Visible;
+                        withdraw.Visibility = model.ExpirationAmount.GetValueOrDefault() == 0 ? ViewStates.Gone : ViewStates.Visible;
                         // No sign is added here, unlike the gain; any minus comes from the value
                         // itself.
-                        withdraw.Text = model.ExpirationAmount.Value.SeparateThrousandsWithSpace();
+                        withdraw.Text = model.ExpirationAmount.GetValueOrDefault().SeparateThrousandsWithSpace();
                     }
                     if (type == HistoryType)
                     {
