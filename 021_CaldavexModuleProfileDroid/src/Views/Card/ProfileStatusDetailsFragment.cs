@@ -111,8 +111,8 @@ namespace Caldavex.Module.Profile.Droid.Views.Card
                 _themeColors = themeColors;
             }
             /// <summary>
-            /// Views are recycled, yet visibility is only ever set to Gone here, so a reused row
-            /// can keep a hidden connector or check mark from an earlier item.
+            /// Views are recycled, yet the connector's visibility is only ever set to Gone here, so
+            /// a reused row can keep a hidden connector from an earlier item.
             /// </summary>
             public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
             {
@@ -142,6 +142,7 @@ namespace Caldavex.Module.Profile.Droid.Views.Card
                 {
                     // Achieved levels color both the check mark and the line leading on in the
                     // theme color.
+                    achievedImageView.Visibility = ViewStates.Visible;
                     achievedImageView.SetColorFilter(_themeColors.PrimaryColor);
                     connectView.SetBackgroundColor(_themeColors.PrimaryColor);
                     return;
