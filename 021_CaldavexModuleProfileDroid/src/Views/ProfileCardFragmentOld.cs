@@ -94,6 +94,22 @@ namespace Caldavex.Module.Profile.Droid.Views
 
         public class MultiAccountAdapter : MvxRecyclerAdapter
         {
+            private class ArrowClickListener : Java.Lang.Object, View.IOnClickListener
+            {
+                private readonly MultiAccountCellElement _element;
+
+                public ArrowClickListener(MultiAccountCellElement element)
+                {
+                    _element = element;
+                }
+
+                public void OnClick(View v)
+                {
+                    _element.Expanded = !_element.Expanded;
+                    DroidAnimation.RotateArrow(v, _element.Expanded);
+                }
+            }
+
             public MultiAccountAdapter(IMvxAndroidBindingContext bindingContext) : base(bindingContext)
             {
             }
@@ -109,15 +125,10 @@ namespace Caldavex.Module.Profile.Droid.Views
                 base.OnBindViewHolder(holder, position);
 
                 var MultiAccountCellElement = GetItem(position) as MultiAccountCellElement;
-                // The handler is added on each bind and never removed, so a holder that is bound
-                // again keeps its old handlers too. One tap then runs each of them, flipping
-                // Expanded once per handler.
-                holder.ItemView.FindViewById<ImageView>(Resource.Id.profile_card_bonus_view_arrow_image).Click +=
-                    (o, arg) =>
-                    {
-                        MultiAccountCellElement.Expanded = !MultiAccountCellElement.Expanded;
-                        DroidAnimation.RotateArrow(o as View, MultiAccountCellElement.Expanded);
-                    };
+                // The listener is set on each bind and replaces the one from any earlier bind, so
+                // one tap flips Expanded of the element currently shown exactly once.
+                holder.ItemView.FindViewById<ImageView>(Resource.Id.profile_card_bonus_view_arrow_image)
+                    .SetOnClickListener(new ArrowClickListener(MultiAccountCellElement));
                 // The table is rebuilt from the element at this position on each bind, so the rows
                 // always match the item currently shown.
                 var lineTable =
