@@ -19,6 +19,7 @@ namespace AndroidX.RecyclerView.Widget
 		public const int ScrollStateIdle = 0;
 		public const int ScrollStateDragging = 1;
 		public const int ScrollStateSettling = 2;
+		public const int NoPosition = -1;
 
 		private readonly List<ViewHolder> holders = new List<ViewHolder>();
 		private readonly List<ItemDecoration> decorations = new List<ItemDecoration>();

@@ -137,14 +137,25 @@ namespace Caldavex.Module.Profile.Droid.Views
             {
                 base.OnBindViewHolder(holder, position);
 
-                var multiAccountCellElement = GetItem(position) as MultiAccountCellElement;
-                // A new handler is added on every bind; a recycled holder keeps the earlier ones
-                // as well.
-                holder.ItemView.FindViewById<ImageView>(Resource.Id.profile_card_bonus_view_arrow_image).Click += (o, arg) =>
+                // The handler is added once per holder and reads the holder's current item when
+                // tapped.
+                var arrowImage = holder.ItemView.FindViewById<ImageView>(Resource.Id.profile_card_bonus_view_arrow_image);
+                if (arrowImage.Tag == null)
                 {
-                    multiAccountCellElement.Expanded = !multiAccountCellElement.Expanded;
-                    DroidAnimation.RotateArrow(o as View, multiAccountCellElement.Expanded);
-                };
+                    arrowImage.Tag = Java.Lang.Boolean.True;
+                    arrowImage.Click += (o, arg) =>
+                    {
+                        var currentPosition = holder.AdapterPosition;
+                        if (currentPosition == RecyclerView.NoPosition)
+                        {
+                            return;
+                        }
+
+                        var currentElement = GetItem(currentPosition) as MultiAccountCellElement;
+                        currentElement.Expanded = !currentElement.Expanded;
+                        DroidAnimation.RotateArrow(o as View, currentElement.Expanded);
+                    };
+                }
 
                 // The bonus table is rebuilt from scratch for each bind because Build clears the
                 // layout first.
@@ -263,12 +274,12 @@ namespace Caldavex.Module.Profile.Droid.Views
                                 break;
                         }
 
-                        view.FindViewById<TextView>(Resource.Id.profile_card_bonus_expire_table_gain).Visibility = model.ActivationAmount == 0 ? ViewStates.Gone : ViewStates.Visible;
-                        // Reads .Value, so a null amount throws; a zero amount is still written
+                        view.FindViewById<TextView>(Resource.Id.profile_card_bonus_expire_table_gain).Visibility = model.ActivationAmount.GetValueOrDefault() == 0 ? ViewStates.Gone : ViewStates.Visible;
+                        // A null amount is treated as zero; a zero amount is still written
                         // but hidden by the line above.
-                        view.FindViewById<TextView>(Resource.Id.profile_card_bonus_expire_table_gain).Text = "+" + model.ActivationAmount.Value.SeparateThrousandsWithSpace();
-                        view.FindViewById<TextView>(Resource.Id.profile_card_bonus_expire_table_withdraw).Visibility = model.ExpirationAmount == 0 ? ViewStates.Gone : ViewStates.Visible;
-                        view.FindViewById<TextView>(Resource.Id.profile_card_bonus_expire_table_withdraw).Text = model.ExpirationAmount.Value.SeparateThrousandsWithSpace();
+                        view.FindViewById<TextView>(Resource.Id.profile_card_bonus_expire_table_gain).Text = "+" + model.ActivationAmount.GetValueOrDefault().SeparateThrousandsWithSpace();
+                        view.FindViewById<TextView>(Resource.Id.profile_card_bonus_expire_table_withdraw).Visibility = model.ExpirationAmount.GetValueOrDefault() == 0 ? ViewStates.Gone : ViewStates.Visible;
+                        view.FindViewById<TextView>(Resource.Id.profile_card_bonus_expire_table_withdraw).Text = model.ExpirationAmount.GetValueOrDefault().SeparateThrousandsWithSpace();
                     }
 
                     if (viewType == HistoryType)

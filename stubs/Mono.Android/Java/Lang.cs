@@ -122,6 +122,8 @@ namespace Java.Lang
 			Value = value;
 		}
 
+		public static readonly Boolean True = new Boolean(true);
+
 		public bool Value { get; }
 		public bool BooleanValue() => Value;
 		public override string ToString() => Value ? "true" : "false";
