@@ -104,7 +104,7 @@ namespace Caldavex.Module.ShoppingList.Services
                 // fresh Updated time; a detached one goes through the repository.
                 if (basketModel.Realm != null)
                 {
-                    basketModel.Realm.Add(basketModel, update: true);
+                    basketModel.Realm.Write(() => basketModel.Realm.Add(basketModel, update: true));
                     basketModel.Realm.Write(() => basketModel.Updated = DateTimeOffset.Now);
                 }
                 else
@@ -312,9 +312,9 @@ namespace Caldavex.Module.ShoppingList.Services
         public bool RemoveProductFromBasket(string id, ShoppingBasketModel basket)
         {
             var isSucceeded = false;
-            // Matches by suffix because stored Ids have the form "<IdBasket>_<id>", e.g. "b1_42"
-            // ends with "42".
-            var item = basket.ShoppingItems.FirstOrDefault(x => x.Id.EndsWith(id, StringComparison.CurrentCulture));
+            // Matches the full stored Id: a product typed into the basket keeps its own Id, one
+            // added from an offer has the form "<IdBasket>_<id>", e.g. "b1_42" for "42".
+            var item = basket.ShoppingItems.FirstOrDefault(x => x.Id == id || x.Id == GetProductId(id, basket));
 
             if (item != null)
             {
