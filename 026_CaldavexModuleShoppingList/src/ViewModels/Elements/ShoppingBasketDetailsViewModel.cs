@@ -91,7 +91,7 @@ namespace Caldavex.Module.ShoppingList.ViewModels.Elements
         /// <summary>
         /// Falls back to the localized default title when the basket has no name.
         /// </summary>
-        public override string Title => Name ?? this["ShoppingBasketDetailsViewModel.Title"];
+        public override string Title => Model?.Name ?? this["ShoppingBasketDetailsViewModel.Title"];
 
         public ShoppingBasketModel Model
         {
