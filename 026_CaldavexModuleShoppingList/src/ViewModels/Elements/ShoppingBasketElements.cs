@@ -97,9 +97,14 @@ namespace Caldavex.Module.ShoppingList.ViewModels.Elements
 
             // Runs on a freshly built preview list, so the result of this call is not kept.
             PreviewShoppingItems.Replace(x => x.Id == product.Id, product);
-            // The stored item with the same Id is replaced inside a transaction; the preview then
+            // The stored item with the same Id is removed inside a transaction; the preview then
             // raises a change and is rebuilt.
-            shoppingBasketService.ExecuteTransaction(Entity, realmObject => realmObject.ShoppingItems.Replace(x => x.Id == product.Entity.Id, product.Entity));
+            shoppingBasketService.ExecuteTransaction(Entity, realmObject =>
+            {
+                var stored = realmObject.ShoppingItems.FirstOrDefault(x => x.Id == product.Entity.Id);
+                if (stored != null)
+                    realmObject.ShoppingItems.Remove(stored);
+            });
             RaisePropertyChanged(() => PreviewShoppingItems);
         }
     }
