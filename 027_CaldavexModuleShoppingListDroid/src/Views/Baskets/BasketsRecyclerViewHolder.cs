@@ -39,7 +39,7 @@ namespace Caldavex.Module.ShoppingList.Droid.Views.Baskets
 
                 // The action id covers the soft keyboard's done key, and the key code covers Enter
                 // from a hardware keyboard.
-                if ( ( ( e.ActionId == ImeAction.Done ) || ( e.Event.KeyCode == Keycode.Enter ) ) )
+                if ( ( ( e.ActionId == ImeAction.Done ) || ( e.Event?.KeyCode == Keycode.Enter ) ) )
                 {
                     var editText = ( EditText ) sender;
 
