@@ -42,6 +42,7 @@ namespace Caldavex.Module.SignIn.ViewModels
         private PhoneInputData _inputData;
         private string _password;
         private IMvxCommand _changePhoneCommand;
+        private IMvxCommand _submitCommand;
         private bool _hasInputDatas;
 
         protected INotificationsProvider NotificationsProvider = Mvx.IoCProvider.Resolve<INotificationsProvider>();
@@ -79,10 +80,10 @@ namespace Caldavex.Module.SignIn.ViewModels
         public IMvxCommand SignUpCommand => new MvxAsyncCommand(DoSignUpCommand);
 
         /// <summary>
-        /// A new command is built on every read, so the instance checked in OnCancelExecute is not
-        /// the one the view executed and its IsRunning stays false.
+        /// Cached after the first read, so the instance checked in OnCancelExecute is the one the
+        /// view executed.
         /// </summary>
-        public IMvxCommand SubmitCommand => new MvxAsyncCommand(() => DoSubmitCommand());
+        public IMvxCommand SubmitCommand => _submitCommand ?? (_submitCommand = new MvxAsyncCommand(() => DoSubmitCommand()));
 
         public virtual IMvxCommand ResetPasswordCommand => new MvxAsyncCommand(DoResetPasswordCommand);
 
