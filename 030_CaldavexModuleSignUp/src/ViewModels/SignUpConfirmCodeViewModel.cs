@@ -138,14 +138,18 @@ namespace Caldavex.Module.SignUp.ViewModels
             await this.SendApiCommand(async (context) =>
             {
                 // In this mode the code itself is sent as the new password as well.
+                bool confirmed;
                 if (ConfirmCodeAsNewPassword)
-                    await SendConfirmCodeWithNewPassword(context);
+                    confirmed = await SendConfirmCodeWithNewPassword(context);
                 else
-                    await SendConfirmCode(context);
+                    confirmed = await SendConfirmCode(context);
 
-                // These three calls run in sequence whatever the earlier ones returned, and their
-                // bool results are discarded. Only an exception stops the screen from closing with
-                // Success.
+                if (!confirmed)
+                    return;
+
+                // These two calls run in sequence whatever the earlier one returned, and their
+                // bool results are discarded. Only a failed confirmation or an exception stops the
+                // screen from closing with Success.
                 await SendAcceptOffer(context);
                 await SendSubscriptionsConfirm(context);
 
