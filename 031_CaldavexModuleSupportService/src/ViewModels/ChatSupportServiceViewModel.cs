@@ -224,8 +224,7 @@ namespace Caldavex.Module.SupportService.ViewModels
                 bool success; OwnedSupportMessage item;
                 var result = await SupportProvider.SendMessage(model);
                 (success, item) = (result.HasResult, result.ResultModel?.Data?.FirstOrDefault());
-                // A result with no message leaves the cell pending with no error and no retry
-                // option shown.
+                // A result with no message marks the cell failed, so retry and cancel are shown.
                 if (success && item != null)
                 {
                     // The cell takes the server's copy, so its Id matches later polls and it is
@@ -237,10 +236,15 @@ namespace Caldavex.Module.SupportService.ViewModels
                     messageToSend.WithError = false;
                     messageToSend.Sent = true;
                 }
+                else
+                {
+                    messageToSend.Pending = false;
+                    messageToSend.WithError = true;
+                }
             }
             catch (Exception ex)
             {
-                // Only a thrown exception marks the cell failed and exposes the retry and cancel
+                // A thrown exception also marks the cell failed and exposes the retry and cancel
                 // commands.
                 messageToSend.Pending = false;
                 messageToSend.ErrorText = ex.Message;
