@@ -177,16 +177,9 @@ namespace Caldavex.Module.SupportService.ViewModels.Elements
             FileName = (messageModel.Message as SupportMessageAttachment)?.FileName;
 
             DateTimeOffset date = messageModel.Message.DateTime;
-            // An unspecified time is taken as already local so ToLocalTime does not shift it a
-            // second time.
-            if (date.Date.Kind == DateTimeKind.Unspecified)
-            {
-                date = DateTime.SpecifyKind(date.DateTime, DateTimeKind.Local);
-            }
-            // Any other kind is converted, e.g. 10:00 UTC shows as 13:00 on a device at UTC+3.
-            DateTime = date.Date.Kind == DateTimeKind.Local
-                           ? date.DateTime
-                           : date.DateTime.ToLocalTime();
+            // The offset is honoured: a time already in the device's offset is kept as is, and
+            // any other is converted, e.g. 10:00 UTC shows as 13:00 on a device at UTC+3.
+            DateTime = date.LocalDateTime;
         }
     }
 }
