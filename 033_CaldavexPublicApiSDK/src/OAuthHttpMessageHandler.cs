@@ -34,17 +34,21 @@ namespace Caldavex.PublicApi.SDK
                 // Only one refresh runs at a time; concurrent 401 responses queue here and each
                 // calls Refresh in turn.
                 await semaphoreSlim.WaitAsync(cancellationToken);
-
-                // The refresh call goes to base.SendAsync so that it skips this handler and cannot
-                // recurse into another refresh.
-                if (await tokenProvider.Refresh((req, ct) => base.SendAsync(req, ct), cancellationToken))
+                try
                 {
-                    request.Headers.Remove("Authorization");
-                    request.Headers.Add("Authorization", "Bearer " + tokenProvider.AccessToken);
+                    // The refresh call goes to base.SendAsync so that it skips this handler and cannot
+                    // recurse into another refresh.
+                    if (await tokenProvider.Refresh((req, ct) => base.SendAsync(req, ct), cancellationToken))
+                    {
+                        request.Headers.Remove("Authorization");
+                        request.Headers.Add("Authorization", "Bearer " + tokenProvider.AccessToken);
+                    }
                 }
-
-                // An exception from Refresh skips this Release and leaves the semaphore held.
-                semaphoreSlim.Release();
+                finally
+                {
+                    // The semaphore is released even when Refresh throws.
+                    semaphoreSlim.Release();
+                }
 
                 // The request is resent even when the refresh fails, so the caller receives the
                 // second response, which may still be a 401.
