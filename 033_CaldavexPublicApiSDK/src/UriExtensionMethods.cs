@@ -20,9 +20,10 @@ namespace Caldavex.PublicApi.SDK
             {
                 // Strings are matched here before the IEnumerable test, so they are not split into
                 // characters.
-                if (value.Value is int || value.Value is string || value.Value is Guid || value.Value is Uri)
+                if (value.Value is int || value.Value is string || value.Value is Guid || value.Value is Uri
+                    || value.Value is bool || value.Value is long || value.Value is double || value.Value is Enum || value.Value is DateTime)
                 {
-                    uri = uri.ExtendQuery(new Dictionary<string, string> { { value.Key, value.Value.ToString() } });
+                    uri = uri.ExtendQuery(new Dictionary<string, string> { { value.Key, GetQueryParameterValue(value.Value) } });
                     continue;
                 }
 
