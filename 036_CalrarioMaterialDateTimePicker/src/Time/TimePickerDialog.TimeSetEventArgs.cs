@@ -10,6 +10,11 @@ namespace Calrario.MaterialDateTimePicker.Time {
 			int minute;
 			int second;
 
+			public TimePickerDialog View { get { return view; } }
+			public int HourOfDay { get { return hourOfDay; } }
+			public int Minute { get { return minute; } }
+			public int Second { get { return second; } }
+
 			/// <summary>
 			/// Carries the dialog and the hour, minute and second passed to OnTimeSet.
 			/// </summary>
