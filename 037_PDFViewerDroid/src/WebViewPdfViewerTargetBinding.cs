@@ -76,11 +76,16 @@ namespace PDF.Viewer.Droid
             var tmpdir = Path.GetTempPath() + "pdffile.pdf";
             using (var webClient = new WebClient())
             {
-                webClient.DownloadFileAsync(new Uri(url), tmpdir);
                 webClient.DownloadFileCompleted += (s, e) =>
                 {
+                    if (e.Cancelled || e.Error != null)
+                    {
+                        Logger.LogWarning(e.Error, "PDF download failed or was cancelled");
+                        return;
+                    }
                     webView.LoadUrl($"file:///android_asset/pdfjs/web/viewer.html?file={WebUtility.UrlEncode(tmpdir)}");
                 };
+                webClient.DownloadFileAsync(new Uri(url), tmpdir);
             }
         }
         
