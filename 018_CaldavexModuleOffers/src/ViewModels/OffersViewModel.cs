@@ -314,6 +314,7 @@ namespace Caldavex.Module.Offers.ViewModels
                     LowerBrightness();
 
                 _stopQrUpdating = true;
+                _qrTimer?.Dispose();
             }
         }
 

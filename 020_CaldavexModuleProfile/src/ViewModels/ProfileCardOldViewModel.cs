@@ -352,8 +352,8 @@ namespace Caldavex.Module.Profile.ViewModels
 
         protected virtual async Task UpdateQrCode()
         {
-            // Stops the refresh chain once the view has disappeared; a timer already scheduled
-            // still fires but ends here.
+            // Stops the refresh chain once the view has disappeared; a timer that fired just
+            // before ends here.
             if (_stopQrUpdating) return;
 
             try
@@ -446,6 +446,7 @@ namespace Caldavex.Module.Profile.ViewModels
             // Ends the QR refresh loop and cancels a pending balance update when the view goes
             // away.
             _stopQrUpdating = true;
+            _qrTimer?.Dispose();
         }
 
         #endregion
