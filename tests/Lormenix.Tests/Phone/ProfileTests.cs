@@ -167,7 +167,10 @@ namespace Lormenix.Tests.Phone
             Assert.Empty(Anna(app).Social);
 
             vk.Target = authorize;
-            Assert.Contains("== MainActivity: Contacts", app.Do("tap VK"));
+            var contacts = app.Do("tap VK");
+            Assert.Contains("== MainActivity: Contacts", contacts);
+            // Back from the social screen, the floating card button is there once.
+            Assert.Single(Regex.Matches(contacts, "#cardButton"));
             Assert.Contains(Anna(app).Social, s => s.Provider == OAuthProviderType.Vkontakte);
             Assert.Contains("[Confirm] Social account: Unlink this account?", app.Do("tap VK"));
 
