@@ -186,8 +186,8 @@ namespace Caldavex.Core.Droid.Views
         #endregion
 
         /// <summary>
-        /// Forwards page events to the activity and asks the user once per certificate how to
-        /// handle SSL errors.
+        /// Forwards page events to the activity and warns the user once per certificate of SSL
+        /// errors; the page with the error is not loaded.
         /// </summary>
         private class Client : WebViewClient
         {
@@ -198,8 +198,8 @@ namespace Caldavex.Core.Droid.Views
             /// </summary>
             private Dictionary<SslCertificate, List<SslErrorHandler>> _inProgress;
             /// <summary>
-            /// Certificates the user chose to continue with; later errors for them proceed without
-            /// asking.
+            /// Certificates the user chose to continue with; later errors for them are cancelled
+            /// without asking.
             /// </summary>
             private HashSet<SslCertificate> _sslContinue;
 
@@ -248,7 +248,7 @@ namespace Caldavex.Core.Droid.Views
                 // Already confirmed this certificate before?
                 if (_sslContinue.Contains(error.Certificate))
                 {
-                    handler.Proceed();
+                    handler.Cancel();
                     return;
                 }
 
@@ -276,15 +276,15 @@ namespace Caldavex.Core.Droid.Views
                     "Continue",
                     (sender, args) =>
                     {
-                        // Recorded first so errors arriving after this choice proceed straight
-                        // away.
+                        // Recorded first so errors arriving after this choice are cancelled
+                        // straight away. A page with an invalid certificate never loads.
                         _sslContinue.Add(error.Certificate);
 
                         UpdateInProgressHandlers(
                             error.Certificate,
-                            h => h.Proceed());
+                            h => h.Cancel());
 
-                        handler.Proceed();
+                        handler.Cancel();
                     });
 
                 dlg.Create().Show();
