@@ -106,10 +106,11 @@ namespace Caldavex.Core
             {
                 await CreatePollyBuilder(retryCount).ExecuteAsync(fetchFunc, cancellationToken);
             }
-            catch (Exception ex)
+            catch (Exception ex) when (!(ex is OperationCanceledException && cancellationToken.IsCancellationRequested))
             {
                 // An exception left after all retries, or one the policy does not handle, is
-                // rethrown after mapping by GetNormalExeption.
+                // rethrown after mapping by GetNormalExeption. The caller's own cancellation passes
+                // through unmapped.
                 throw GetNormalExeption(ex);
             }
         }
@@ -123,7 +124,7 @@ namespace Caldavex.Core
             {
                 return await CreatePollyBuilder(retryCount).ExecuteAsync(fetchFunc, cancellationToken);
             }
-            catch (Exception ex)
+            catch (Exception ex) when (!(ex is OperationCanceledException && cancellationToken.IsCancellationRequested))
             {
                 // The same mapping rule applies as in the non-generic overload.
                 throw GetNormalExeption(ex);
@@ -154,8 +155,8 @@ namespace Caldavex.Core
 
         /// <summary>
         /// A wrapped WebException that IsNoInternetException recognises becomes
-        /// NoInternetConnectionException. Any HttpRequestException or cancellation does too, so a
-        /// caller's cancellation also surfaces this way. Everything else passes through unchanged.
+        /// NoInternetConnectionException. Any HttpRequestException or cancellation other than the
+        /// caller's does too. Everything else passes through unchanged.
         /// </summary>
         private static Exception GetNormalExeption(Exception exception)
         {

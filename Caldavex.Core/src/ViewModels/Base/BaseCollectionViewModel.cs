@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Acr.UserDialogs;
+using Caldavex.Core.Exceptions;
 using Caldavex.Core.Extensions;
 using Caldavex.Core.Implements;
 using Caldavex.Core.Services.Models;
@@ -105,7 +106,10 @@ namespace Caldavex.Core.ViewModels.Base
                 SetReloadItems(reloadItems);
             }
             catch (OperationCanceledException) when (cancellationToken.IsCancellationRequested) {
-                // A newer load or leaving the view cancelled this one; nothing failed.
+                // A newer load or leaving the view cancelled this one; nothing failed. A load that
+                // ran out of its time is a failed connection.
+                if (_cancellationTokenSource?.Token == cancellationToken)
+                    HandleReloadingException(new NoInternetConnectionException());
             }
             catch (Exception ex) {
                 HandleReloadingException(ex);
