@@ -102,9 +102,9 @@ namespace Caldavex.Core.ViewModels.Base
 		/// </summary>
 		private async void Reload()
 		{
-			IsRefreshing = false;
-			await ReloadFileContent();
 			IsRefreshing = true;
+			await ReloadFileContent();
+			IsRefreshing = false;
 		}
 	}
 }
