@@ -33,6 +33,8 @@ namespace Caldavex.Core.Droid.Custom.Views
             // contexts are rejected here.
             if (!(context is IMvxLayoutInflaterHolder))
                 throw new Exception("The owning Context for a MvxFrameControl must implement LayoutInflater");
+
+            bindingContext = new MvxAndroidBindingContext(context, context as IMvxLayoutInflaterHolder);
         }
 
         public MvxFrameView(Context context, View content, string bindingText)
@@ -43,8 +45,6 @@ namespace Caldavex.Core.Droid.Custom.Views
 
         public MvxFrameView(Context context, string bindingText) : this(context)
         {
-            bindingContext = new MvxAndroidBindingContext(context, context as IMvxLayoutInflaterHolder);
-
             // The bindings are added only once a data context arrives, so Content has to be set by
             // then.
             this.DelayBind(() => this.AddBindings(Content, bindingText));
