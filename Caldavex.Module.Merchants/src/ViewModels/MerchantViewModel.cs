@@ -409,10 +409,10 @@ namespace Caldavex.Module.Merchants.ViewModels
             var startDay = workDays[0];
             var endDay = startDay;
             // Consecutive days with identical hours are merged, e.g. Mon-Fri "09:00 - 18:00" and
-            // Sat-Sun "10:00 - 17:00" give two records joined by "; ".
+            // Sat-Sun "10:00 - 17:00" give two records joined by "; ". A closed day ends a record.
             foreach (var workDay in workDays.Skip(1))
             {
-                if (workDay.WorkTime != startDay.WorkTime)
+                if (workDay.WorkTime != startDay.WorkTime || workDay.Day != endDay.Day + 1)
                 {
                     workWeekDays.Add(GetWorkTimeRecordForDates(startDay, endDay));
                     startDay = workDay;

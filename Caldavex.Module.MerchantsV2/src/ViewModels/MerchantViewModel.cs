@@ -174,8 +174,8 @@ namespace Caldavex.Module.MerchantsV2.ViewModels
             var schedule = Merchant.ScheduleModel;
 
             // Day numbers run 1 for Monday to 7 for Sunday. Days with a null schedule are dropped,
-            // so a closed day merges its neighbours. For example, Mon-Fri 09:00 - 18:00 with Sat
-            // null and Sun 10:00 - 16:00 gives "Mon-Fri: ...; Sun: ...".
+            // and a group ends at one. For example, Mon-Fri 09:00 - 18:00 with Sat null and Sun
+            // 09:00 - 18:00 gives "Mon-Fri: ...; Sun: ...".
             var mergedDayList = new[] { schedule.Mon, schedule.Tue, schedule.Wed, schedule.Thu, schedule.Fri, schedule.Sat, schedule.Sun }
                 .Select((x, i) => new { Hours = x, Day = i + 1 })
                 .Where(x => x.Hours != null)
@@ -189,11 +189,11 @@ namespace Caldavex.Module.MerchantsV2.ViewModels
             List<string> timeWorkSplits = new List<string>();
             var currentDay = mergedDayList[0];
             var lastDay = currentDay;
-            // Only consecutive entries with the same hours are merged. A range that repeats after
-            // a different day starts a new group.
+            // Only consecutive days with the same hours are merged. A range that repeats after
+            // a different or closed day starts a new group.
             foreach (var day in mergedDayList.Skip(1))
             {
-                if (day.WorkTime != currentDay.WorkTime)
+                if (day.WorkTime != currentDay.WorkTime || day.Day != lastDay.Day + 1)
                 {
                     timeWorkSplits.Add(GetWorkTimeRecordForDates(currentDay, lastDay));
                     currentDay = day;

@@ -89,8 +89,15 @@ namespace Lormenix.Tests.Phone
         [Fact]
         public void CallingAStore_AndItsRoute_StartThePhonesApps()
         {
-            using var app = OnTheStores();
-            app.Do("marker 55.7652,37.605");
+            using var app = PhoneApp.Guest();
+            var schedule = app.Server.Merchants.Find(m => m.Title == "Green Grocer on Tverskaya").ScheduleModel;
+            schedule.Sat = null;
+            schedule.Sun = schedule.Mon;
+            app.Do("drawer");
+            app.Do("tap Stores");
+            app.Do("wait Green Grocer on Tverskaya");
+            // A closed Saturday ends the weekdays' group even when Sunday keeps their hours.
+            Assert.Contains("\"Mon-Fri: 08:00 - 22:00; Sun: 08:00 - 22:00\"", app.Do("marker 55.7652,37.605"));
             Assert.Contains("[started] android.intent.action.DIAL tel:+7 495 000-00-01", app.Do("tap +7 495 000-00-01"));
             Assert.Contains("[started] android.intent.action.VIEW http://maps.google.com/maps?daddr=55.7652,37.605", app.Do("tap Route"));
         }
